@@ -4,7 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Obj = CommonCalculator;
 using PelteTo;
 using AccOpt8DAL;
 using AccOpt8BLL;

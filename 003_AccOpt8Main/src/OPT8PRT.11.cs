@@ -2,13 +2,8 @@ using AccOpt8DAL;
 using AccOpt8BLL;
 using System.Windows.Forms;
 using PelteTo;
-using Excel = Microsoft.Office.Interop.Excel;
-using CommonCalculator;
 
-using ClosedXML.Excel;
-using Model;
 using System.Data.SqlClient;
-using Dapper;
 using System.Drawing.Printing;
 
 namespace AccOpt8Main

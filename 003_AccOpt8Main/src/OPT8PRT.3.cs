@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using PelteTo;
-using CommonCalculator;
 
 
 #endregion

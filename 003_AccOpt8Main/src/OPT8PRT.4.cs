@@ -4,9 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data;
 using AccOpt8BLL;
-using AccOpt8BLL.Const;
-using AccOpt8BLL.Class;
-using CommonCalculator;
 using PelteTo;
 
 namespace AccOpt8Main

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using AccOpt8DAL;
 using PelteTo;
-using CommonCalculator;
 
 namespace AccOpt8Main
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using AccOpt8DAL;
 using AccOpt8BLL;
-using PelteTo.Reports;
 using PelteTo;
 using AccOpt8Main.Properties;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using AccOpt8BLL;
 using AccOpt8DAL;
-using CommonCalculator;
 
 namespace AccOpt8Main
 {

@@ -5,8 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
-using CalclationClassLibrary;
-using CommonCalculator;
 using PelteTo;
 using AccOpt8Main;
 
