@@ -177,7 +177,7 @@ namespace AccOpt8Main
                         (p, d, m) => AddC0A604P(d.F07T_LineNo.ToString(), string.Empty, p.F07T_Kubun, p.F07T_Kind, p.F07T_Brand, GetFloatAsString(d.F07T_Volume),
                             m(d.F07T_JikaMoney), m(d.F07T_Money), GetDateString(d.F07T_MoveDate), p.F07T_Reason, GetFloatAsString(d.F07T_MoveVolume), m(d.F07T_MoveMoney),
                             p.F07T_Name, p.F07T_Address, p.F07T_Tekiyo, "0"),
-                        (s, m, t) => AddC0A604P("0", s, string.Empty, string.Empty, string.Empty, string.Empty, m[0], m[1], string.Empty, string.Empty, string.Empty, m[2],
+                        (s, m, t) => AddC0A604P("0", s, string.Empty, string.Empty, string.Empty, string.Empty, m[1], m[0], string.Empty, string.Empty, string.Empty, m[2],
                             string.Empty, string.Empty, string.Empty, t));
                     break;
                 //固定資産

@@ -89,8 +89,6 @@ namespace AccOpt8Main.ADXControl
         {
             this.pBar.Enabled = false;
             this.FormStatus = 0;
-            // Disposes the instance held in OPT8SYS.g010Dlg while it is still closing.
-            OPT8SYS.g010Dlg.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -249,7 +249,7 @@ namespace AccOpt8Main.ADXControl
                     }
                     else
                     {
-                        MyFileName = strOFileDir + "\\" + strOFileNAme;
+                        MyFileName = strOFileDir + Path.DirectorySeparatorChar + strOFileNAme;
                     }
                     // ===========================================================================
                     // <<< Excelエクスポート処理 >>>
@@ -324,7 +324,7 @@ namespace AccOpt8Main.ADXControl
                     return -2;
                 }
                 // ***** フルパス確認 *****
-                if (strIFileName.Length > 1 && (strIFileName.Length > 2 && strIFileName.Substring(1, 2) == ":\\" || strIFileName.Substring(0, 2) == "\\\\"))
+                if (strIFileName.Length > 1 && (strIFileName.Length > 2 && strIFileName.Substring(1, 2) == ":\\" || strIFileName.Substring(0, 2) == "\\\\" || strIFileName[0] == Path.DirectorySeparatorChar))
                 {
                     strOFileDir = Path.GetDirectoryName(strIFileName);
                     strFullPath = strIFileName;
