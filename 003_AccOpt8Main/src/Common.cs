@@ -1,6 +1,6 @@
 using AccOpt8BLL;
 using AccOpt8DAL;
-using ENVLOG;
+using static AccOpt8Main.ENVLOG;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -440,6 +440,28 @@ namespace AccOpt8Main
             EDateTypeLongSeireki = 2,
             EDateTypeSura = 3,
             EDateTypeCount
+        }
+
+        /// <summary>
+        /// CheckDateTimeInput の戻り値（空白は元号変換エラーと同じ -7）
+        /// </summary>
+        public enum CheckDateTimeInputErrorCode
+        {
+            DATEERROR_EMPTY = nEraNameErr2,
+            DATEERROR_EMPTYERA = nEraNameErr,
+            DATEERROR_UNNECESSARYINPUT = nEraNameErr1,
+            DATEERROR_NONEFORWESTERNYEAR = nYearErr,
+            DATEERROR_INVILIDDATE = nMonthErr,
+            DATEERROR_OUTOFDATERANGE = -6
+        }
+
+        /// <summary>
+        /// N014Dlg の挿入位置（nDialogResult）
+        /// </summary>
+        public enum NEW_POS_SELECT
+        {
+            NEW_ROW_POS_BEFORE = 0,//上へ
+            NEW_ROW_POS_NEXT = 1//下へ
         }
 
         #region 和暦／西暦
@@ -1299,11 +1321,11 @@ namespace AccOpt8Main
 
         #region Show n020DlgDialog
 
-        public static void ShowN020Dialog(ref ComboBox objCbx, byte nCbxID, bool bAddNewFlag, string strComboName, string strCurrentCbxData = "", int txtEditValuelength = 16)
+        public static void ShowN020Dialog(ref ComboBox objCbx, byte nCbxID, bool isShowAddAcountRow, string strCollumnName, string strAddAccountRowText = "", int txtEditValuelength = 16)
         {
             N020Dlg frmN020 = null;
             // Bugtracker 3403
-            frmN020 = new N020Dlg(objCbx, nCbxID, bAddNewFlag, strComboName, txtEditValuelength);
+            frmN020 = new N020Dlg(objCbx, nCbxID, isShowAddAcountRow, strCollumnName, txtEditValuelength);
 
             // On OK the combo is replaced by the dialog's list; on cancel the earlier text is
             // selected again, or the first item when it is no longer in the list.
@@ -1315,7 +1337,7 @@ namespace AccOpt8Main
             }
             else
             {
-                objCbx.SelectedIndex = objCbx.FindStringExact(strCurrentCbxData);
+                objCbx.SelectedIndex = objCbx.FindStringExact(strAddAccountRowText);
                 if (objCbx.SelectedIndex == -1)
                     objCbx.SelectedIndex = 0;
                 objCbx.Focus();
@@ -1691,7 +1713,8 @@ namespace AccOpt8Main
         /// </summary>
         /// <param name="nCountData"></param>
         /// <param name="nUtiwakeId"></param>
-        public static void NowPackageType(int nCountData, int nUtiwakeId)
+        /// <returns>判定後のパッケージタイプ</returns>
+        public static int NowPackageType(int nCountData, int nUtiwakeId)
         {
             switch (nUtiwakeId)
             {
@@ -1718,6 +1741,7 @@ namespace AccOpt8Main
                     }
                     break;
             }
+            return ADX8Dlg.PackageType;
         }
 
         /// <summary>

@@ -406,7 +406,6 @@ namespace AccOpt8Main
         /// </summary>
         public bool bR60301Format = true;
 
-        private System.ComponentModel.IContainer components = null;
         #endregion
 
         /// <summary>

@@ -1283,7 +1283,7 @@ namespace AccOpt8Main
                                 // 10/16/10 arguments are passed through to that dialog as given.
                                 SetMaskFunctionBar(FuncBarMaskMode.InputMaskMode);
                                 // The dialog opens on Combo0 by reference.
-                                Common.ShowN020Dialog(ref Combo0, this.nCbxKubunID, bKind: false, "区分", this.strLastCbxKubunData, 10);
+                                Common.ShowN020Dialog(ref Combo0, this.nCbxKubunID, isShowAddAcountRow: false, "区分", this.strLastCbxKubunData, 10);
                                 // The function bar is unmasked once the dialog closes.
                                 SetMaskFunctionBar(FuncBarMaskMode.InputUnMaskMode);
                                 // After the dialog closes, focus moves to the next tab stop.
@@ -1298,7 +1298,7 @@ namespace AccOpt8Main
                                 // Same pattern for Combo1, the 種類 list.
                                 SetMaskFunctionBar(FuncBarMaskMode.InputMaskMode);
                                 // The dialog opens on Combo1 by reference.
-                                Common.ShowN020Dialog(ref Combo1, this.nCbxKindID, bKind: false, "種類", this.strLastCbxKindData, 16);
+                                Common.ShowN020Dialog(ref Combo1, this.nCbxKindID, isShowAddAcountRow: false, "種類", this.strLastCbxKindData, 16);
                                 // The function bar is unmasked once the dialog closes.
                                 SetMaskFunctionBar(FuncBarMaskMode.InputUnMaskMode);
                                 // Focus moves to the next tab stop.
@@ -1313,7 +1313,7 @@ namespace AccOpt8Main
                                 // Same pattern for Combo2, the 異動事由 list.
                                 SetMaskFunctionBar(FuncBarMaskMode.InputMaskMode);
                                 // The dialog opens on Combo2 by reference.
-                                Common.ShowN020Dialog(ref Combo2, this.nCbxReasonID, bKind: false, "異動事由", this.strLastCbxReasonData, 10);
+                                Common.ShowN020Dialog(ref Combo2, this.nCbxReasonID, isShowAddAcountRow: false, "異動事由", this.strLastCbxReasonData, 10);
                                 // The function bar is unmasked once the dialog closes.
                                 SetMaskFunctionBar(FuncBarMaskMode.InputUnMaskMode);
                                 // Focus moves to the next tab stop.

@@ -165,7 +165,6 @@ namespace AccOpt8Main {
         private System.Windows.Forms.Label lblTotalReturn;
         private System.Windows.Forms.Label lblTotalSyoyoR;
 
-        private System.ComponentModel.IContainer components = null;
 
         #endregion "Форма конструктора и компоненты управления"
 

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
-using ENVLOG;
+using static AccOpt8Main.ENVLOG;
 
 namespace AccOpt8Main
 {

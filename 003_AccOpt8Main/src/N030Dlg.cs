@@ -39,8 +39,8 @@ namespace AccOpt8Main
             setKUIT(); 
             DialogResult = DialogResult.OK;
             // 0 means the "(デフォルト)" entry; k ≥ 1 means the format taken from lstKUIT[k - 1].
-            OBDELIX8Dlg.nUtiwakeID_Shonota = lbForm.SelectedIndex;
-            OBDELIX8Dlg.strNameTable = txtName.Text;
+            ADX8Dlg.nUtiwakeID_Shonota = lbForm.SelectedIndex;
+            ADX8Dlg.strNameTable = txtName.Text;
             
             Close();
         }
@@ -61,7 +61,7 @@ namespace AccOpt8Main
 
             this.AddItemToLbForm();
             // nUtiwakeID is 1-based; the current schedule sits at lstKUIT[nUtiwakeID - 1].
-            this.txtName.Text = OBDELIX8Dlg.lstKUIT[OBDELIX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName;
+            this.txtName.Text = ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName;
             this.lbForm.SelectedIndex = 0;
             this.ActiveControl = this.txtName;
         }
@@ -94,13 +94,13 @@ namespace AccOpt8Main
             }
 
             // 未登録
-            if (OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID == 0)
+            if (ADX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID == 0)
             {
                 return strResult;
             }
 
-            this.lstCaption[nRowIdx] = OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_ZeiFormDisp + " ";
-            strResult = this.lstCaption[nRowIdx] + OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeName;
+            this.lstCaption[nRowIdx] = ADX8Dlg.lstKUIT[nRowIdx].KUIT_ZeiFormDisp + " ";
+            strResult = this.lstCaption[nRowIdx] + ADX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeName;
             return strResult;
         }
 
@@ -226,31 +226,31 @@ namespace AccOpt8Main
 
             if (nUtiwakeID == 0)
             {
-                OBDELIX8Dlg.lstKUIT[OBDELIX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName = this.txtName.Text;
-                OBDELIX8Dlg.lstKUIT[OBDELIX8Dlg.nUtiwakeID - 1].KUIT_PrintTitle = this.txtName.Text;
+                ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName = this.txtName.Text;
+                ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_PrintTitle = this.txtName.Text;
             }
             else
             {
                 // The new record takes the current schedule's ID as both UtiwakeID and ZeiFormNo.
                 // Layout fields come from the chosen format row. The record then replaces the
                 // current slot.
-                nZeiformID = OBDELIX8Dlg.nUtiwakeID;
+                nZeiformID = ADX8Dlg.nUtiwakeID;
                 KUIT objKUIT = new KUIT();
-                objKUIT.KUIT_EditID = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_EditID;
-                objKUIT.KUIT_TLMT_No = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TLMT_No;
+                objKUIT.KUIT_EditID = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_EditID;
+                objKUIT.KUIT_TLMT_No = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TLMT_No;
                 objKUIT.KUIT_UtiwakeName = this.txtName.Text;
 
-                objKUIT.KUIT_TotalLine = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TotalLine;
+                objKUIT.KUIT_TotalLine = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TotalLine;
                 objKUIT.KUIT_UtiwakeID = nZeiformID;
-                objKUIT.KUIT_ZeiFormDisp = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_ZeiFormDisp;
+                objKUIT.KUIT_ZeiFormDisp = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_ZeiFormDisp;
                 objKUIT.KUIT_ZeiFormNo = (short)nZeiformID;
-                objKUIT.KUIT_ZeroLineOPT = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_ZeroLineOPT;
-                objKUIT.KUIT_STMT_No = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_STMT_No;
+                objKUIT.KUIT_ZeroLineOPT = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_ZeroLineOPT;
+                objKUIT.KUIT_STMT_No = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_STMT_No;
                 objKUIT.KUIT_MoneySort = false;
-                objKUIT.KUIT_KDAT_No = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_KDAT_No;
+                objKUIT.KUIT_KDAT_No = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_KDAT_No;
                 objKUIT.KUIT_Print = false;
-                objKUIT.KUIT_AllTotalOPT = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TotalLine;
-                objKUIT.KUIT_TableName = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TableName;
+                objKUIT.KUIT_AllTotalOPT = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TotalLine;
+                objKUIT.KUIT_TableName = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_TableName;
                 objKUIT.KUIT_PrintTitle = this.txtName.Text; //標準印刷見出し名は、内訳書名
                 objKUIT.KUIT_DetailName = string.Empty;
                 objKUIT.KUIT_MiniTotalOPT = false;
@@ -258,9 +258,9 @@ namespace AccOpt8Main
                 objKUIT.KUIT_ZeroLineOPT = 1;
                 objKUIT.KUIT_SameLineOPT = 0;
                 objKUIT.KUIT_RecordNo = 0;
-                objKUIT.KUIT_MaxLineCnt = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_MaxLineCnt;
-                objKUIT.KUIT_JiveFormName = OBDELIX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_JiveFormName;
-                OBDELIX8Dlg.lstKUIT[OBDELIX8Dlg.nUtiwakeID - 1] = this.getKUIT(objKUIT);
+                objKUIT.KUIT_MaxLineCnt = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_MaxLineCnt;
+                objKUIT.KUIT_JiveFormName = ADX8Dlg.lstKUIT[nUtiwakeID - 1].KUIT_JiveFormName;
+                ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1] = this.getKUIT(objKUIT);
             }
 
             return 0;

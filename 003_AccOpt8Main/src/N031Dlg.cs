@@ -47,7 +47,7 @@ namespace AccOpt8Main
             this.AddItemToLbForm();
             // Here item index equals lstKUIT index, because this list has no default entry.
             // Setting it raises SelectedIndexChanged, which fills txtName.
-            this.lbForm.SelectedIndex = OBDELIX8Dlg.nUtiwakeID - 1;
+            this.lbForm.SelectedIndex = ADX8Dlg.nUtiwakeID - 1;
             this.ActiveControl = this.txtName;
         }
 
@@ -83,7 +83,7 @@ namespace AccOpt8Main
             }
 
             // 未登録
-            if (OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID == 0)
+            if (ADX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID == 0)
             {
                 return strResult;
             }
@@ -91,11 +91,11 @@ namespace AccOpt8Main
             // IDs below 10 get a leading space so prefixes line up. Example: ID 7 with display "A"
             // gives " 7 : A ", and ID 12 gives "12 : A ".
             this.lstCaption[nRowIdx] = string.Format("{0} : {1} ",
-                                                OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID < 10 ?
-                                                    " " + OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID.ToString()
-                                                    : OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID.ToString(),
-                                                OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_ZeiFormDisp);
-            strResult = this.lstCaption[nRowIdx] + OBDELIX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeName;
+                                                ADX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID < 10 ?
+                                                    " " + ADX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID.ToString()
+                                                    : ADX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeID.ToString(),
+                                                ADX8Dlg.lstKUIT[nRowIdx].KUIT_ZeiFormDisp);
+            strResult = this.lstCaption[nRowIdx] + ADX8Dlg.lstKUIT[nRowIdx].KUIT_UtiwakeName;
             return strResult;
         }
 
@@ -140,20 +140,20 @@ namespace AccOpt8Main
                 string strName = this.GetUtiwakeName(i);
                 // The shared lstKUIT is changed only here; cancelling discards edits, which live
                 // only in the list items.
-                if (strName != OBDELIX8Dlg.lstKUIT[i].KUIT_UtiwakeName)
+                if (strName != ADX8Dlg.lstKUIT[i].KUIT_UtiwakeName)
                 {
                     DialogResult msgResult = MessageBox.Show(
-                        string.Format(strFormat, OBDELIX8Dlg.lstKUIT[i].KUIT_UtiwakeName, strName, "\n"),
-                        OBDELIX8Dlg.strPROGRNAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                        string.Format(strFormat, ADX8Dlg.lstKUIT[i].KUIT_UtiwakeName, strName, "\n"),
+                        ADX8Dlg.strPROGRNAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     switch (msgResult)
                     {
                         // Yes renames and sets the print title too; No renames only.
                         case DialogResult.Yes:
-                            OBDELIX8Dlg.lstKUIT[i].KUIT_UtiwakeName = strName;
-                            OBDELIX8Dlg.lstKUIT[i].KUIT_PrintTitle = strName;
+                            ADX8Dlg.lstKUIT[i].KUIT_UtiwakeName = strName;
+                            ADX8Dlg.lstKUIT[i].KUIT_PrintTitle = strName;
                             break;
                         case DialogResult.No:
-                            OBDELIX8Dlg.lstKUIT[i].KUIT_UtiwakeName = strName;
+                            ADX8Dlg.lstKUIT[i].KUIT_UtiwakeName = strName;
                             break;
                     }
                 }

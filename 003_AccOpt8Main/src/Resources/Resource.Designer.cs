@@ -1,4 +1,4 @@
-namespace AccOpt8Main.Resources {
+namespace AccOpt8Main {
     /// <summary>
     ///   ローカライズされた文字列などを検索するための、厳密に型指定されたリソース クラスです。
     /// </summary>

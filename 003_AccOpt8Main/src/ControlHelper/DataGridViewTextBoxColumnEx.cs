@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+namespace AccOpt8Main.ControlHelper
+{
+	/// <summary>
+	/// 列結合できるテキストセル（DataGridViewTextBoxCellEx）を持つ列
+	/// </summary>
+	public class DataGridViewTextBoxColumnEx : DataGridViewTextBoxColumn
+	{
+		public DataGridViewTextBoxColumnEx()
+		{
+			this.CellTemplate = new DataGridViewTextBoxCellEx();
+		}
+	}
+}
