@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace AccOpt8Main.Tests
+{
+    /// <summary>
+    /// Drives modal dialogs as a user would: a timer on the test's thread ticks inside the dialog's
+    /// own message loop, finds the open form and acts on it (click its buttons, answer a message box).
+    /// </summary>
+    public static class Modal
+    {
+        /// <summary>Runs act on the next open, visible form of type T (and the forms it opens in turn).</summary>
+        public static void When<T>(Action<T> act) where T : Form
+        {
+            When(f => f is T, f => act((T)f));
+        }
+
+        /// <summary>Answers the next message box with result; returns nothing, its text is kept in LastMessage.</summary>
+        public static void Answer(DialogResult result)
+        {
+            When(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                LastMessage = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
+                f.DialogResult = result;
+            });
+        }
+
+        /// <summary>The texts of the last message box answered.</summary>
+        public static string LastMessage = string.Empty;
+
+        private static void When(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form != null)
+                {
+                    timer.Dispose();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Clicks the button of form named name (designer name or text).</summary>
+        public static void Click(Control form, string name)
+        {
+            Find<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>The control of type T in form with this name or text.</summary>
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (c.Name == name || c.Text == name))
+                {
+                    return (T)c;
+                }
+                T found = Find<T>(c, name);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+    }
+}
