@@ -141,15 +141,9 @@ namespace AccOpt8Main
                 return nRet;
             }
 
-            // ホストで開いているデータ（未登録なら KDAT_No は 0）
+            // ホストで開いているデータ。未登録なら作成方法を選ぶ
             long lUse = 0;
-            long lRet = DB.SelectData(ADX.DatDataIDStr, true, 0, string.Empty, ADX.PackageType, ref lUse);
-            if (lRet != Common.SYSOK)
-            {
-                Common.ErrMessage((int)lRet, strPROGRNAME);
-                return (int)lRet;
-            }
-            if (DB.KDAT_No == 0 && !SelectN090())
+            if (DB.SelectData(ADX.DatDataIDStr, true, 0, string.Empty, ADX.PackageType, ref lUse) != Common.SYSOK && !SelectN090())
             {
                 return Common.SYSCANCEL;
             }
