@@ -1,32 +1,48 @@
 using System;
+using System.Windows.Forms;
+using AccOpt8BLL;
+using AccOpt8Main.ADXControl;
+using AccOpt8Main.Define;
 
 namespace AccOpt8Main
 {
     /// <summary>
-    /// メイン画面タブ２の印刷処理（書式設定・プレビュー・印刷・EXCEL出力）。
-    /// 印刷処理（OPT8PRT）がそろうまでの場所で、印刷の担当がこのファイルを置き換える。
+    /// メイン画面タブ２の印刷処理（書式設定・プレビュー・印刷・EXCEL出力）
     /// </summary>
     public partial class ADX8Dlg
     {
+        /// <summary>印刷中の内訳書（プレビューのボタンから使う）</summary>
+        private OPT8PRT opt8Prt;
+
         /// <summary>
-        /// 書式設定(F6)
+        /// 書式設定(F6)：グリッドの印刷オプションを登録する
         /// </summary>
         private void CmnButton2_0_Click(object sender, EventArgs e)
         {
+            foreach (DataGridViewRow row in grdPrint.Rows)
+            {
+                KUIT_BLL.UpdateKUIT(lstKUIT[(int)row.Tag]);
+            }
         }
 
         /// <summary>
-        /// プレビュー(F7)
+        /// プレビュー(F7)：選択した内訳書を一括でプレビューする
         /// </summary>
         private void CmnButton2_1_Click(object sender, EventArgs e)
         {
+            CreatePrint();
+            opt8Prt.ModifyAllReport(1, ADX8Dlg_Define.ACCOPT8_MAXFORMNO + 1);
+            opt8Prt.ShowPreview();
         }
 
         /// <summary>
-        /// 印刷(F12)
+        /// 印刷(F12)：選択した内訳書を一括で印刷する
         /// </summary>
         private void CmnButton2_2_Click(object sender, EventArgs e)
         {
+            CreatePrint();
+            opt8Prt.ModifyAllReport(1, ADX8Dlg_Define.ACCOPT8_MAXFORMNO + 1);
+            opt8Prt.PrintDialogReport();
         }
 
         /// <summary>
@@ -34,6 +50,46 @@ namespace AccOpt8Main
         /// </summary>
         private void CmnButton2_4_Click(object sender, EventArgs e)
         {
+            CreatePrint();
+            opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
+            new P020Dlg(opt8Prt).ShowDialog(this);
+        }
+
+        /// <summary>
+        /// 一括印刷（内訳書ID 99）の印刷クラスに、印刷する内訳書をグリッドの順に渡す
+        /// </summary>
+        private void CreatePrint()
+        {
+            opt8Prt = new OPT8PRT();
+            opt8Prt.SetUtiwake(ADX8Dlg_Define.UTIWAKEID_HYOSI);
+            foreach (DataGridViewRow row in grdPrint.Rows)
+            {
+                int nIndex = (int)row.Tag;
+                if (lstKUIT[nIndex].KUIT_Print)
+                {
+                    opt8Prt.AddUtiwake(nIndex + 1);
+                    opt8Prt.AddEditID(lstKUIT[nIndex].KUIT_EditID);
+                }
+            }
+            opt8Prt.SetCallback(PreviewCallback);
+        }
+
+        /// <summary>
+        /// プレビューのボタン（Excel出力・印刷）からの呼出し
+        /// </summary>
+        private void PreviewCallback(string strDlgName)
+        {
+            switch (strDlgName)
+            {
+                case "P020Dlg":
+                    opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
+                    new P020Dlg(opt8Prt).ShowDialog();
+                    opt8Prt.SetType(OPT8PRT.ETypePrint.ETypePreview);
+                    break;
+                case "P030Dlg":
+                    opt8Prt.PrintDialogReport();
+                    break;
+            }
         }
     }
 }
