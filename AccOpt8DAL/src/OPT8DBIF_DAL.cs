@@ -546,9 +546,9 @@ namespace AccOpt8DAL
                 foreach (string strTable in lstTables)
                 {
                     List<string> lstColumns = UtiwakeData_DAL.GetColumns(strTable);
-                    string strRest = string.Join(",", lstColumns.GetRange(1, lstColumns.Count - 1));
+                    string strRest = string.Concat(lstColumns.GetRange(1, lstColumns.Count - 1).ConvertAll(c => "," + c));
                     Execute("DELETE FROM " + strTable + " WHERE " + lstColumns[0] + " = @To", P("@To", lToKdatNo));
-                    Execute("INSERT INTO " + strTable + " (" + lstColumns[0] + "," + strRest + ") SELECT @To," + strRest + " FROM " + strTable
+                    Execute("INSERT INTO " + strTable + " (" + lstColumns[0] + strRest + ") SELECT @To" + strRest + " FROM " + strTable
                         + " WHERE " + lstColumns[0] + " = @From", P("@To", lToKdatNo), P("@From", lFormKdatNo));
                 }
                 return 0;
