@@ -29,7 +29,7 @@ namespace AccOpt8DAL
             public DataTable executeSelectQuery(string strSQL, SqlParameter[] parameters)
             {
                 DataTable dtbl = new DataTable();
-                using (MySqlConnection con = new MySqlConnection(ConnectionString))
+                using (MySqlConnection con = Open(parameters))
                 using (MySqlDataAdapter da = new MySqlDataAdapter(MakeCommand(con, strSQL, parameters)))
                 {
                     da.Fill(dtbl);
@@ -45,12 +45,29 @@ namespace AccOpt8DAL
             /// <returns>件数</returns>
             internal int executeNonQuery(string strSQL, SqlParameter[] parameters)
             {
-                using (MySqlConnection con = new MySqlConnection(ConnectionString))
+                using (MySqlConnection con = Open(parameters))
                 using (MySqlCommand cmd = MakeCommand(con, strSQL, parameters))
                 {
-                    con.Open();
                     return cmd.ExecuteNonQuery();
                 }
+            }
+
+            /// <summary>
+            /// 接続を開く。パラメータのないSQL文では文字列リテラルの \ をエスケープ文字にしない（SQL Server と同じ扱い。
+            /// パラメータの値は MySqlConnector がエスケープするので既定のまま）
+            /// </summary>
+            private static MySqlConnection Open(SqlParameter[] parameters)
+            {
+                MySqlConnection con = new MySqlConnection(ConnectionString);
+                con.Open();
+                if (parameters == null || parameters.Length == 0)
+                {
+                    using (MySqlCommand cmd = new MySqlCommand("SET SESSION sql_mode = CONCAT(@@sql_mode, ',NO_BACKSLASH_ESCAPES')", con))
+                    {
+                        cmd.ExecuteNonQuery();
+                    }
+                }
+                return con;
             }
 
             /// <summary>

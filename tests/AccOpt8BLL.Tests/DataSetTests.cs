@@ -56,6 +56,11 @@ namespace AccOpt8BLL.Tests
                 DataTable dt = null;
                 Assert.Equal(22, db.ExecuteDB("SELECT * FROM KUIT WHERE KUIT_KDAT_No = " + other + " ;", ref dt));
                 Assert.Equal(-1, db.ExecuteDB("SELECT * FROM NOSUCH", ref dt));
+                // The import's positional INSERT: Null, -1 for True, and a backslash kept as written.
+                Assert.Equal(0, db.ExecuteDB("INSERT INTO F22T VALUES (" + other + ",22,100,-1,'C:\\x''s',Null,Null,Null) ;", ref dt));
+                var imported = F22T_BLL.GetData((int)other, 22)[0];
+                Assert.Equal("C:\\x's", imported.F22T_Item);
+                Assert.True(imported.F22T_LastIndex);
 
                 Assert.Equal(0, db.DeleteData(other, 2));
                 Assert.Equal(0, KDAT_DAL.GetKDATInfoByKDATNo((int)other).Rows.Count);
