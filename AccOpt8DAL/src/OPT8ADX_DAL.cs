@@ -79,7 +79,7 @@ namespace AccOpt8DAL
         public string PRGDIR;
         /// <summary>作業フォルダ</summary>
         public string PRGWORKDIR;
-        /// <summary>データNo</summary>
+        /// <summary>データNo（勘定科目内訳書のデータNo、未登録・未接続は0）</summary>
         public int DatNo;
         /// <summary>データID（GUID）</summary>
         public string DatDataIDStr = string.Empty;
@@ -175,7 +175,7 @@ namespace AccOpt8DAL
             {
                 return -1;
             }
-            DatNo = cur.No;
+            DatNo = OPT8DBIF_DAL.GetKDATNoByGUID(cur.DataID);
             DatDataIDStr = cur.DataID;
             DatSaishinName = cur.SaishinName;
             DatkaishaName = cur.KaishaName;
