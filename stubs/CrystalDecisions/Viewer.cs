@@ -26,7 +26,7 @@ namespace CrystalDecisions.Windows.Forms
         private readonly Splitter splitter = new Splitter { Visible = false };
         private readonly StatusStrip statusBar = new StatusStrip();
         private readonly ToolStrip toolStrip = new ToolStrip();
-        private readonly ToolStripTextBox pageBox = new ToolStripTextBox { Width = 40 };
+        private readonly ToolStripTextBox pageBox = new ToolStripTextBox { AutoSize = false, Width = 40 };
         private readonly ToolStripLabel pageLabel = new ToolStripLabel();
         private readonly ToolStripDropDownButton zoomButton = new ToolStripDropDownButton("100%");
         private readonly ToolStripLabel nameLabel = new ToolStripLabel();
@@ -135,7 +135,13 @@ namespace CrystalDecisions.Windows.Forms
         {
             MethodInvoker turn = () =>
             {
-                this.currentPage = Math.Max(1, Math.Min(pageNumber, this.pages.Count));
+                int page = Math.Max(1, Math.Min(pageNumber, this.pages.Count));
+                // A later page shows from its top; an earlier one keeps the scroll position.
+                if (page > this.currentPage)
+                {
+                    this.pageView.Document.VerticalScroll.Value = 0;
+                }
+                this.currentPage = page;
                 this.ShowPage();
             };
             if (this.IsHandleCreated)
@@ -146,6 +152,13 @@ namespace CrystalDecisions.Windows.Forms
             {
                 turn();
             }
+        }
+
+        /// <summary>The page takes the focus whenever the viewer does.</summary>
+        protected override void OnEnter(EventArgs e)
+        {
+            this.ActiveControl = this.pageView.Document;
+            base.OnEnter(e);
         }
 
         internal void DrawCurrentPage(Graphics g)
@@ -160,7 +173,7 @@ namespace CrystalDecisions.Windows.Forms
         {
             this.pageBox.Text = this.currentPage.ToString();
             this.pageLabel.Text = "/ " + this.pages.Count;
-            this.nameLabel.Text = this.pageView.Document.Text = this.report != null ? this.report.Name : String.Empty;
+            this.nameLabel.Text = this.report != null ? this.report.Name : String.Empty;
             this.statusBar.Items[0].Text = "Page " + this.currentPage + " / " + this.pages.Count;
             this.pageView.Page.Invalidate();
             this.Invalidate();
@@ -187,7 +200,8 @@ namespace CrystalDecisions.Windows.Forms
             this.Dock = DockStyle.Fill;
             this.Page = new PageControl(viewer);
             this.Document = new DocumentControl(this.Page);
-            TabControl tabs = new TabControl { Dock = DockStyle.Fill };
+            this.TabStop = false;
+            TabControl tabs = new TabControl { Dock = DockStyle.Fill, TabStop = false };
             tabs.TabPages.Add(this.Document);
             this.Controls.Add(tabs);
         }
@@ -196,14 +210,50 @@ namespace CrystalDecisions.Windows.Forms
         internal PageControl Page { get; }
     }
 
-    /// <summary>Scrolls the page when it is larger than the view.</summary>
+    /// <summary>Scrolls the page when it is larger than the view. It takes the focus, so the wheel
+    /// and the keys, arrows too, come to it.</summary>
     public class DocumentControl : TabPage
     {
         internal DocumentControl(PageControl page)
         {
+            this.SetStyle(ControlStyles.Selectable, true);
             this.AutoScroll = true;
             this.BackColor = Color.DarkGray;
             this.Controls.Add(page);
+            // Mono's scroll bars take any value up to Maximum, which scrolls the page out of the view;
+            // as on Windows, a position past the end is brought back to the end.
+            page.LocationChanged += (sender, e) =>
+            {
+                if (this.IsHandleCreated)
+                {
+                    this.BeginInvoke((MethodInvoker)this.KeepPageInView);
+                }
+            };
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            this.Focus();
+            base.OnMouseDown(e);
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return keyData == Keys.Up || keyData == Keys.Down || keyData == Keys.Left || keyData == Keys.Right || base.IsInputKey(keyData);
+        }
+
+        private void KeepPageInView()
+        {
+            int bottom = Math.Max(0, this.DisplayRectangle.Height - this.ClientSize.Height);
+            int right = Math.Max(0, this.DisplayRectangle.Width - this.ClientSize.Width);
+            if (this.VerticalScroll.Value > bottom)
+            {
+                this.VerticalScroll.Value = bottom;
+            }
+            if (this.HorizontalScroll.Value > right)
+            {
+                this.HorizontalScroll.Value = right;
+            }
         }
     }
 
