@@ -229,7 +229,7 @@ namespace calcshohizei
 		/// <param name="roundType">丸め位置より下一位の丸め方法 0:四捨五入  1:切上  2:切捨</param>
 		/// <param name="roundDigit">丸め位置</param>
 		/// <returns></returns>
-		public static decimal SetRound(decimal sval, short roundType, short roundDigit)
+		public static decimal SetRound(decimal sval, short roundType = 2, short roundDigit = 0)
 		{
 			bool hugoFlg = false;
 			// The prefix of length |roundDigit|+1 is 10^|roundDigit|. Digit 2 gives "100". Past 20

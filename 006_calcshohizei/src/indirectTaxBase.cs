@@ -759,10 +759,10 @@ namespace calcshohizei
             /// 申告書・付表ごとの項目情報を初期化
             /// </summary>
             /// <param name="index">初期化する項目のindex</param>
-            /// <param name="exceptsKyuZeiRitu">exceptsKyuZeiRiruがtrueの場合は控除対象仕入税額の控除不適用の対象税額の合計額の文言を初期化しない。</param>
-            internal void ClearDetailValues(int index, bool exceptsKyuZeiRitu)
+            /// <param name="legacyDetailClear">legacyDetailClearがtrueの場合は控除対象仕入税額の控除不適用の対象税額の合計額の文言を初期化しない。</param>
+            internal void ClearDetailValues(int index, bool legacyDetailClear = false)
             {
-                this.details[index].ClearItemValues(exceptsKyuZeiRitu);
+                this.details[index].ClearItemValues(legacyDetailClear);
             }
 
             /// <summary>

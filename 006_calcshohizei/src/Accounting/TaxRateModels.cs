@@ -1,5 +1,5 @@
 using calcshohizei.DataAccess;
-using calcshohizei.DataAccess.S_SIWAKE;
+using static calcshohizei.DataAccess.S_SIWAKE;
 using System;
 using System.Linq;
 

@@ -9,7 +9,7 @@ namespace calcshohizei.Common
 	/// Static helpers that convert saved tax-return records into the condition record used by the
 	/// calculation.
 	/// </summary>
-	public static class CConv
+	public static partial class CConv
 	{
         /// <summary>
         /// Copies every saved field into clSZeiCondInfo one by one. Fields of clSZeiCondInfo that

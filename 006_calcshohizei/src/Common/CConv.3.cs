@@ -1,6 +1,6 @@
 namespace calcshohizei.Common
 {
-    public static class CConv
+    public static partial class CConv
     {
         /// <summary>
         /// Copies saved consumption-tax figures into tokureiParam. The copy is field by field, and

@@ -6,7 +6,7 @@ namespace calcshohizei.Common
     /// <summary>
     /// コンバートクラス
     /// </summary>
-    public static class CConv
+    public static partial class CConv
     {
         /// <summary>
         /// 各様式の最大の付表 (平成16年改正)

@@ -1,5 +1,5 @@
 using System;
-using S_SIWAKE;
+using static calcshohizei.DataAccess.S_SIWAKE;
 namespace calcshohizei.DataAccess
 {
 	public partial class SZeiCondInfo : ICloneable

@@ -1,4 +1,3 @@
-using S_SIWAKE_DLL.DataAccess;
 using System;
 
 namespace calcshohizei.DataAccess

@@ -1,4 +1,3 @@
-using calcshohizei.ConstantManager;
 using System;
 
 namespace calcshohizei.DataAccess

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static calcshohizei.S_SIWAKE;
+using static calcshohizei.DataAccess.S_SIWAKE;
 
 namespace calcshohizei.DataAccess
 {
     public partial class SZeiCondInfo : ICloneable
     {
-        public Dictionary<TaxRate, SZeiCondDetail> details;
 
         /// <summary>
         /// Month 13 marks the settlement (closing) month, set apart from calendar month 12, which

@@ -11,30 +11,30 @@ namespace calcshohizei.SZEI2004
 		/// <summary>
 		/// 消費税申告ファクトリクラスです。
 		/// </summary>
-		public override SZEI2310.SZeiShinkokuBase CreateSZeiShinkoku()
+		public override SZeiShinkokuBase CreateSZeiShinkoku()
 		{
 			// This overload builds the return object without special-case calculation parameters.
-			// It returns the SZEI2310 implementation, so returns filed from 2022 on use the new
+			// It returns the SZEI2004 implementation, so every version but 2310 uses the new
 			// and old tax rate lists defined there.
-			return new SZEI2310.SZeiShinkoku();
+			return new SZeiShinkoku();
 		}
 
 		/// <summary>
 		/// 消費税申告ファクトリクラスです。
 		/// </summary>
-		public override SZEI2310.SZeiShinkokuBase CreateSZeiShinkoku(SZEI2310.SZeiTokureiCalcParameter tokureiParam)
+		public override SZeiShinkokuBase CreateSZeiShinkoku(SZeiTokureiCalcParameter tokureiParam)
 		{
 			// The special-case parameters are handed straight to the constructor.
-			return new SZEI2310.SZeiShinkoku(tokureiParam);
+			return new SZeiShinkoku(tokureiParam);
 		}
 
 		/// <summary>
 		/// 消費税出力ファクトリクラスです。
 		/// </summary>
-		public override SZEI2310.SZeiReportBase CreateSZeiReport()
+		public override SZeiReportBase CreateSZeiReport()
 		{
 			// The report comes from the static Create method rather than a constructor.
-			return SZEI2310.SZeiReport.Create();
+			return SZeiReport.Create();
 		}
 	}
 }

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using calcshohizei.ui.zei;
-using calcshohizei.vo;
 using calcshohizei.DataAccess;
-using calcshohizei.controllers;
 
 namespace calcshohizei.SZEI2004
 {
@@ -746,7 +743,7 @@ namespace calcshohizei.SZEI2004
         {
             // All the arithmetic and rounding is done by the shared utility, so this method
             // carries no rounding rule of its own.
-            return Utils.CalcDecimalUtil.AkakeruKakkoBwaruCKaakotojiWithRoundDown(mVal, nRate1, nRate2);
+            return CalcDecimalUtil.AkakeruKakkoBwaruCKaakotojiWithRoundDown(mVal, nRate1, nRate2);
         }
         /// <summary>
         /// 集計用構造体

@@ -1,5 +1,4 @@
 using calcshohizei.DataAccess;
-using calcshohizei.Util;
 
 namespace calcshohizei.SZEI2004
 {

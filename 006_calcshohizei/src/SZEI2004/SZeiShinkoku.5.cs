@@ -6,7 +6,7 @@ namespace calcshohizei.SZEI2004
     /// <summary>
     /// 簡易課税
     /// </summary>
-    public class SZeiShinkoku : SZeiShinkokuBase
+    public partial class SZeiShinkoku : SZeiShinkokuBase
     {
         // 特例用計算パラメータ
         private SZeiTokureiCalcParameter SZeiTokureiCalcParam { get; set; }

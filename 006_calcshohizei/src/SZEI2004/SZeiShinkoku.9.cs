@@ -1,5 +1,4 @@
 using calcshohizei.DataAccess;
-using calcshohizei.SzeiKaitei.TaxesCalculator.SZEI2004;
 
 namespace calcshohizei.SZEI2004
 {

@@ -8,7 +8,7 @@ namespace calcshohizei.SZEI2004
     /// total and a visible flag, and hidden lines are often written as 0 so later sums can read
     /// them without checking the flag.
     /// </summary>
-    public class SZeiShinkoku : SZeiShinkokuBase
+    public partial class SZeiShinkoku : SZeiShinkokuBase
     {
         private const int KAZ_URI_NUKI = 0;
         private const int KAZ_URI_ZEI = 1;
@@ -20,7 +20,6 @@ namespace calcshohizei.SZEI2004
         private const int KAZ_URI_HEN_ZEI = 5;
         private const int KAZ_URI_HEN_KOMI = 6;
 
-        private SZeiTokureiCalcParameter SZeiTokureiCalcParam { get; set; }
 
         public SZeiShinkoku() { }
 

@@ -1,5 +1,4 @@
 using calcshohizei.DataAccess;
-using calcshohizei.token;
 
 namespace calcshohizei.SZEI2004
 {

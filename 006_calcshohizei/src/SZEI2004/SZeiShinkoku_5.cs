@@ -1,4 +1,5 @@
 using calcshohizei.DataAccess;
+using static System.Decimal;
 
 namespace calcshohizei.SZEI2004
 {

@@ -245,8 +245,8 @@ namespace calcshohizei.SZEI2310
                 return false;
             }
 
-            // The enum member Percent3_Heison selects the 3% fields, which carry the suffix 3.
-            if (zeiritu == S_SIWAKE.TaxRate.Percent3_Heison)
+            // The enum member Percent3 selects the 3% fields, which carry the suffix 3.
+            if (zeiritu == S_SIWAKE.TaxRate.Percent3)
             {
                 // 3%
                 if (jigyou == SZeiCondInfo.JigyoKbnValue.One)

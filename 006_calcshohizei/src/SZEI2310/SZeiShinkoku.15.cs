@@ -1,5 +1,4 @@
 using calcshohizei.DataAccess;
-using calcshohizei.TblCcls;
 
 namespace calcshohizei.SZEI2310
 {

@@ -1,15 +1,5 @@
 using calcshohizei.DataAccess;
-using calcshohizei.DataAccess.R_YAYOI;
-using calcshohizei.DataAccess.S_HANBAI;
-using calcshohizei.DataAccess.S_KANPON;
-using calcshohizei.DataAccess.S_KOBETU;
-using calcshohizei.DataAccess.S_SHIND;
-using calcshohizei.DataAccess.S_SIWAKE;
-using calcshohizei.DataAccess.S_SOUZOK;
-using calcshohizei.DataAccess.S_ZKBN;
-using calcshohizei.DataAccess.UriageWork;
-using calcshohizei.SHZ22016;
-using calcshohizei.YayoiData;
+using static calcshohizei.DataAccess.S_SIWAKE;
 using System.Collections.Generic;
 
 namespace calcshohizei.SZEI2310

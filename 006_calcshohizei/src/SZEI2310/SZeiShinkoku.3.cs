@@ -1,5 +1,4 @@
 using calcshohizei.DataAccess;
-using calcshohizei.api;
 using System.Xml.Serialization;
 
 namespace calcshohizei.SZEI2310

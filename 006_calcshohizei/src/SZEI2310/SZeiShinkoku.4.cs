@@ -6,7 +6,7 @@ namespace calcshohizei.SZEI2310
     /// Return calculation for the simplified method. This method fills the two fifth-schedule forms
     /// from the fourth-schedule rows and the per-category sales in SZeiCondInfo.
     /// </summary>
-    public class SZeiShinkoku : SZeiShinkokuBase
+    public partial class SZeiShinkoku : SZeiShinkokuBase
     {
         /// <summary>
         /// Fills rows 1 to 4 (and 7 for one category) or the per-category rows of Fuhyo5_1 (new

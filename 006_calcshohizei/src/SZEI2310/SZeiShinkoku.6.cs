@@ -1,14 +1,5 @@
 using calcshohizei.DataAccess;
-using calcshohizei.DataAccess.GyoshuInfo_Common;
-using calcshohizei.DataAccess.S_SIWAKE;
-using calcshohizei.DataAccess.S_SIWAKE.MineTable;
-using calcshohizei.DataAccess.S_SIWAKE.MineTable.ItemList;
-using calcshohizei.DataAccess.S_SIWAKE.MineTable.ItemList.ItemList2;
-using calcshohizei.Invoice;
-using CalcShohizeish_Portable_WPF.Models.Common;
-using CalcShohizeish_Portable_WPF.Models.Output.PDFoutput;
-using CalcShohizeish_Portable_WPF.Utility.Extensions;
-using calcshohizeish_wpf;
+using static calcshohizei.DataAccess.S_SIWAKE;
 
 namespace calcshohizei.SZEI2310 {
     public partial class SZeiShinkoku : SZeiShinkokuBase {

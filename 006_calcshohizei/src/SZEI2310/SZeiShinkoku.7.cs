@@ -1,7 +1,4 @@
 using calcshohizei.DataAccess;
-using calcshohizei.Commons;
-using static calcshohizei.TokureiCalcLibrary.EnumOld;
-using calcshohizei.Config;
 
 namespace calcshohizei.SZEI2310
 {
@@ -9,9 +6,8 @@ namespace calcshohizei.SZEI2310
 	/// Computes, per business category and tax rate, whether the tax on sales is at least the tax
 	/// on sales returns. The shown member is private and works from SZeiTokureiCalcParam.
 	/// </summary>
-	public class SZeiShinkoku : SZeiShinkokuBase
+	public partial class SZeiShinkoku : SZeiShinkokuBase
 	{
-		private SZeiTokureiCalcParameter SZeiTokureiCalcParam { get; set; }
 
 		/// <summary>
 		/// 簡易課税5％、３％判定

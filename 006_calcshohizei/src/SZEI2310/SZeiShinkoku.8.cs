@@ -7,7 +7,7 @@ namespace calcshohizei.SZEI2310
     /// the same steps, and every rate is tested separately. The first negative net amount found
     /// ends the check with true.
     /// </summary>
-    public class SZeiShinkoku : SZeiShinkokuBase
+    public partial class SZeiShinkoku : SZeiShinkokuBase
     {
         /// <summary>
         /// 売上げに係る返還等の額が売上げの額を上回っている事業区分があるか否か

@@ -1,7 +1,5 @@
 using System.Data.Common;
 using calcshohizei.DataAccess;
-using geshin0028.SaveForm;
-using calcshohizei.Util;
 
 
 

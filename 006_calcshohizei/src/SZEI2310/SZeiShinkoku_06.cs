@@ -1376,7 +1376,7 @@ namespace calcshohizei.SZEI2310
 			// first CalcFuhyo2_sub call must come before this loop so the copied totals are
 			// current. The second call must come after it so the new form sees them. Reordering or
 			// dropping either call leaves the combined totals one step stale.
-			for (int i = 0; i < SZeiShinkokuBase.l_DataMax[3, 0]; i++)
+			for (int i = 0; i < l_DataMax[3, 0]; i++)
 			{
 				if (i < 1 || i > 7)
 				{
@@ -1389,7 +1389,7 @@ namespace calcshohizei.SZEI2310
 			// elsewhere, and they must not leak into the new form.
 			if (!taxInfo.IsKeikaSochi)
 			{
-				for (int j = 0; j < SZeiShinkokuBase.l_DataMax[3, 0]; j++)
+				for (int j = 0; j < l_DataMax[3, 0]; j++)
 				{
 					shinkokuDat.Fuhyo2_1After2023.details[j].kyuZeiRituTotal = default(decimal);
 					shinkokuDat.Fuhyo2_1After2023.details[j].SetInvisibleKyuZeiRituTotal();
@@ -1441,7 +1441,7 @@ namespace calcshohizei.SZEI2310
 				// Rebuilds the old-rate totals with the zeroed row 14 before they are copied
 				// across below.
 				CalcFuhyo2_sub(taxInfo, shinkokuDat, ratio, isEnable95Rule);
-				for (int k = 0; k < SZeiShinkokuBase.l_DataMax[3, 0]; k++)
+				for (int k = 0; k < l_DataMax[3, 0]; k++)
 				{
 					if (k < 1 || k > 7)
 					{
