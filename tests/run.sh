@@ -9,6 +9,8 @@ RUNNER=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48)/xunit.c
 status=0
 for dll in tests/*/bin/Release/net48/*.Tests.dll; do
   echo "== $dll"
-  xvfb-run -a mono "$RUNNER" "$dll" -parallel none -noshadow || status=1
+  # A test project may name extra mono options in its mono.options file (e.g. --interpreter).
+  opts=$(cat "${dll%%/bin/*}/mono.options" 2>/dev/null || true)
+  xvfb-run -a mono $opts "$RUNNER" "$dll" -parallel none -noshadow || status=1
 done
 exit $status

@@ -235,7 +235,7 @@ namespace calcshohizei.SZEI2004
         /// <summary>
         /// Returns the deductible purchase tax. When refunds are enabled and the purchase deduction
         /// print option is off, it sums only the visible rows 10, 12 and 13, and hidden rows add
-        /// nothing. Otherwise it takes row 26 as it stands.
+        /// nothing. Otherwise it takes row 27 (差引 控除対象仕入税額) as it stands.
         /// </summary>
         public static decimal GetShiireKojoZei(SZeiCondInfo taxInfo, SZeiReportBase zAdr, bool enableShohizeiKanpu)
         {
@@ -271,7 +271,7 @@ namespace calcshohizei.SZEI2004
                             - shinkokuDatIppan.PaperTokureiShiireKouri.Detail16_Zei10;
                 }
             } else {
-                dtTotal = shinkokuDat.details[26].total;
+                dtTotal = shinkokuDat.details[27].total;
             }
 
             return dtTotal;
