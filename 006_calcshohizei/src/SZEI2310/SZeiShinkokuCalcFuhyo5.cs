@@ -401,8 +401,8 @@ namespace calcshohizei.SZEI2310 {
                     } else {
                         shinkokuDat.Fuhyo5_2After2023.details[34].SetInvisible(S_SIWAKE.TaxRate.Percent8);
                     }
-                    henkanKingaku8 = MinashiRateHelper.CalcMinashiRate(shinkokuDat.Fuhyo5_2After2023.details[4].kin[1], minashiRateTable[num8 - 12]);
-                    shinkokuDat.Fuhyo5_2After2023.details[34].kin[1] = henkanKingaku8;
+                    kingaku5 = MinashiRateHelper.CalcMinashiRate(shinkokuDat.Fuhyo5_2After2023.details[4].kin[1], minashiRateTable[num8 - 12]);
+                    shinkokuDat.Fuhyo5_2After2023.details[34].kin[1] = kingaku5;
                     if (shinkokuDat.Fuhyo5_2After2023.details[11].visible[1] || (!shinkokuDat.Fuhyo5_2After2023.details[11].visible[1] && shinkokuDat.Fuhyo5_2After2023.details[2].kin[1] > decimal.Zero)) {
                         shinkokuDat.Fuhyo5_2After2023.details[34].SetVisible(S_SIWAKE.TaxRate.Percent5);
                     } else {
@@ -424,8 +424,8 @@ namespace calcshohizei.SZEI2310 {
                     // When line 4 is negative, line 34 takes the deemed rate applied to the line 4
                     // total, not the sum of its columns.
                     if (isKyuMinus) {
-                        kingaku8 = MinashiRateHelper.CalcMinashiRate(shinkokuDat.Fuhyo5_2After2023.details[4].total, minashiRateTable[num8 - 12]);
-                        shinkokuDat.Fuhyo5_2After2023.details[34].total = kingaku8;
+                        kingaku = MinashiRateHelper.CalcMinashiRate(shinkokuDat.Fuhyo5_2After2023.details[4].total, minashiRateTable[num8 - 12]);
+                        shinkokuDat.Fuhyo5_2After2023.details[34].total = kingaku;
                         shinkokuDat.Fuhyo5_2After2023.details[34].SetVisibleTotal();
                     }
                 }
@@ -451,7 +451,7 @@ namespace calcshohizei.SZEI2310 {
                                 if (kingaku >= 75m) {
                                     // The offsets put each pair in a packed slot from 0 to 14:
                                     // (12,13..17) gives 0..4, (13,14..17) gives 5..8, (14,..)
-                                    // gives 8..10, (15,..) gives 11..12, and (16,17) gives 14.
+                                    // gives 9..11, (15,..) gives 12..13, and (16,17) gives 14.
                                     if (num10 == 12) {
                                         b75Ijyou[num11 - 13] = true;
                                     }
@@ -695,8 +695,8 @@ namespace calcshohizei.SZEI2310 {
                 if (isMinus) {
                     // Uses minashiRate, which matches minashiRateTable[num18] when both searches run on
                     // the same shares.
-                    kingaku8 = MinashiRateHelper.CalcMinashiRate(shinkokuDat.Fuhyo5_1After2023.details[4].total, minashiRate);
-                    shinkokuDat.Fuhyo5_1After2023.details[34].total = kingaku8;
+                    kingaku = MinashiRateHelper.CalcMinashiRate(shinkokuDat.Fuhyo5_1After2023.details[4].total, minashiRate);
+                    shinkokuDat.Fuhyo5_1After2023.details[34].total = kingaku;
                     shinkokuDat.Fuhyo5_1After2023.details[34].SetVisibleTotal();
                 }
             }
