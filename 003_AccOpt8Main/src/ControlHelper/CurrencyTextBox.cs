@@ -142,6 +142,7 @@ namespace AccOpt8Main.ControlHelper
 			Count_Separator_Before = this.Text.Split(new char[] {','}).Length - 1; // This is the amount of Separator before change text
 			
 			Mode = 1; // Default Mode
+			Check_Input_Zero = false; // Set again by the key below when it is 0
 			if (e.Control & e.KeyCode == Keys.V)
 			{
 				SelectionStart_Paste_Text = this.SelectionStart;
