@@ -1036,6 +1036,18 @@ namespace AccOpt8Main
             }
         }
 
+        /// <summary>
+        /// SetGridCell method. 行のセルを置き換える（Mono の Cells[n] = cell は置き換えずに挿入するので、押し出された元のセルを外す）
+        /// </summary>
+        public static void SetGridCell(DataGridViewRow row, int nCol, DataGridViewCell cell)
+        {
+            row.Cells[nCol] = cell;
+            if (row.DataGridView != null && row.Cells.Count > row.DataGridView.ColumnCount)
+            {
+                row.Cells.RemoveAt(nCol + 1);
+            }
+        }
+
         #region N010　入力・参照モードの切り替え
 
         /// <summary>

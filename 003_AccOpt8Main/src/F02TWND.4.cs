@@ -615,11 +615,11 @@ namespace AccOpt8Main
             {
                 if (lstData[i].F02T_LastIndex)
                 {
-                    grdTWND.Rows[i * 2].Cells[0] = (new DataGridViewImageCell { Value = Resources.check });
+                    Common.SetGridCell(grdTWND.Rows[i * 2], 0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[i * 2].Cells[0] = (new DataGridViewTextBoxCell { Value = null });
+                    Common.SetGridCell(grdTWND.Rows[i * 2], 0, new DataGridViewTextBoxCell { Value = null });
                 }
                 grdTWND.Rows[i * 2].Cells[1].Value = lstData[i].F02T_Kind;
                 grdTWND.Rows[i * 2].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -704,7 +704,7 @@ namespace AccOpt8Main
             DataGridViewTextBoxCellEx objCell = new DataGridViewTextBoxCellEx(); // ゴミ取り2012/05/16
             // The image cell is replaced with a text cell so that a check mark from an entry that
             // moved away does not stay on the blank row.
-            grdTWND.Rows[nRowIdx * 2].Cells[0] = (new DataGridViewTextBoxCell { Value = null });
+            Common.SetGridCell(grdTWND.Rows[nRowIdx * 2], 0, new DataGridViewTextBoxCell { Value = null });
             grdTWND.Rows[nRowIdx * 2].Cells[1].Value = null;
             grdTWND.Rows[nRowIdx * 2].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
 

@@ -154,7 +154,8 @@ namespace AccOpt8Main
                     // DB物理削除
                     AccOpt8BLL.F02T_BLL.DeleteByLineNo(lstData[nCurIdx].F02T_KDAT_No, lstData[nCurIdx].F02T_KUIT_UtiwakeID, lstData[nCurIdx].F02T_LineNo);
             }
-            // グリッドから行削除
+            // グリッドから行削除（削除中の選択解除で削除する行を選択し直さない）
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             for (int i = 0; i < 2; i++)
             {
                 // Each entry uses two grid rows. Removing at the same index twice drops both the
@@ -162,6 +163,7 @@ namespace AccOpt8Main
                 // first removal.
                 grdTWND.Rows.RemoveAt((nCurIdx) * 2);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
 
         /// <summary>
@@ -305,17 +307,17 @@ namespace AccOpt8Main
             {
                 // The first cell is replaced by an image cell when the flag is set and by a text
                 // cell otherwise, because a cell's type cannot hold both.
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell
                 {
                     Value = Resources.check
-                };
+                });
             }
             else
             {
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell
                 {
                     Value = string.Empty
-                };
+                });
             }
 
             this.grdTWND.Rows[nGrdRowIdx].Cells[1].Value = objF02T.F02T_Kind;
@@ -457,17 +459,17 @@ namespace AccOpt8Main
             DGVEnhancer.BeginInit(grdTWND);
             if (objF02T.F02T_LastIndex == true)
             {
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell
                 {
                     Value = Resources.check
-                };
+                });
             }
             else
             {
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell
                 {
                     Value = null
-                };
+                });
             }
            
             this.grdTWND.Rows[nGrdRowIdx].Cells[1].Value = objF02T.F02T_Kind;

@@ -10,6 +10,7 @@ namespace AccOpt8Main.ControlHelper
 		public DataGridViewTextBoxColumnEx()
 		{
 			this.CellTemplate = new DataGridViewTextBoxCellEx();
+			this.SortMode = DataGridViewColumnSortMode.NotSortable; // 列見出し選択（ColumnHeaderSelect）のグリッドでも使える
 		}
 	}
 }
