@@ -1015,11 +1015,11 @@ namespace AccOpt8Main
                 {
                     // Column 0 shows a check image for rows flagged LastIndex. The cell type is
                     // swapped because a text cell cannot show an image.
-                    this.grdTWND.Rows[i].Cells[nCurCol] = new DataGridViewImageCell() { Value = AccOpt8Main.Properties.Resources.check };
+                    Common.SetGridCell(this.grdTWND.Rows[i], nCurCol, new DataGridViewImageCell() { Value = AccOpt8Main.Properties.Resources.check });
                 }
                 else
                 {
-                    this.grdTWND.Rows[i].Cells[nCurCol] = new DataGridViewTextBoxCell() { Value = null };
+                    Common.SetGridCell(this.grdTWND.Rows[i], nCurCol, new DataGridViewTextBoxCell() { Value = null });
                 }
                 nCurCol++;
                 grdTWND.Rows[i].Cells[nCurCol].Value = lstData[i].F03T_Kind;

@@ -302,11 +302,11 @@ namespace AccOpt8Main
             {
                 // The whole cell is swapped for an image or text cell, so that a check mark can be
                 // shown or hidden in the same column.
-                grdTWND.Rows[nGrdRowIdx].Cells[nCount] = new DataGridViewImageCell { Value = Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], nCount, new DataGridViewImageCell { Value = Resources.check });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[nCount] = new DataGridViewTextBoxCell { Value = null };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], nCount, new DataGridViewTextBoxCell { Value = null });
             }
             nCount++;
             grdTWND.Rows[nCurRow].Cells[nCount].Value = objF03T.F03T_Kind;
@@ -374,12 +374,12 @@ namespace AccOpt8Main
             int nCount = 0;
             if (objF03T.F03T_LastIndex == true)
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[nCount] = new DataGridViewImageCell { Value = Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], nCount, new DataGridViewImageCell { Value = Resources.check });
             }
             else
             {
                 // An empty string is used here, while a new row uses null; both show no check.
-                grdTWND.Rows[nGrdRowIdx].Cells[nCount] = new DataGridViewTextBoxCell { Value = string.Empty };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], nCount, new DataGridViewTextBoxCell { Value = string.Empty });
             }
             nCount++;
             grdTWND.Rows[nRowIdx].Cells[nCount].Value = objF03T.F03T_Kind;

@@ -1,5 +1,6 @@
 namespace AccOpt8Main
 {
+    using System;
     using System.Drawing;
     using System.Windows.Forms;
     using ControlHelper;

@@ -334,6 +334,11 @@ namespace AccOpt8Main
                 Column6.Visible = false;
 
             }
+            // Fill 列の幅は FillWeight の比で決まる（Mono は Width の設定を FillWeight に反映しない）
+            foreach (DataGridViewColumn col in grdTWND.Columns)
+            {
+                col.FillWeight = Math.Max(col.Width, 1);
+            }
             //当初コードの修正  2020/01/08
             cTxtMoney.MaxLength = 14;
             if (bR60301Format)
