@@ -50,11 +50,11 @@ namespace AccOpt8Main
                     // values.
                     if (lstData[nRow].F04T_LastIndex == true)
                     {
-                        grdTWND.Rows[nRow].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                        Common.SetGridCell(grdTWND.Rows[nRow], 0, new DataGridViewImageCell { Value = Resources.check });
                     }
                     else
                     {
-                        grdTWND.Rows[nRow].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                        Common.SetGridCell(grdTWND.Rows[nRow], 0, new DataGridViewTextBoxCell { Value = null });
                     }
                     
                     grdTWND.Rows[nRow].Cells[1].Value = lstData[nRow].F04T_Kind;
@@ -93,11 +93,11 @@ namespace AccOpt8Main
                 {
                     if (lstData[nRow].F04T_LastIndex == true)
                     {
-                        grdTWND.Rows[nRow].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                        Common.SetGridCell(grdTWND.Rows[nRow], 0, new DataGridViewImageCell { Value = Resources.check });
                     }
                     else
                     {
-                        grdTWND.Rows[nRow].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                        Common.SetGridCell(grdTWND.Rows[nRow], 0, new DataGridViewTextBoxCell { Value = null });
                     }
 
                     grdTWND.Rows[nRow].Cells[1].Value = lstData[nRow].F04T_Kind;
@@ -650,11 +650,11 @@ namespace AccOpt8Main
             {
                 if (objF04T.F04T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = null });
                 }
 
                 //************表示データ埋め込み
@@ -696,11 +696,11 @@ namespace AccOpt8Main
             {
                 if (objF04T.F04T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = null });
                 }
 
                 //************表示データ埋め込み
@@ -770,11 +770,11 @@ namespace AccOpt8Main
             {
                 if (objF04T.F04T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = string.Empty };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = string.Empty });
                 }
 
                 grdTWND.Rows[nUpdateRegisterIdx].Cells[1].Value = objF04T.F04T_Kind;
@@ -812,11 +812,11 @@ namespace AccOpt8Main
             {
                 if (objF04T.F04T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = string.Empty };
+                    Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = string.Empty });
                 }
 
                 grdTWND.Rows[nUpdateRegisterIdx].Cells[1].Value = objF04T.F04T_Kind;
