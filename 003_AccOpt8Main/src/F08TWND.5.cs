@@ -187,12 +187,15 @@ private void DeleteGridData(int nCurIdx)
     }
 
     // Xóa 2 dòng của bản ghi trong grid.
+    // While the rows go, a selection change must not select them again.
+    this.grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
     for (int i = 0; i < 2; i++)
     {
         // Both removals use the same index: once the first row is removed, the record's second row
         // moves into that position.
         this.grdTWND.Rows.RemoveAt(nCurIdx * 2);
     }
+    this.grdTWND.SelectionChanged += grdTWND_SelectionChanged;
 }
 
 /// <summary>
