@@ -372,7 +372,7 @@ namespace AccOpt8Main
 					f030.ShowDialog();
 					break;
 				case (int)FuncNO.F_fileimport:
-					AccOpt8Main.ADXFile.F040Dlg f040 = new AccOpt8Main.ADXFile.F040Dlg();
+					AccOpt8Main.OBDELIXFile.F040Dlg f040 = new AccOpt8Main.OBDELIXFile.F040Dlg();
 					f040.ShowDialog();
 					break;
 				case (int)FuncNO.F_filecopyinit:
@@ -425,6 +425,7 @@ namespace AccOpt8Main
 					switch (lRet)
 					{
 						case 0:
+							FILEKDAT.KDAT_No = (int)DB.KDAT_No;
 							ADX.DatNo = FILEKDAT.KDAT_No;
 							ret = 0;
 							break;
@@ -683,7 +684,7 @@ namespace AccOpt8Main
 		{
 			if (TableName == "KDAT")
 			{
-				return string.Format("SELECT TOP 1 * FROM {0} WHERE KDAT_No= {1} ;", TableName, kaisyano);
+				return string.Format("SELECT * FROM {0} WHERE KDAT_No= {1} LIMIT 1 ;", TableName, kaisyano);
 			}
 			return string.Format("SELECT * FROM {0} WHERE {1}_KDAT_No= {2} ;", TableName, TableName, kaisyano);
 		}
@@ -1161,7 +1162,7 @@ namespace AccOpt8Main
 			strParent = myValue.Substring(0, 4 - strParent.Length) + strParent;
 		}
 
-		private TreeNode FindNodeChild(TreeView tvSelection, string matchText)
+		public TreeNode FindNodeChild(TreeView tvSelection, string matchText)
 		{
 			foreach (TreeNode tnParent in tvSelection.Nodes)
 			{

@@ -9,7 +9,6 @@ using System.Text;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main;
-using OBDELIX8Dlg;
 
 namespace AccOpt8Main.OBDELIXFile
 {
@@ -19,6 +18,7 @@ namespace AccOpt8Main.OBDELIXFile
 	public class F040Dlg : System.Windows.Forms.Form
 	{
 		private ENVLOG.MyLog MyLOG;
+		private OPT8FILE FILEOBJ = new OPT8FILE();
         private System.Windows.Forms.Button btnRef;
         private AccOpt8Main.ControlHelper.MaxByteLengthTextBox txtFileName;
 		private System.Windows.Forms.Label label1;
@@ -205,7 +205,7 @@ namespace AccOpt8Main.OBDELIXFile
 				strInFile = MyLOG.LOGIMPORTFILE;
 				if((nLogFile == -1) || (strInFile == ""))
 				{
-					if(MyLOG.LOGIMPORTFILE != "")
+					if(MyLOG.LOGEXPORTFILE != "")
 					{
 						strInFile = MyLOG.LOGEXPORTFILE;
 					}
@@ -234,7 +234,7 @@ namespace AccOpt8Main.OBDELIXFile
 			{
 				// Load cannot close the form itself, so a failed Load sets -1 and the first paint
 				// posts WM_CLOSE once the dialog is shown.
-				OPT8SYS.uPostMessage((int)this.Handle, OPT8APPDEF.WM_CLOSE, 0, (System.IntPtr)0);
+				OPT8SYS.uPostMessage((int)this.Handle, OPT8SYS.nWM_CLOSE, 0, (System.IntPtr)0);
 			}
 		}
 		//----------------------------------------------------------------
@@ -274,9 +274,9 @@ namespace AccOpt8Main.OBDELIXFile
                     }
                     else
                     {
-                        iRet = OPT8APPDEF.IDYES;
+                        iRet = (int)DialogResult.Yes;
                     }
-					if(iRet == OPT8APPDEF.IDYES)
+					if(iRet == (int)DialogResult.Yes)
 					{
 						//========================================================
 						//新規データ時
@@ -460,7 +460,7 @@ namespace AccOpt8Main.OBDELIXFile
 						OPT8FILE.nFileRet = -2;
 						goto EXIT_SUB;
 					default:
-						if(OPT8FILE.OBDELIX.PackageType == 0)
+						if(OPT8FILE.ADX.PackageType == 0)
 						{
 							nMyErrno = 542;//インポート処理に失敗しました。
 						}
@@ -656,7 +656,7 @@ namespace AccOpt8Main.OBDELIXFile
 					//データ削除
 						iRet = OPT8FILE.DB.DeleteData(OPT8FILE.FILEKDAT.KDAT_No,2);
 						OPT8FILE.FILEKDAT.KDAT_No = 0;
-					OPT8FILE.OBDELIX.DatNo = OPT8FILE.FILEKDAT.KDAT_No;
+					OPT8FILE.ADX.DatNo = OPT8FILE.FILEKDAT.KDAT_No;
 				}
 				return iRet;
 			}
