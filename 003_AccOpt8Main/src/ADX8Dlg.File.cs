@@ -1,18 +1,27 @@
 using System;
+using System.Windows.Forms;
 
 namespace AccOpt8Main
 {
     /// <summary>
-    /// メイン画面タブ３のデータ管理と、N090Dlg のコピー・インポート。
-    /// データ管理の処理（OPT8FILE の各画面）がそろうまでの場所で、データ管理の担当がこのファイルを置き換える。
+    /// メイン画面タブ３のデータ管理と、N090Dlg のコピー・インポート（OPT8FILE の各画面）。
     /// </summary>
     public partial class ADX8Dlg
     {
+        /// <summary>データ一覧・データのコピー・削除・エクスポート・インポート</summary>
+        private OPT8FILE FILEOBJ = new OPT8FILE();
+
         /// <summary>
-        /// データ一覧をツリーに表示する
+        /// データ一覧をツリーに表示し、現在のデータを選択する
         /// </summary>
         private void ShowDataList()
         {
+            string strPrevKey = string.Empty;
+            OPT8FILE.FILEKDAT = new AccOpt8DAL.KDAT { KDAT_No = nKDATNo };
+            tvData.Nodes.Clear();
+            FILEOBJ.MakeDataList(tvData, ref strPrevKey);
+            tvData.ExpandAll();
+            tvData.SelectedNode = FILEOBJ.FindNodeChild(tvData, FILEOBJ.kKdatKey);
         }
 
         /// <summary>
@@ -20,6 +29,19 @@ namespace AccOpt8Main
         /// </summary>
         private void FileButton_Click(object sender, EventArgs e)
         {
+            FILEOBJ.FormShow((int)((Button)sender).Tag, ADX, ENV, DB);
+            // 現在のデータが削除された時は終了する
+            if (DB.KDAT_No == 0)
+            {
+                Common.ErrMessage(Common.ERR_LAN_CURDATANONE, strPROGRNAME);
+                Close();
+                return;
+            }
+            // コピー・インポートで変わった内訳書の定義を読み直す
+            LoadKUIT();
+            SetSelectButtons();
+            SetPrintGrid();
+            ShowDataList();
         }
 
         /// <summary>
@@ -29,7 +51,12 @@ namespace AccOpt8Main
         /// <returns>true：データを作成した</returns>
         private bool N090FileProc(int nProc)
         {
-            return false;
+            long lRet;
+            // 新規データとして画面を開く
+            FILEOBJ.ProcStatus(2);
+            lRet = FILEOBJ.FormShow((int)(nProc == Common.N090_Import ? OPT8FILE.FuncNO.F_fileimport : OPT8FILE.FuncNO.F_filecopy), ADX, ENV, DB);
+            FILEOBJ.ProcStatus(0);
+            return lRet == 0;
         }
     }
 }

@@ -41,6 +41,7 @@ namespace AccOpt8Main.ADXFile
 		private void F010Dlg_Load(object sender, System.EventArgs e)
 		{
 			string strPrevKey = "";
+			long nDataCount = 0;
 
 			// 実行フラグ初期化
 			OPT8FILE.nFileRet = -2;
@@ -48,8 +49,9 @@ namespace AccOpt8Main.ADXFile
 			FILEOBJ.MakeDataList(trvData, ref strPrevKey);
 			trvData.ExpandAll();
 			trvData.SelectedNode = FILEOBJ.FindNodeChild(trvData, strPrevKey);
-			// コピー先のほかにデータがなければ終了する
-			if (trvData.GetNodeCount(true) - trvData.Nodes.Count <= (nKaisyano > 0 ? 1 : 0))
+			// コピー先のほかに登録されたデータがなければ終了する
+			OPT8FILE.DB.GetDataCount(ref nDataCount);
+			if (nDataCount <= (nKaisyano > 0 ? 1 : 0))
 			{
 				Common.ErrMessage(Common.ERR_LAN_ONLYCURDATA, OPT8FILE.ENV.PRGNAME);
 				this.BeginInvoke(new MethodInvoker(Close));
@@ -65,14 +67,14 @@ namespace AccOpt8Main.ADXFile
 		{
 			long iRet = 0;
 
-			// 会社、またはコピー先と同じデータが選択された場合
-			if ((trvData.SelectedNode == null) || (trvData.SelectedNode.Tag == null) ||
-				((string)trvData.SelectedNode.Tag == OPT8FILE.NODEKEY_DATA + nKaisyano.ToString()))
+			// 会社、未登録のデータ(No 0)、またはコピー先のデータが選択された場合
+			nCopyFromNo = ((trvData.SelectedNode == null) || (trvData.SelectedNode.Tag == null)) ? 0 :
+				long.Parse(((string)trvData.SelectedNode.Tag).Substring(OPT8FILE.NODEKEY_DATA.Length));
+			if ((nCopyFromNo == 0) || (nCopyFromNo == nKaisyano))
 			{
 				trvData.Focus();
 				return;
 			}
-			nCopyFromNo = long.Parse(((string)trvData.SelectedNode.Tag).Substring(OPT8FILE.NODEKEY_DATA.Length));
 			// 新書式のデータは、期末日が2024年3月1日以降のデータにのみコピーできる
 			if ((KDAT_BLL.DetailKDAT((int)nCopyFromNo).KDAT_DATT_KimatuDate >= 20240301) && (OPT8FILE.ADX.DatAtEnd < 20240301))
 			{
@@ -132,7 +134,12 @@ namespace AccOpt8Main.ADXFile
 				lRet = OPT8FILE.DB.copyTable(nCopyFromNo, OPT8FILE.DB.KDAT_No);
 			}
 			FILEOBJ.PrgBarCall(lPrgBar, 1, 0, Common.MSG_COPY_IN_PROGRESS);
-			if (lRet != 0)
+			if (lRet == 0)
+			{
+				// 内訳書の書式をコピー先の期末日に合わせる
+				OPT8FILE.DB.ConvertKUITJFName(OPT8FILE.DB.KDAT_DATT_DatAtEnd >= 20240301);
+			}
+			else
 			{
 				OPT8FILE.nFileRet = -1;
 				MessageBox.Show(this, "データのコピーに失敗しました。",

@@ -48,13 +48,14 @@ namespace AccOpt8Main.ADXFile
 		{
 			long iRet = 0;
 
-			// 会社が選択された場合
-			if ((trvData.SelectedNode == null) || (trvData.SelectedNode.Tag == null))
+			// 会社、または未登録のデータ(No 0)が選択された場合
+			nKaisyano = ((trvData.SelectedNode == null) || (trvData.SelectedNode.Tag == null)) ? 0 :
+				long.Parse(((string)trvData.SelectedNode.Tag).Substring(OPT8FILE.NODEKEY_DATA.Length));
+			if (nKaisyano == 0)
 			{
 				trvData.Focus();
 				return;
 			}
-			nKaisyano = long.Parse(((string)trvData.SelectedNode.Tag).Substring(OPT8FILE.NODEKEY_DATA.Length));
 			// 削除を実行しますか
 			if (MessageBox.Show(this, "選択したデータを削除します。\n" +
 				"元に戻すことはできません。\n" +
