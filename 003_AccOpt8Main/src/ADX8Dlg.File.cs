@@ -17,11 +17,13 @@ namespace AccOpt8Main
         private void ShowDataList()
         {
             string strPrevKey = string.Empty;
+            // 一覧の表示は各画面の表示（FormShow の機能）によらず同じにする
+            OPT8FILE objList = new OPT8FILE();
             OPT8FILE.FILEKDAT = new AccOpt8DAL.KDAT { KDAT_No = nKDATNo };
             tvData.Nodes.Clear();
-            FILEOBJ.MakeDataList(tvData, ref strPrevKey);
+            objList.MakeDataList(tvData, ref strPrevKey);
             tvData.ExpandAll();
-            tvData.SelectedNode = FILEOBJ.FindNodeChild(tvData, FILEOBJ.kKdatKey);
+            tvData.SelectedNode = objList.FindNodeChild(tvData, objList.kKdatKey);
         }
 
         /// <summary>
@@ -52,7 +54,8 @@ namespace AccOpt8Main
         private bool N090FileProc(int nProc)
         {
             long lRet;
-            // 新規データとして画面を開く
+            // 新規データ（ホストで開いているデータ）として画面を開く
+            DB.KDAT_DATT_ID = ADX.DatDataIDStr;
             FILEOBJ.ProcStatus(2);
             lRet = FILEOBJ.FormShow((int)(nProc == Common.N090_Import ? OPT8FILE.FuncNO.F_fileimport : OPT8FILE.FuncNO.F_filecopy), ADX, ENV, DB);
             FILEOBJ.ProcStatus(0);
