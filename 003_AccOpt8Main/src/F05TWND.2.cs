@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonCalculator;
 using AccOpt8DAL;
 using AccOpt8BLL;
 using AccOpt8Main.ControlHelper;

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Linq;
-using CommonCalculator;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main;

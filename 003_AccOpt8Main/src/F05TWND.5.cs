@@ -82,7 +82,7 @@ namespace AccOpt8Main
             float tw = 0;
             int diff = 0;
 
-            sw = Common.Common.TextWidth(((ControlHelper.MaxByteLengthTextBox)sender).Text, ((ControlHelper.MaxByteLengthTextBox)sender).Font);
+            sw = Common.TextWidth(((ControlHelper.MaxByteLengthTextBox)sender).Text, ((ControlHelper.MaxByteLengthTextBox)sender).Font);
             tw = ((ControlHelper.MaxByteLengthTextBox)sender).Width;
             diff = (int)(Math.Abs(sw - tw));
             // The wider editing pane opens only when the text is wider than its box. Otherwise any
@@ -335,7 +335,7 @@ namespace AccOpt8Main
             if(!pnInputFrame.Visible)
                 this.grdTWND.Focus();
 
-            Common.Common.LoadHelpFile(this, @"N\N010-5Dlg.htm");
+            Common.LoadHelpFile(this, @"N\N010-5Dlg.htm");
         }
 
         private void btnF2Disp_Click(object sender, EventArgs e)
@@ -347,7 +347,7 @@ namespace AccOpt8Main
             strLastFocusButton = btnF2Disp.Name;
             grdTWND.Enabled = false;
             int idx = grdTWND.CurrentRow.Index / 2;
-            Common.Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
+            Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             SetInputControlTitleFromGridSize();
             CreateInputControl();
             SetCurRowInputData(idx);
@@ -366,7 +366,7 @@ namespace AccOpt8Main
             this.grdTWND_SelectionChanged(grdTWND, e);
 
             grdTWND.Enabled = false;
-            Common.Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
+            Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             InitInputData();
             SetInputControlTitleFromGridSize();
             CreateInputControl();
@@ -407,7 +407,7 @@ namespace AccOpt8Main
                     lblTotalInterest.Text = string.Format("{0:N0}", nTotalInterest);
 
                     lstData.RemoveAt(idx);
-                    Common.Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
+                    Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
 
                     // If the current row now lies past the last record and is not the first pair,
                     // the selection steps back onto the previous record's pair. From an even row
@@ -485,7 +485,7 @@ namespace AccOpt8Main
                         }
                     }
                     this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.CopyUnMaskMode);
-                    Common.Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
+                    Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
 
                     if (ADX8Dlg.nUtiwakeID != (int)UtiwakeSho_Define.UTIWAKE_CODE.KOTOHOKA)
                         lstData = F05T_BLL.GetDataByTableName(ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID, "F05T");
@@ -562,7 +562,7 @@ namespace AccOpt8Main
                         }
                     }
                     this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
-                    Common.Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
+                    Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
                     break;
                 default:
                     this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MoveMaskMode);
@@ -611,8 +611,8 @@ namespace AccOpt8Main
                     return;
             }
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
-            Common.Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
-            Common.Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
+            Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
+            Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             grdTWND.ClearSelection();
             this.grdTWND_SelectionChanged(grdTWND, e);
             CreateInputControl();
@@ -763,19 +763,19 @@ namespace AccOpt8Main
                 }
                 else
                 {
-                    Common.Common.NowPackageType(lstData.Count, ADX8Dlg.nUtiwakeID);
-                    nRet = Common.Common.LANCompeteCheck();
+                    Common.NowPackageType(lstData.Count, ADX8Dlg.nUtiwakeID);
+                    nRet = Common.LANCompeteCheck();
                     // Either error code closes the form after its message, and the form is
                     // reloaded first.
                     if (nRet == -2)
                     {
-                        Common.Common.ErrMessage(Msg_Define.Msg_No.LAN_Err, ADX8Dlg.strPROGRNAME);
+                        Common.ErrMessage(Msg_Define.Msg_No.LAN_Err, ADX8Dlg.strPROGRNAME);
                         this.TWND_FormLoading(null, null);
                         this.Close();
                     }
                     else if (nRet == -5)
                     {
-                        Common.Common.ErrMessage(Msg_Define.Msg_No.DATA_UPDATE, ADX8Dlg.strPROGRNAME);
+                        Common.ErrMessage(Msg_Define.Msg_No.DATA_UPDATE, ADX8Dlg.strPROGRNAME);
                         this.TWND_FormLoading(null, null);
                         this.Close();
                     }
@@ -839,7 +839,7 @@ namespace AccOpt8Main
             grdTWND.ClearSelection();
             grdTWND.CurrentCell = grdTWND[nGrdRowIdx, 0];
             grdTWND_SelectionChanged(grdTWND, null);
-            Common.Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
+            Common.SetGridBackground(grdTWND, UtiwakeSho_Define.ExecMode.TWND);
 
             lblTotalMoney.Text = string.Format("{0:N0}", nTotalMoney);
             lblTotalInterest.Text = string.Format("{0:N0}", nTotalInterest);
@@ -855,7 +855,7 @@ namespace AccOpt8Main
             double dTmp = 0;
             bool bReselect = false;
 
-            Common.Calculator.CalcForm calcFrm = new Common.Calculator.CalcForm()
+            global::Common.Calculator.CalcForm calcFrm = new global::Common.Calculator.CalcForm()
             {
                 StartPosition = FormStartPosition.Manual,
                 Left = this.Location.X + this.ActiveControl.Right - 166,

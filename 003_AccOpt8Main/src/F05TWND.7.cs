@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Linq;
 
-using AccOpt8MainBLL = AccOpt8BLL.AccOpt8Main;
-using AccOpt8CommonBLL = AccOpt8BLL.AccOpt8Common;
 
 /// <summary>
 /// 合計残高試算表画面クラス

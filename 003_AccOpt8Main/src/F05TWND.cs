@@ -3,12 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using AccOpt8DAL;
-using CommonCalculator;
 using AccOpt8Main.ControlHelper;
-using AccOpt8BLL.Common;
 using AccOpt8BLL;
 using System.Windows.Forms.VisualStyles;
-using AccOpt8BLL.A00;
 using static AccOpt8DAL.D000SYS;
 
 namespace AccOpt8Main

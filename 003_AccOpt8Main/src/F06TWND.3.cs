@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using AccOpt8DAL;
 using AccOpt8BLL;
-using AccOpt8Main.Main;
-using CommonCalculator;
 using AccOpt8Main.Define;
 using System.Data;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using PelteTo;
-using CommonCalculator;
 using AccOpt8Main.ControlHelper;
 
 namespace AccOpt8Main

@@ -7,7 +7,6 @@ using System.Reflection;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using System.Data.OleDb;
-using CommonCalculator;
 using AccOpt8Main.Define;
 using AccOpt8Main.ControlHelper;
 

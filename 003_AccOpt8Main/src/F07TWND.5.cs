@@ -10,7 +10,6 @@ using AccOpt8DAL;
 using AccOpt8Main.Define;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using CommonCalculator;
 using static AccOpt8Main.F07TWND;
 using AccOpt8Main.ControlHelper;
 

@@ -6,8 +6,6 @@ using System.Linq;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
-using CommonCalculator;
-using AccOpt8Main.Resources;
 
 namespace AccOpt8Main
 {

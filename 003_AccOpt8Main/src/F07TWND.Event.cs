@@ -5,14 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using AccOpt8Main.Define;
-using AccOpt8Main.GlobalMethod;
 using AccOpt8Main.ControlHelper;
-using AccOpt8Main.Utility;
-using AccOpt8Main.Setting;
-using PelteTo.Define;
-using AccOpt8DAL.DataSet.Tjhnctl00DataSetTableAdapters;
-using AccOpt8DAL.DataSet.Tmpwarct00DataSetTableAdapters;
-using AccOpt8DAL.DataSet.DALDataSetTableAdapters;
 using FuncBarMaskMode = AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode;
 
 namespace AccOpt8Main

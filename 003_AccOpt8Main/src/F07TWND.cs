@@ -4,12 +4,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using AccOpt8DAL;
 using AccOpt8BLL;
-using ADX8;
 
-using DecalCalc;
 using AccOpt8Main.ControlHelper;
 using System.ComponentModel;
-using PelteTo.F515;
 using PelteTo;
 
 namespace AccOpt8Main

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AccOpt8Main.Define;
-using AccOpt8Main.Util;
 using AccOpt8BLL;
 using AccOpt8DAL;
 

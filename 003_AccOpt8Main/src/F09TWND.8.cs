@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using AccOpt8BLL;
 using AccOpt8DAL;
-using AccOpt8Main.GlobalMod;
 
 namespace AccOpt8Main
 {

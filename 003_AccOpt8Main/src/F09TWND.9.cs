@@ -3,7 +3,6 @@ using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
 using PelteTo;
 using AccOpt8Main.Properties;
-using CommonCalculator;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AccOpt8DAL;
 using AccOpt8BLL;
 using System.Media;
-using CommonCalculator;
 using AccOpt8Main.ControlHelper;
 using PelteTo;
 
@@ -21,6 +20,7 @@ namespace AccOpt8Main
         /// columns.
         /// </summary>
         private const byte GRIDCOLNO = 11;
+        private const byte MAX_BYTE_16 = 16;   // コンボボックス項目の最大バイト数
         #endregion
 
         // 他ウィンドウからのメッセージID

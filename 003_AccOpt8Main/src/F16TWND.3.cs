@@ -4,7 +4,6 @@ using System.Drawing;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
 using AccOpt8BLL;
-using DSPreviewPrint;
 using AccOpt8Main.ControlHelper;
 
 namespace AccOpt8Main {

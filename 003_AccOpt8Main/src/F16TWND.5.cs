@@ -7,9 +7,7 @@ using AccOpt8Main.Define;
 using AccOpt8BLL;
 using System.Data;
 using System.Linq;
-using AccOpt8Main.DefineClass;
 using AccOpt8Main.ControlHelper;
-using CommonCalculator;
 
 namespace AccOpt8Main
 {

@@ -5,14 +5,10 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using AccOpt8BLL;
-using AccOpt8BLL.Utilities;
 using AccOpt8DAL;
-using AccOpt8Main.Constants;
 using AccOpt8Main.ControlHelper;
 using AccOpt8Main.Define;
 using AccOpt8Main.Properties;
-using AccOpt8Main.FormData;
-using _APProgressBar;
 namespace AccOpt8Main
 {
     public partial class F16TWND : Form

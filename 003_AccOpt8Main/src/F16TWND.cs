@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AccOpt8Main.Function;
 using AccOpt8Main.ControlHelper;
-using AccOpt8Main.Consts;
 namespace AccOpt8Main {
     public partial class F16TWND : Form {
         #region "Constants declare"

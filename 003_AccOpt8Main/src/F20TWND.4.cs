@@ -5,6 +5,7 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using AccOpt8DAL;
+using AccOpt8BLL;
 using AccOpt8Main.Define;
 using AccOpt8Main.ControlHelper;
 using System.Data.SqlClient;

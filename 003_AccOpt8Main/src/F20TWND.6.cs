@@ -8,7 +8,6 @@ namespace AccOpt8Main
     using System.Drawing;
     using System.Resources;
     using System.Windows.Forms;
-    using KindType = AccOpt8Main.CmnTWND.KindType;
 
     #endregion using
 

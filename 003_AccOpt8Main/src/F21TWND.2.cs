@@ -5,14 +5,11 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
 using AccOpt8Main.Define;
-using ADX8_Net;
 using AccOpt8Main.Properties;
 using System.Drawing.Text;
-using ADX8Clss;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
-using CommonCalculator;
 using PelteTo;
 
 namespace AccOpt8Main

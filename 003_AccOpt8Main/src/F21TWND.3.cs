@@ -1,14 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using CIO;
 using AccOpt8Main.Define;
-using AccOpt8Common;
 using AccOpt8BLL;
 using AccOpt8DAL;
-using DGV2Printer.NET;
-using DGV2Printer.NET.Controls;
-using DGV2Printer.NET.Config;
 
 namespace AccOpt8Main
 {

@@ -9,7 +9,6 @@ using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
 using System.Linq;
-using CommonCalculator;
 using AccOpt8Main.Properties;
 
 namespace AccOpt8Main

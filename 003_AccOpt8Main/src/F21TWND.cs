@@ -4,14 +4,11 @@ using System.Drawing;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using AccOpt8Main.Utility;
 
 using AccOpt8BLL;
 using AccOpt8Main.ControlHelper;
-using Cbx = AccOpt8Main.Define.UtiwakeSho_Define.ControlNo;
 using AccOpt8Main.Define;
 using AccOpt8DAL;
-using CommonCalculator;
 
 namespace AccOpt8Main
 {
