@@ -361,6 +361,9 @@ namespace AccOpt8Main
         /// <param name="disposing">マネージ リソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
         protected override void Dispose(bool disposing)
         {
+            // Mono's DataGridView clears its rows while disposing, and this handler would select
+            // the removed rows again; it is taken off first.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();

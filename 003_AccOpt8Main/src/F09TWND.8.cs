@@ -360,6 +360,9 @@ namespace AccOpt8Main
 
         protected override void Dispose(bool disposing)
         {
+            // Mono's DataGridView clears its rows while disposing, and this handler would select
+            // the removed rows again; it is taken off first.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             if (disposing && components != null)
             {
                 components.Dispose();

@@ -645,6 +645,9 @@ namespace AccOpt8Main
         {
             // components is disposed only on an explicit dispose and only when it exists. The base
             // class always runs.
+            // Mono's DataGridView clears its rows while disposing, and this handler would select
+            // the removed rows again; it is taken off first.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             if (disposing && components != null)
             {
                 components.Dispose();

@@ -66,13 +66,13 @@ namespace AccOpt8Main.Define
 		}
 
 		/// <summary>
-		/// 右クリックメニューの新規行の位置（N014Dlg の nDialogResult と同じ値）
+		/// 右クリックメニューの新規行の位置（GetNewLineNo の引数：-1 上へ、1 下へ、0 末尾に追加）
 		/// </summary>
 		public enum ClickRightMenuNewItemPosition
 		{
-			Up = 0,
+			Up = -1,
 			Down = 1,
-			New = 2
+			New = 0
 		}
 
 		/// <summary>
