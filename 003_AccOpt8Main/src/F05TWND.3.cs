@@ -838,6 +838,9 @@ namespace AccOpt8Main
                     lstData[nCurIdx].F05T_KUIT_UtiwakeID,
                     lstData[nCurIdx].F05T_LineNo);
             }
+            // Mono deselects rows before it removes them, and the SelectionChanged handler would
+            // select them again; the handler is off while the entry's rows go.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             // グリッド更新
             for (int i = 0; i < 2; i++)
             {
@@ -845,6 +848,7 @@ namespace AccOpt8Main
                 // first is removed.
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
         #endregion
     }

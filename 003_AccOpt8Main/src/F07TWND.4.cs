@@ -138,6 +138,9 @@ namespace AccOpt8Main
                                         this.lstData[nCurIdx].F07T_LineNo);
             }
 
+            // Mono deselects rows before it removes them, and the SelectionChanged handler would
+            // select them again; the handler is off while the entry's rows go.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             for (int i = 0; i < 2; i++)
             {
                 // Each entry occupies two consecutive grid rows, so entry n starts at grid row
@@ -145,6 +148,7 @@ namespace AccOpt8Main
                 // row slides up into that slot after the first removal.
                 this.grdTWND.Rows.RemoveAt(nCurIdx * 2);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
 
         private void SetCurRowInputData(int nCurRow)

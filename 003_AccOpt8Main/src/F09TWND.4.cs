@@ -391,6 +391,9 @@ namespace AccOpt8Main
                                         lstData[nCurIdx].F09T_LineNo);
             }
 
+            // Mono deselects rows before it removes them, and the SelectionChanged handler would
+            // select them again; the handler is off while the entry's rows go.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             // グリッド2行分を削除
             for (int i = 0; i < 2; i++)
             {
@@ -398,6 +401,7 @@ namespace AccOpt8Main
                 // partner up into that slot. For note 3, grid rows 6 and 7 are removed.
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
 
         /// <summary>

@@ -773,11 +773,15 @@ namespace AccOpt8Main {
             //他の行選択＆Enter登録扱いにする為に、この処理がいるので、お手数ですが、このままでどうか容認してください。
             if (!btnF11Input.Focused && strLastFocusButton != btnF7Disp.Name) { F16T_BLL.DeleteByLineNo(lstData[nCurIdx].F16T_KDAT_No, lstData[nCurIdx].F16T_KUIT_UtiwakeID, lstData[nCurIdx].F16T_LineNo); }
 
+            // Mono deselects rows before it removes them, and the SelectionChanged handler would
+            // select them again; the handler is off while the entry's rows go.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             // Removes at the same index twice, because the lower row moves up into place after the
             // upper one is removed.
             for (int i = 0; i < 2; i++) {
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
         #endregion Grid 行の削除
 

@@ -121,6 +121,15 @@ namespace AccOpt8Main.Tests
             }
         }
 
+        /// <summary>A form with no rows opens in entry mode; one with rows starts a new row with F3.</summary>
+        private static void StartEntry(Form f)
+        {
+            if (Modal.Find<Panel>(f, "pnFunctionBarDisp").Visible)
+            {
+                Modal.Click(f, "btnF3Disp");
+            }
+        }
+
         private static bool GridHolds(Form f, string strValue)
         {
             return Modal.Find<DataGridView>(f, "grdTWND").Rows.Cast<DataGridViewRow>()
@@ -140,9 +149,10 @@ namespace AccOpt8Main.Tests
             string strName = "Row" + formType.Name;
             WithMainDialog(dlg =>
             {
-                // With no rows the form opens in entry mode; F12 saves, F11 leaves entry mode.
+                // F12 saves, F11 leaves entry mode.
                 Action<Form> enter = f =>
                 {
+                    StartEntry(f);
                     Modal.Find<TextBox>(f, "imText0").Text = strName;
                     Modal.Click(f, "btnF12Input");
                     Modal.Click(f, "btnF11Input");
@@ -152,6 +162,59 @@ namespace AccOpt8Main.Tests
                 Assert.Equal(1, ADX8Dlg.lstKUIT[nIdx].KUIT_RecordNo);
                 OpenSchedule(dlg, nIdx, formType, check);
             });
+        }
+
+        [Fact]
+        public void StaffCostBreakdownIsSavedWithItsTotalRow()
+        {
+            // 人件費の内訳 (F82T) from F16's button: three 区分 and the 計 row that adds them up.
+            WithMainDialog(dlg => OpenSchedule<F16TWND>(dlg, 15, f =>
+            {
+                Modal.When<N013Dlg>(n =>
+                {
+                    Modal.Find<TextBox>(n, "txtNumber_0").Text = "1,000";
+                    Modal.Find<TextBox>(n, "txtNumber_1").Text = "300";
+                    Modal.Find<TextBox>(n, "txtNumber_2").Text = "500";
+                    Assert.Equal("1,500", Modal.Find<TextBox>(n, "txtNumber_6").Text);
+                    Modal.Click(n, "btnOk");
+                });
+                Modal.Click(f, "CmdBnName_F82T");
+                Modal.Click(f, "btnF11Input");
+            }));
+
+            var lstF82T = F82T_BLL.GetData(ADX8Dlg.nKDATNo, 16);
+            Assert.Equal(new byte[] { 1, 2, 3, 4 }, lstF82T.Select(r => r.F82T_Kubun));
+            Assert.Equal(new decimal[] { 1000, 500, 0, 1500 }, lstF82T.Select(r => r.F82T_Total));
+            Assert.Equal(new decimal[] { 300, 0, 0, 300 }, lstF82T.Select(r => r.F82T_TotalIn));
+        }
+
+        [Fact]
+        public void SecuritiesRowWithAmountOrDateOutOfRangeIsNotSaved()
+        {
+            WithMainDialog(dlg => OpenSchedule<F07TWND>(dlg, 6, f =>
+            {
+                int nRows = F07T_BLL.GetData(ADX8Dlg.nKDATNo, 7).Count;
+                StartEntry(f);
+                Modal.Find<TextBox>(f, "imText0").Text = "OutOfRange";
+
+                // Twelve digits: the amount is refused and set back to 0.
+                Modal.Find<TextBox>(f, "txtMoveMoney").Text = "123,456,789,012";
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(f, "btnF12Input");
+                Assert.Equal("0", Modal.Find<TextBox>(f, "txtMoveMoney").Text);
+
+                // Month 13 of the move date is refused.
+                Modal.Find<MaskedTextBox>(f, "imMask0").Text = ADX8Dlg.bWareki ? "R.05/13/01" : "2023/13/01";
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(f, "btnF12Input");
+                Assert.Equal(nRows, F07T_BLL.GetData(ADX8Dlg.nKDATNo, 7).Count);
+
+                // With both in range the row is saved.
+                Modal.Find<MaskedTextBox>(f, "imMask0").Text = ADX8Dlg.bWareki ? "R.05/12/01" : "2023/12/01";
+                Modal.Click(f, "btnF12Input");
+                Assert.Equal(nRows + 1, F07T_BLL.GetData(ADX8Dlg.nKDATNo, 7).Count);
+                Modal.Click(f, "btnF11Input");
+            }));
         }
     }
 }
