@@ -217,7 +217,6 @@ namespace AccOpt8Main
 		{
 			Text = ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName;
 
-			Text = ADX8Dlg.lstKUIT[6].KUIT_UtiwakeName;
             //************************************************************************************
             //コントロール初期化
             nTotalMoveMoney = nTotalJikaMoney = nTotalMoney = 0m;
@@ -307,7 +306,7 @@ namespace AccOpt8Main
 
 		private void TWND_ReLoad()
 		{
-			Text = ADX8Dlg.lstKUIT[6].KUIT_UtiwakeName;
+			Text = ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName;
 			//************************************************************************************
 			//コントロール初期化
 			nTotalJikaMoney = nTotalMoney = nTotalMoveMoney = 0m;
