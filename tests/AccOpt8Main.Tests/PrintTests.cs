@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
+using AccOpt8Main.ADXControl;
 using MySqlConnector;
 using Xunit;
 
@@ -149,13 +150,26 @@ namespace AccOpt8Main.Tests
             F01T_BLL.InsertData(Deposit(200, "西銀行", "駅前支店", 0));
             string strFile = Path.Combine(Path.GetTempPath(), "prttest" + Guid.NewGuid().ToString("N") + ".chr");
 
-            // As P020Dlg's 文字区切値 with the characters P021Dlg gave, for the schedules tab 2 selected.
+            // As tab 2's EXCEL出力 (F11): P020Dlg, 文字区切値, with the characters chosen in P021Dlg.
             OPT8PRT opt8Prt = new OPT8PRT();
             opt8Prt.SetUtiwake(99);
             opt8Prt.AddUtiwake(1);
             opt8Prt.AddEditID(1);
             opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
-            Assert.True(opt8Prt.ExcuteExcel(1, 1, ";", "'", strFile, false));
+            Modal.When<P020Dlg>(d =>
+            {
+                Modal.Find<ComboBox>(d, "cmbForm").SelectedIndex = 3;
+                Modal.Find<TextBox>(d, "txtFilePath").Text = strFile;
+                Modal.When<P021Dlg>(p =>
+                {
+                    Modal.Find<TextBox>(p, "txtKugiri").Text = ";";
+                    Modal.Find<TextBox>(p, "txtKakomi").Text = "'";
+                    Modal.Answer(DialogResult.OK);
+                    Modal.Click(p, "CmdButton_0");
+                });
+                Modal.Click(d, "CmdButton_0");
+            });
+            new P020Dlg(opt8Prt).ShowDialog();
 
             string[] lines = File.ReadAllLines(strFile, Encoding.GetEncoding("Shift_JIS"));
             Assert.Equal(new[]
