@@ -6,12 +6,36 @@ using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
 using AccOpt8BLL;
 using System.Windows.Forms.VisualStyles;
-using static AccOpt8DAL.D000SYS;
 
 namespace AccOpt8Main
 {
     public partial class F05TWND : Form
     {
+        #region 列挙
+
+        /// <summary>
+        /// グリッドの列（見出しを描く順）
+        /// </summary>
+        public enum eCol
+        {
+            /// <summary>他</summary>
+            OTHER_MARK,
+            /// <summary>区分</summary>
+            KIND,
+            /// <summary>貸付先名称</summary>
+            CLIENT_NAME,
+            /// <summary>登録番号（法人番号）</summary>
+            CORP_NO,
+            /// <summary>期末現在高</summary>
+            BALANCE,
+            /// <summary>期中の受取利息額</summary>
+            INTEREST,
+            /// <summary>担保の内容</summary>
+            COLLATERAL,
+        }
+
+        #endregion
+
         #region 宣言（プロパティ等）
 
         /// <summary>デフォルト値</summary>

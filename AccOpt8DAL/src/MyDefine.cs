@@ -31,33 +31,6 @@ namespace AccOpt8DAL
     }
 
     /// <summary>
-    /// 画面定義
-    /// </summary>
-    public static class D000SYS
-    {
-        /// <summary>
-        /// 貸付金及び受取利息の内訳書（F05TWND）のグリッド列（見出しを描く順）
-        /// </summary>
-        public enum eCol
-        {
-            /// <summary>他</summary>
-            OTHER_MARK,
-            /// <summary>区分</summary>
-            KIND,
-            /// <summary>貸付先名称</summary>
-            CLIENT_NAME,
-            /// <summary>登録番号（法人番号）</summary>
-            CORP_NO,
-            /// <summary>期末現在高</summary>
-            BALANCE,
-            /// <summary>期中の受取利息額</summary>
-            INTEREST,
-            /// <summary>担保の内容</summary>
-            COLLATERAL,
-        }
-    }
-
-    /// <summary>
     /// ADXデータ情報（業務層の引数の型）
     /// </summary>
     public class DATT_DAL
