@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using PelteTo;
-using CommonCalculator;
 using AccOpt8Main.ControlHelper;
 
 namespace AccOpt8Main
@@ -218,7 +217,6 @@ namespace AccOpt8Main
 		{
 			Text = ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName;
 
-			Text = ADX8Dlg.lstKUIT[6].KUIT_UtiwakeName;
             //************************************************************************************
             //コントロール初期化
             nTotalMoveMoney = nTotalJikaMoney = nTotalMoney = 0m;
@@ -308,7 +306,7 @@ namespace AccOpt8Main
 
 		private void TWND_ReLoad()
 		{
-			Text = ADX8Dlg.lstKUIT[6].KUIT_UtiwakeName;
+			Text = ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_UtiwakeName;
 			//************************************************************************************
 			//コントロール初期化
 			nTotalJikaMoney = nTotalMoney = nTotalMoveMoney = 0m;

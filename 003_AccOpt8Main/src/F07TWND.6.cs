@@ -6,8 +6,6 @@ using System.Linq;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
-using CommonCalculator;
-using AccOpt8Main.Resources;
 
 namespace AccOpt8Main
 {
@@ -792,6 +790,9 @@ namespace AccOpt8Main
 
         protected override void Dispose(bool disposing)
         {
+            // Mono's DataGridView clears its rows while disposing, and this handler would select
+            // the removed rows again; it is taken off first.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             if (disposing && (components != null))
             {
                 components.Dispose();

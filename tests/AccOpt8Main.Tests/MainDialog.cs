@@ -20,15 +20,15 @@ namespace AccOpt8Main.Tests
 
         private static void Ready()
         {
+            string strDir = Path.GetDirectoryName(typeof(MainDialog).Assembly.Location);
+            string strIni = Path.Combine(Path.GetTempPath(), TestDB + ".ini");
+            Environment.SetEnvironmentVariable("ADXHOST_INI", strIni);
             if (bReady)
             {
                 return;
             }
-            string strDir = Path.GetDirectoryName(typeof(MainDialog).Assembly.Location);
-            string strIni = Path.Combine(Path.GetTempPath(), TestDB + ".ini");
             File.WriteAllLines(strIni, File.ReadAllLines(Path.Combine(strDir, "ADXHost.ini"))
                 .Select(l => l.StartsWith("Database=") ? "Database=" + TestDB : l));
-            Environment.SetEnvironmentVariable("ADXHOST_INI", strIni);
 
             OPT8ADX_BLL adx = new OPT8ADX_BLL();
             adx.ADXCreate();

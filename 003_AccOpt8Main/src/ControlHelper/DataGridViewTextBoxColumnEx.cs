@@ -10,7 +10,8 @@ namespace AccOpt8Main.ControlHelper
 		public DataGridViewTextBoxColumnEx()
 		{
 			this.CellTemplate = new DataGridViewTextBoxCellEx();
-			this.SortMode = DataGridViewColumnSortMode.NotSortable; // 列見出し選択（ColumnHeaderSelect）のグリッドでも使える
+			// 見出し選択（ColumnHeaderSelect）のグリッドに置けるよう、並べ替えない列
+			this.SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
 	}
 }
