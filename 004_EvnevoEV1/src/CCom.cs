@@ -2,8 +2,6 @@ using Evnevo.EV1.Properties;
 using Evnevo.EV1.SyohyoData;
 using Evnevo.VCAM.Enum;
 using Evnevo.VCAM.Model;
-using Evnevo.VCAM.Web.Request;
-using Evnevo.VCAM.Web.Result;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -247,14 +245,14 @@ namespace Evnevo.EV1
                 COPYDATASTRUCT wk = new COPYDATASTRUCT();
                 wk.dwData = (uint)msgId;
                 wk.cbData = (uint)cbData;
-                wk.lpData = (uint)ptr;
+                wk.lpData = ptr;
                 ptrCopy = Marshal.AllocHGlobal(Marshal.SizeOf(wk));
                 Marshal.StructureToPtr(wk, ptrCopy, false);
                 // The wParam is this viewer's own handle. The receiver reads it as the sender,
                 // which is how GetMessage treats WParam on the way in. SendMessage blocks until
                 // the receiver has handled the message, so the buffers are only freed after the
                 // receiver is done with them.
-                result = SendMessage(hwnd, (int)MSGID.WM_COPYDATA, CData.Instance.HandleViewer, ptrCopy);
+                result = SendMessage(hwnd, (int)WM.WM_COPYDATA, CData.Instance.HandleViewer, ptrCopy);
             }
             catch (Exception ex)
             {
@@ -268,6 +266,14 @@ namespace Evnevo.EV1
                 FreeMemory(ptrCopy);
             }
             return result;
+        }
+
+        /// <summary>
+        ///メッセージ送信（MSG_IDをuintで渡す呼び出し用）
+        /// </summary>
+        public static int SendMsg(IntPtr hwnd, uint msgId, object data, object data2 = null)
+        {
+            return SendMsg(hwnd, (int)msgId, data, data2);
         }
 
         /// <summary>
@@ -946,7 +952,7 @@ namespace Evnevo.EV1
                 }
                 // Combining with a real processing number, meaning any value other than 0, drops
                 // the link this key had under processing number 0.
-                if (SwkSerNo != 0 && status == E_SYOHYO_STATUS.KUMIAWASE)
+                if (SwkSerNo != 0 && status == E_SYOHYO_STATUS.DECIDE)
                 {
                     DeleteLinkData(0, shohyoKey);
                 }

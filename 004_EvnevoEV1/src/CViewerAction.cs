@@ -80,7 +80,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < head.ShohyoKeyCount; i++)
                             {
                                 DT_NOTICE_SWK_ITEM item = new DT_NOTICE_SWK_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset + offset_item * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset + offset_item * i), item);
                                 items.Add(item);
                                 uuids[i] = new Guid(item.ShohyoKey);
                             }
@@ -323,7 +323,7 @@ namespace Evnevo.EV1
                                         foreach (DT_NOTICE_SWK_ITEM item in items)
                                         {
                                             if (item.ShohyoStatus == (int)E_SYOHYO_STATUS.NONE
-                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.LINK_TEMP)
+                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.KARI_DECIDE)
                                             {
                                                 DT_REQ_LINK_CAN_TEMP reqLinkCan = new DT_REQ_LINK_CAN_TEMP();
                                                 reqLinkCan.PasteKbn = 0; //先行
@@ -487,7 +487,7 @@ namespace Evnevo.EV1
                                             // Unlike the NOTICE_SWK path, every NONE or LINK_TEMP
                                             // key gets its own cancel request.
                                             if (item.ShohyoStatus == (int)E_SYOHYO_STATUS.NONE
-                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.LINK_TEMP)
+                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.KARI_DECIDE)
                                             {
                                                 DT_REQ_LINK_CAN_TEMP reqLinkCan = new DT_REQ_LINK_CAN_TEMP();
                                                 reqLinkCan.PasteKbn = 0; //先行
@@ -776,7 +776,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < noticeLinkInfo.ShohyoKeyCount; i++)
                             {
                                 DT_NOTICE_LINK_INFO_ITEM item = new DT_NOTICE_LINK_INFO_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_n + offset_item_n * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_n + offset_item_n * i), item);
                                 uuids_n[i] = new Guid(item.ShohyoKey);
                             }
 
@@ -1493,7 +1493,7 @@ namespace Evnevo.EV1
         /// <param name="dload">VCAMDownloaderのインスタンス</param>
         private bool Auth(CImageDownloader dload)
         {
-            if (dload.Auth() != ComDef.KCAMErrCode.KC_OK)
+            if (dload.Auth() != VCAM.ComDef.KCAMErrCode.KC_OK)
             {
                 AuthError(dload); //認証エラー時の終了処理
                 ApplicationExit(); //認証エラーなので終了処理

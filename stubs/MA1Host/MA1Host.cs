@@ -2,8 +2,8 @@
 //
 // The real MA1 is a Windows program that starts a viewer (EV1.exe, VM1EX.exe) and talks to it with
 // WM_COPYDATA window messages. This stand-in runs the viewer in its own process: it loads the
-// viewer's exe and runs its Main on a thread, with the command line a script gives and the handle
-// of this host's hidden window on /H. SendMessage between the two goes through the user32
+// viewer's exe and runs its Main on the main thread, with the command line a script gives and the
+// handle of this host's hidden window (on its own thread) on /H. SendMessage between the two goes through the user32
 // stand-in (stubs/user32). Everything the viewer sends is answered (1 unless the script says
 // otherwise) and printed, one line a message; the script names the messages to send.
 //
@@ -122,15 +122,16 @@ namespace MA1Host
 
         public string Show(byte[] data)
         {
+            int headSize = HeadSize, itemSize = ItemSize;
             var sb = new StringBuilder();
             foreach (Field f in Head)
             {
                 if (f.Offset + f.Size <= data.Length) sb.Append($" {f.Name}={Get(data, f.Offset, f)}");
             }
-            int count = ItemSize == 0 ? 0 : (data.Length - HeadSize) / ItemSize;
+            int count = itemSize == 0 ? 0 : (data.Length - headSize) / itemSize;
             foreach (Field f in Item)
             {
-                sb.Append($" {f.Name}=" + string.Join(",", Enumerable.Range(0, count).Select(i => Get(data, HeadSize + ItemSize * i + f.Offset, f))));
+                sb.Append($" {f.Name}=" + string.Join(",", Enumerable.Range(0, count).Select(i => Get(data, headSize + itemSize * i + f.Offset, f))));
             }
             return sb.ToString();
         }
@@ -180,7 +181,9 @@ namespace MA1Host
 
         static IntPtr hostHandle;
         static IntPtr viewerHandle;
-        static Thread viewer;
+        static bool started;
+        static readonly ManualResetEvent viewerEnded = new ManualResetEvent(false);
+        static readonly BlockingCollection<Action> mainQueue = new BlockingCollection<Action>();
         static readonly Dictionary<int, MsgFormat> formats = new Dictionary<int, MsgFormat>();
         static readonly Dictionary<int, int> answers = new Dictionary<int, int>();
         static readonly Dictionary<int, List<string[]>> rules = new Dictionary<int, List<string[]>>();
@@ -195,24 +198,36 @@ namespace MA1Host
                 Console.Error.WriteLine("usage: mono MA1Host.exe script.txt");
                 return 2;
             }
-            var window = new HostWindow();
-            window.CreateControl();
-            hostHandle = window.Handle;
+            // The viewer runs on this, the first window thread: Mono's WinForms posts a quit from
+            // another thread (Application.Exit on a worker) to the first window thread.
+            new Control().CreateControl();
+            var ready = new ManualResetEvent(false);
+            var ui = new Thread(() =>
+            {
+                var window = new HostWindow();
+                window.CreateControl();
+                hostHandle = window.Handle;
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ready.WaitOne();
 
             List<string[]> script = Read(Path.GetFullPath(args[0]));
             new Thread(() => { foreach (string[] c in replies.GetConsumingEnumerable()) Run(c); }) { IsBackground = true }.Start();
             new Thread(() =>
             {
                 foreach (string[] c in script) Run(c);
-                // The script is done: wait for the viewer to end, then end the host.
-                if (viewer != null && !viewer.Join(60000))
+                mainQueue.CompleteAdding();
+                // The script is done: the viewer has a minute to end.
+                if (started && !viewerEnded.WaitOne(60000))
                 {
                     Print("timeout exit");
                     Environment.Exit(1);
                 }
-                Environment.Exit(0);
             }) { IsBackground = true }.Start();
-            Application.Run();
+            foreach (Action run in mainQueue.GetConsumingEnumerable()) run();
             return 0;
         }
 
@@ -330,15 +345,22 @@ namespace MA1Host
         }
 
         /// <summary>
-        /// Runs the viewer's Main on its own thread, with its own command line.
+        /// Runs the viewer's Main on the main thread, with its own command line.
         /// </summary>
         static void Start(string exe, string[] args)
         {
             Assembly asm = Assembly.LoadFrom(exe);
+            // The viewer's own libraries are found in its folder.
+            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            {
+                string dll = Path.Combine(Path.GetDirectoryName(exe), new AssemblyName(e.Name).Name + ".dll");
+                return File.Exists(dll) ? Assembly.LoadFrom(dll) : null;
+            };
             // Environment.GetCommandLineArgs() in the viewer returns this command line.
             mono_runtime_set_main_args(args.Length + 1, new[] { exe }.Concat(args).ToArray());
             Print("start " + exe + " " + string.Join(" ", args));
-            viewer = new Thread(() =>
+            started = true;
+            mainQueue.Add(() =>
             {
                 try
                 {
@@ -351,9 +373,8 @@ namespace MA1Host
                     Print("exception " + (ex.InnerException ?? ex));
                     Environment.Exit(3);
                 }
+                viewerEnded.Set();
             });
-            viewer.SetApartmentState(ApartmentState.STA);
-            viewer.Start();
         }
 
         static void Send(int id, Dictionary<string, string> values)
@@ -384,7 +405,7 @@ namespace MA1Host
             {
                 while (!unwaited.Remove(id))
                 {
-                    if (DateTime.Now >= until || (viewer != null && !viewer.IsAlive))
+                    if (DateTime.Now >= until || viewerEnded.WaitOne(0))
                     {
                         Print("timeout " + id);
                         Environment.Exit(1);

@@ -90,6 +90,18 @@ namespace Evnevo.EV1.UControl
       }
     }
 
+    bool _isNoImage = true;
+    /// <summary>
+    /// イメージファイル有無（true:イメージなし）
+    /// </summary>
+    [Browsable(true)]
+    [Description("イメージファイル有無（true:イメージなし）")]
+    public bool IsNoImage {
+      get {
+        return _isNoImage;
+      }
+    }
+
     string _joinGroup;
     /// <summary>
     /// PDF結合グループを取得、設定する
@@ -415,6 +427,7 @@ namespace Evnevo.EV1.UControl
           picImage.Invalidate();
           return;
         }
+        this.GetImage();
         if (string.IsNullOrEmpty(_imageFile) == false) {
           _drawRectangle = new Rectangle(0, 0, _imageSize.Width, _imageSize.Height);
         }
@@ -608,6 +621,11 @@ namespace Evnevo.EV1.UControl
         }
         else {
           _imageFile = _drSyohyo.FileName;
+        }
+        // イメージファイル無し、または０バイトの場合はダミーイメージを使用する
+        _isNoImage = !System.IO.File.Exists(_imageFile) || new System.IO.FileInfo(_imageFile).Length == 0;
+        if (_isNoImage) {
+          _imageFile = CCom.GetNoImageFileName();
         }
         // The file is opened here only to read its size after rotation; the bitmap is disposed at
         // once so the file is not held open.
