@@ -33,14 +33,14 @@ namespace Evnevo.EV1
         #endregion
 
         #region ファイル（マイドキュメント配下）
-        public const string C_DOWNLOAD_PATH = @"EV1\{0}";                     // ダウンロード先（{0}:MA1 APバージョン）
+        public const string C_DOWNLOAD_PATH = "EV1_{0}";                        // ダウンロード先（{0}:MA1 APバージョン）
         public const string C_DOWNLOAD_PATH_THUMB = "Thumb";                    // サムネイル
         public const string C_DOWNLOAD_ATTACH_PATH = "Attach";                  // 添付ファイル
         public const string C_DOWNLOAD_DSSYOHYO_FILE = "DSSyohyoData.xml";      // 証憑データ
         public const string C_NOIMAGE_FILE = "証憑イメージなし.jpg";            // イメージ未取得時の画像
         public const string C_EXT_JPG_ = ".JPG_";                               // ダウンロードした画像の拡張子
-        public const string C_INI_FILE = @"EV1\EV1_{0}.ini";                    // 設定（{0}:MA1 APバージョン）
-        public const string C_LOG_FILE = @"EV1\EV1.log";                        // ログ
+        public const string C_INI_FILE = "EV1_{0}.ini";                         // 設定（{0}:MA1 APバージョン）
+        public const string C_LOG_FILE = "EV1.log";                             // ログ
         #endregion
 
         #region サイズ

@@ -399,7 +399,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < head_l.ShohyoKeyCount; i++)
                             {
                                 DT_NOTICE_CUR_SWK_ITEM item = new DT_NOTICE_CUR_SWK_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_l + offset_item_l * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_l + offset_item_l * i), item);
                                 items_l.Add(item);
                                 uuids_l[i] = new Guid(item.ShohyoKey);
                             }
@@ -668,7 +668,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < upd_head.ShohyoKeyCount; i++)
                             {
                                 DT_REQ_UPDATE_LINK_ALL_ITEM updItem = new DT_REQ_UPDATE_LINK_ALL_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_h + offset_item_h * i), updItem);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_h + offset_item_h * i), updItem);
                                 VCAM.Web.Param.NendoUuid nUuid = new VCAM.Web.Param.NendoUuid
                                 {
                                     NendoId = new Guid(updItem.NendoGuid).ToString("N"),

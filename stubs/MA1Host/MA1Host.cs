@@ -129,7 +129,7 @@ namespace MA1Host
                 if (f.Offset + f.Size <= data.Length) sb.Append($" {f.Name}={Get(data, f.Offset, f)}");
             }
             int count = itemSize == 0 ? 0 : (data.Length - headSize) / itemSize;
-            foreach (Field f in Item)
+            foreach (Field f in count > 0 ? Item : new List<Field>())
             {
                 sb.Append($" {f.Name}=" + string.Join(",", Enumerable.Range(0, count).Select(i => Get(data, headSize + itemSize * i + f.Offset, f))));
             }
