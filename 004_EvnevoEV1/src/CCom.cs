@@ -188,7 +188,7 @@ namespace Evnevo.EV1
                                 {
                                     // Item i begins headSize + itemSize × i bytes after the start
                                     // of the block, which matches the size allocated above.
-                                    IntPtr ptrItem = new IntPtr((int)ptr + headSize + (itemSize * i));
+                                    IntPtr ptrItem = new IntPtr((long)ptr + headSize + (itemSize * i));
                                     Marshal.StructureToPtr(list[i], ptrItem, false);
                                 }
                             }
@@ -211,7 +211,7 @@ namespace Evnevo.EV1
                                 List<DT_REQ_LINK_CAN_TEMP_MULTI_ITEM> list = ((List<DT_REQ_LINK_CAN_TEMP_MULTI_ITEM>)data2);
                                 for (int i = 0; i < shohyoCount; i++)
                                 {
-                                    IntPtr ptrItem = new IntPtr((int)ptr + headSize + (itemSize * i));
+                                    IntPtr ptrItem = new IntPtr((long)ptr + headSize + (itemSize * i));
                                     Marshal.StructureToPtr(list[i], ptrItem, false);
                                 }
                             }

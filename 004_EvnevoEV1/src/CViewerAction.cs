@@ -1039,7 +1039,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < head_noticeSyohyo.LinkSwkCount; i++)
                             {
                                 DT_NOTICE_SHOHYO_LINK_INFO_ITEM item = new DT_NOTICE_SHOHYO_LINK_INFO_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_noticeSyohyo_h + offset_noticeSyohyo_i * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_noticeSyohyo_h + offset_noticeSyohyo_i * i), item);
                                 items_noticeSyohyo.Add(item);
                             }
 
@@ -1085,7 +1085,7 @@ namespace Evnevo.EV1
                                 for (int i = 0; i < head_multi.ShohyoCount; i++)
                                 {
                                     DT_NOTICE_LINK_TEMP_MULTI_ITEM item = new DT_NOTICE_LINK_TEMP_MULTI_ITEM();
-                                    Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_multi_head + offset_multi_item * i), item);
+                                    Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_multi_head + offset_multi_item * i), item);
                                     items_multi.Add(item);
                                 }
 
@@ -1122,7 +1122,7 @@ namespace Evnevo.EV1
                                 for (int i = 0; i < multi_head_noticeCan.ShohyoCount; i++)
                                 {
                                     DT_NOTICE_LINK_CAN_TEMP_MULTI_ITEM item = new DT_NOTICE_LINK_CAN_TEMP_MULTI_ITEM();
-                                    Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_multi_h + offset_multi_i * i), item);
+                                    Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_multi_h + offset_multi_i * i), item);
                                     items_noticeCanTmp.Add(item);
                                 }
                                 _viewer.DoAction(E_ACTION.DECIDE_LINK_TEMP_CAN_MULTI, multi_head_noticeCan, items_noticeCanTmp);

@@ -90,10 +90,10 @@ namespace Evnevo.VCAM.ComInterface
         }
 
         /// <summary>
-        /// Downloads a ledger's evidence files into path and returns their data. Pattern 1 takes
-        /// every evidence of the ledger, 5 syncs the links in nendoUuids (kakunoFlag 1: stores
-        /// them, else downloads their files), the others take the evidence in uuids. Only the
-        /// first maxGetFileData files are copied (0: all).
+        /// Downloads a ledger's evidence files into path and returns their data. Patterns 1 and 2
+        /// take the evidence not yet linked and those in uuids, 5 syncs the links in nendoUuids
+        /// (kakunoFlag 1: stores them, else downloads their files), the others take the evidence
+        /// in uuids. Only the first maxGetFileData files are copied (0: all).
         /// </summary>
         public KCAMErrCode DownloadNotattachImage(string token, long uniKCode, int pattern, string nendoId, List<string> uuids, List<NendoUuid> nendoUuids, int kakunoFlag, string path, int maxGetFileData, out EvidenceImage[] images, out string msg)
         {
@@ -113,7 +113,7 @@ namespace Evnevo.VCAM.ComInterface
                     maxGetFileData = -1;
                 }
             }
-            List<EvidenceImageEx> found = Find(uniKCode, pattern == 1 || pattern == 2 ? null : uuids);
+            List<EvidenceImageEx> found = Find(uniKCode, uuids, pattern == 1 || pattern == 2);
             if (found.Count == 0 && pattern != 5)
             {
                 msg = "no evidence";
@@ -227,9 +227,10 @@ namespace Evnevo.VCAM.ComInterface
         }
 
         /// <summary>
-        /// The ledger's evidence (all, or those in uuids), in group and page order.
+        /// The ledger's evidence in uuids, and with notAttached those not yet linked (Edited 0),
+        /// in group and page order.
         /// </summary>
-        private List<EvidenceImageEx> Find(long uniKCode, List<string> uuids)
+        private List<EvidenceImageEx> Find(long uniKCode, List<string> uuids, bool notAttached)
         {
             string links = Path.Combine(Ledger(uniKCode), "links.tsv");
             HashSet<string> linked = new HashSet<string>(File.Exists(links)
@@ -241,7 +242,8 @@ namespace Evnevo.VCAM.ComInterface
                 string Get(string key) => r.TryGetValue(key, out string v) ? v : "";
                 long Num(string key) => long.TryParse(Get(key), out long n) ? n : 0;
                 string uuid = Get("Uuid");
-                if (uuids != null && !uuids.Contains(uuid))
+                int edited = linked.Contains(uuid) ? 1 : (int)Num("Edited");
+                if (!uuids.Contains(uuid) && !(notAttached && edited == 0))
                 {
                     continue;
                 }
@@ -258,7 +260,7 @@ namespace Evnevo.VCAM.ComInterface
                     PdfJunNo = (int)Num("PdfJunNo"),
                     PdfShoruiCount = (int)Num("PdfShoruiCount"),
                     PdfSentoEviNo = Get("PdfSentoEviNo"),
-                    Edited = linked.Contains(uuid) ? 1 : (int)Num("Edited"),
+                    Edited = edited,
                     FileName = Get("FileName"),
                 });
             }

@@ -3,7 +3,7 @@
 // The real MA1 is a Windows program that starts a viewer (EV1.exe, VM1EX.exe) and talks to it with
 // WM_COPYDATA window messages. This stand-in runs the viewer in its own process: it loads the
 // viewer's exe and runs its Main on the main thread, with the command line a script gives and the
-// handle of this host's hidden window (on its own thread) on /H. SendMessage between the two goes through the user32
+// handle of this host's hidden window (on the same thread) on /H. SendMessage between the two goes through the user32
 // stand-in (stubs/user32). Everything the viewer sends is answered (1 unless the script says
 // otherwise) and printed, one line a message; the script names the messages to send.
 //
@@ -198,21 +198,12 @@ namespace MA1Host
                 Console.Error.WriteLine("usage: mono MA1Host.exe script.txt");
                 return 2;
             }
-            // The viewer runs on this, the first window thread: Mono's WinForms posts a quit from
-            // another thread (Application.Exit on a worker) to the first window thread.
-            new Control().CreateControl();
-            var ready = new ManualResetEvent(false);
-            var ui = new Thread(() =>
-            {
-                var window = new HostWindow();
-                window.CreateControl();
-                hostHandle = window.Handle;
-                ready.Set();
-                Application.Run();
-            }) { IsBackground = true };
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            ready.WaitOne();
+            // The host window and the viewer share this thread, as windows of one program do: the
+            // viewer's message loop also serves the host window, and Mono's WinForms, which has one
+            // X connection, is not driven from two window threads.
+            var window = new HostWindow();
+            window.CreateControl();
+            hostHandle = window.Handle;
 
             List<string[]> script = Read(Path.GetFullPath(args[0]));
             new Thread(() => { foreach (string[] c in replies.GetConsumingEnumerable()) Run(c); }) { IsBackground = true }.Start();
