@@ -4,6 +4,7 @@ namespace Evnevo.EV1
 {
     /// <summary>
     /// 処理中ダイアログ（ダウンロード中の表示）
+    /// 処理を行うスレッドで表示するので、メッセージはタイトルに出し、画面には進行バーだけを描く
     /// </summary>
     public partial class FExecute : Form
     {
@@ -14,7 +15,7 @@ namespace Evnevo.EV1
         public FExecute(string message)
         {
             InitializeComponent();
-            this.lblMessage.Text = message;
+            this.Text = message;
         }
     }
 }

@@ -3,7 +3,7 @@
 // The real MA1 is a Windows program that starts a viewer (EV1.exe, VM1EX.exe) and talks to it with
 // WM_COPYDATA window messages. This stand-in runs the viewer in its own process: it loads the
 // viewer's exe and runs its Main on the main thread, with the command line a script gives and the
-// handle of this host's hidden window (on the same thread) on /H. SendMessage between the two goes through the user32
+// handle of this host's hidden window on /H; that window receives on the sender's thread. SendMessage between the two goes through the user32
 // stand-in (stubs/user32). Everything the viewer sends is answered (1 unless the script says
 // otherwise) and printed, one line a message; the script names the messages to send.
 //
@@ -176,6 +176,9 @@ namespace MA1Host
         [DllImport("user32.dll")]
         static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
+        [DllImport("user32.dll")]
+        static extern void ReceiveOnSenderThread(IntPtr hWnd);
+
         [DllImport("__Internal")]
         static extern int mono_runtime_set_main_args(int argc, string[] argv);
 
@@ -198,12 +201,13 @@ namespace MA1Host
                 Console.Error.WriteLine("usage: mono MA1Host.exe script.txt");
                 return 2;
             }
-            // The host window and the viewer share this thread, as windows of one program do: the
-            // viewer's message loop also serves the host window, and Mono's WinForms, which has one
-            // X connection, is not driven from two window threads.
+            // The viewer's windows are the only ones with a message loop (Mono's WinForms, with
+            // its one X connection, is not driven from two window threads). The host window
+            // receives on the sender's thread, as the window of another program would.
             var window = new HostWindow();
             window.CreateControl();
             hostHandle = window.Handle;
+            ReceiveOnSenderThread(hostHandle);
 
             List<string[]> script = Read(Path.GetFullPath(args[0]));
             new Thread(() => { foreach (string[] c in replies.GetConsumingEnumerable()) Run(c); }) { IsBackground = true }.Start();

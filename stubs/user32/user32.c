@@ -12,12 +12,17 @@
  * The messages reach managed code through Mono's embedding API (found with dlsym in the running
  * mono): Control.FromHandle finds the window, Control.Invoke runs NativeWindow.WndProc on its
  * thread (SendMessage), XplatUI.PostMessage queues it (PostMessage).
+ *   ReceiveOnSenderThread (not in Windows' user32) - marks a window of a stand-in that plays
+ *                  another program in this process (the host MA1): its messages, sent or posted,
+ *                  run its WndProc at once on the sender's thread, as that program's own thread
+ *                  would, so they never wait for the window's thread.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
+#include <stdlib.h>
 #include <string.h>
 
 typedef void *P;
@@ -48,6 +53,7 @@ static pthread_once_t once = PTHREAD_ONCE_INIT;
 static int ready;
 static P domain, msg_class, from_handle, control_invoke, xplat_post;
 static uint32_t wndproc_delegate;   /* GC handle of a WndProcDelegate for NativeWindow.WndProc */
+static P wndproc;                   /* NativeWindow.WndProc(hwnd, msg, wParam, lParam) */
 
 #define SYM(v, name) if (!(*(void **)&v = dlsym(RTLD_DEFAULT, name))) { fprintf(stderr, "user32: %s not found\n", name); return; }
 
@@ -87,7 +93,7 @@ static void init(void)
     from_handle = m_class_get_method_from_name(control, "FromHandle", 1);
     control_invoke = m_class_get_method_from_name(control, "Invoke", 2);
     xplat_post = m_class_get_method_from_name(xplat, "PostMessage", 4);
-    P wndproc = m_class_get_method_from_name(native_window, "WndProc", 4);
+    wndproc = m_class_get_method_from_name(native_window, "WndProc", 4);
 
     /* Delegate.CreateDelegate(typeof(XplatUIX11.WndProcDelegate), NativeWindow.WndProc) */
     P iter = NULL, k, delegate_class = NULL;
@@ -118,6 +124,35 @@ static P message_args(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lpar
     return arr;
 }
 
+/* The marked windows are kept in the environment, which every copy of this library in the
+ * process shares (each program loads its own copy from its folder). */
+#define DIRECT "USER32_RECEIVE_ON_SENDER_THREAD"
+
+static int is_direct(intptr_t hwnd)
+{
+    char key[16];
+    snprintf(key, sizeof key, " %d ", (int32_t)hwnd);
+    const char *list = getenv(DIRECT);
+    return list && strstr(list, key);
+}
+
+void ReceiveOnSenderThread(intptr_t hwnd)
+{
+    char list[1024];
+    const char *old = getenv(DIRECT);
+    snprintf(list, sizeof list, "%s %d ", old ? old : "", (int32_t)hwnd);
+    setenv(DIRECT, list, 1);
+}
+
+/* Runs the window's WndProc on this thread. */
+static intptr_t call_direct(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
+{
+    P exc = NULL;
+    void *a[4] = { &hwnd, &msg, &wparam, &lparam };
+    P result = m_runtime_invoke(wndproc, NULL, a, &exc);
+    return result && !exc ? *(intptr_t *)m_object_unbox(result) : 0;
+}
+
 /* Window handles and wParam fit in 32 bits (X11 window ids); callers that declare them as int
  * leave the upper half of the register undefined, so only the lower half is read. */
 intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
@@ -127,6 +162,7 @@ intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lpara
     hwnd = (int32_t)hwnd;
     wparam = (int32_t)wparam;
     m_thread_attach(domain);
+    if (is_direct(hwnd)) return call_direct(hwnd, msg, wparam, lparam);
     P exc = NULL;
     void *a1[1] = { &hwnd };
     P control = m_runtime_invoke(from_handle, NULL, a1, &exc);
@@ -144,6 +180,7 @@ int32_t PostMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam
     hwnd = (int32_t)hwnd;
     wparam = (int32_t)wparam;
     m_thread_attach(domain);
+    if (is_direct(hwnd)) return call_direct(hwnd, msg, wparam, lparam), 1;
     P exc = NULL;
     void *a[4] = { &hwnd, &msg, &wparam, &lparam };
     P result = m_runtime_invoke(xplat_post, NULL, a, &exc);
