@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using AccOpt8Main.Function;
 using AccOpt8Main.ControlHelper;
-using AccOpt8Main.Consts;
 namespace AccOpt8Main {
     public partial class F16TWND : Form {
         #region "Constants declare"
@@ -165,7 +163,6 @@ namespace AccOpt8Main {
         private System.Windows.Forms.Label lblTotalReturn;
         private System.Windows.Forms.Label lblTotalSyoyoR;
 
-        private System.ComponentModel.IContainer components = null;
 
         #endregion "Форма конструктора и компоненты управления"
 
