@@ -143,20 +143,34 @@ namespace CrystalDecisions.CrystalReports.Engine
             this.Close();
         }
 
-        /// <summary>The report's lines split into pages; an empty report still has one page.</summary>
+        /// <summary>The report's lines split into pages; an empty report still has one page. Each report's
+        /// rows start a page and fill at most its "MaxLineCnt" parameter's rows a page, where it has one
+        /// (the rows a page of the schedule's form holds), else as many lines as fit.</summary>
         internal List<List<string>> Pages()
         {
             PageMargins margins = this.PrintOptions.PageMargins;
             int columns = Math.Max(1, (int)((PageWidth - (margins.leftMargin + margins.rightMargin) / 14.4f) / ColumnWidth));
             int lines = Math.Max(1, (int)((PageHeight - (margins.topMargin + margins.bottomMargin) / 14.4f) - TitleHeight - LineHeight) / LineHeight);
             List<List<string>> pages = new List<List<string>> { new List<string>() };
-            foreach (string line in this.Lines().SelectMany(row => Wrap(row, columns)))
+            foreach (ReportDocument report in this.Blocks())
             {
-                if (pages[pages.Count - 1].Count == lines)
+                int rowsPerPage = report.parameters.TryGetValue("MaxLineCnt", out object max) && Int32.TryParse(Convert.ToString(max), out int n) && n > 0 ? n : Int32.MaxValue;
+                int rowsOnPage = 0;
+                if (pages[pages.Count - 1].Count > 0)
                 {
                     pages.Add(new List<string>());
                 }
-                pages[pages.Count - 1].Add(line);
+                foreach (string row in report.rows)
+                {
+                    List<string> wrapped = Wrap(row, columns).ToList();
+                    if (rowsOnPage == rowsPerPage || (pages[pages.Count - 1].Count > 0 && pages[pages.Count - 1].Count + wrapped.Count > lines))
+                    {
+                        pages.Add(new List<string>());
+                        rowsOnPage = 0;
+                    }
+                    pages[pages.Count - 1].AddRange(wrapped);
+                    rowsOnPage++;
+                }
             }
             return pages;
         }
@@ -184,9 +198,9 @@ namespace CrystalDecisions.CrystalReports.Engine
             }
         }
 
-        /// <summary>The rows of each shown detail section in turn: the report's own in the first, and
-        /// those of the sub-reports imported into each.</summary>
-        private IEnumerable<string> Lines()
+        /// <summary>The reports of each shown detail section in turn: this report in the first, and the
+        /// sub-reports imported into each.</summary>
+        private IEnumerable<ReportDocument> Blocks()
         {
             foreach (Section section in this.ReportDefinition.Sections)
             {
@@ -194,10 +208,13 @@ namespace CrystalDecisions.CrystalReports.Engine
                 {
                     continue;
                 }
-                IEnumerable<string> own = section.Name == "DetailSection1" ? this.rows : Enumerable.Empty<string>();
-                foreach (string row in own.Concat(section.ReportObjects.OfType<SubreportObject>().SelectMany(o => o.Subreport.Lines())))
+                if (section.Name == "DetailSection1")
                 {
-                    yield return row;
+                    yield return this;
+                }
+                foreach (ReportDocument sub in section.ReportObjects.OfType<SubreportObject>().SelectMany(o => o.Subreport.Blocks()))
+                {
+                    yield return sub;
                 }
             }
         }

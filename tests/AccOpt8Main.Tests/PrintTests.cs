@@ -115,8 +115,9 @@ namespace AccOpt8Main.Tests
             Assert.Equal(80, receivables.Count);
             Assert.Equal(new[] { "100", "得意先1" }, new[] { receivables[0][0], receivables[0][5] });
             Assert.Empty(PreviewRows(opt8Prt, "lstC0A204P"));
-            // 81 rows do not fit one page: the page count and the range shown follow them.
-            Assert.True(opt8Prt.MaxPage() > 1);
+            // Each schedule starts a page and fills at most its KUIT_MaxLineCnt rows a page.
+            int nLines = ADX8Dlg.lstKUIT[2].KUIT_MaxLineCnt;
+            Assert.Equal(1 + (receivables.Count + nLines - 1) / nLines, opt8Prt.MaxPage());
             ADX8Dlg.printDialog.PrinterSettings.FromPage = ADX8Dlg.printDialog.PrinterSettings.ToPage = 1;
             int nPages = opt8Prt.MaxPage();
             Modal.When<PelteTo.PrintPreview>(f => f.Close());
