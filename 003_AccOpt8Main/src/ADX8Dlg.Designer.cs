@@ -594,6 +594,7 @@ namespace AccOpt8Main
             this.PColPrintTitle.Name = "PColPrintTitle";
             this.PColPrintTitle.ReadOnly = false;
             this.PColPrintTitle.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.PColPrintTitle.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.Fill;
             this.PColPrintTitle.Width = 236;
             // 
             // PColMiniTotalOPT
@@ -913,9 +914,9 @@ namespace AccOpt8Main
             this.CmnButton3_6.UseVisualStyleBackColor = true;
             this.CmnButton3_6.Name = "CmnButton3_6";
             this.CmnButton3_6.Click += new System.EventHandler(this.CmnButtonHelp_Click);
-            this.tabMain.Controls.Add(this.tabPage3);
-            this.tabMain.Controls.Add(this.tabPage2);
             this.tabMain.Controls.Add(this.tabPage1);
+            this.tabMain.Controls.Add(this.tabPage2);
+            this.tabMain.Controls.Add(this.tabPage3);
             this.tabPage1.Controls.Add(this.CmnButton1_6);
             this.tabPage1.Controls.Add(this.CmnButton1_5);
             this.tabPage1.Controls.Add(this.CmnButton1_4);

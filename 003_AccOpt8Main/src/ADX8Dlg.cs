@@ -454,6 +454,7 @@ namespace AccOpt8Main
                     SetPrintRow(row);
                 }
             }
+            CmnButton2_3.Text = lstKUIT.Exists(k => k.KUIT_UtiwakeID != 0 && !k.KUIT_Print) ? ADX8Dlg_Define.TAB2_CMNBUTTON3SET : ADX8Dlg_Define.TAB2_CMNBUTTON3RESET;
         }
 
         /// <summary>

@@ -112,15 +112,15 @@ namespace AccOpt8Main
         }
 
         /// <summary>
-        /// The prefix is read while the old item is still selected. Removal goes by SelectedIndex
-        /// after the insert, not by nSelectIdx. Reselecting nSelectIdx refills txtName from the new
-        /// item.
+        /// The prefix is read while the old item is still selected. The old item sits one below the
+        /// inserted one and is removed by that index (whether the selection moves with the insert
+        /// differs between runtimes). Reselecting nSelectIdx refills txtName from the new item.
         /// </summary>
         private void InsertTextboxValueToListView()
         {
             int nSelectIdx = this.lbForm.SelectedIndex;
             this.lbForm.Items.Insert(nSelectIdx, this.lstCaption[this.lbForm.SelectedIndex] + this.txtName.Text);
-            this.lbForm.Items.RemoveAt(this.lbForm.SelectedIndex);
+            this.lbForm.Items.RemoveAt(nSelectIdx + 1);
             this.lbForm.SelectedIndex = nSelectIdx;
         }
 
