@@ -5,14 +5,10 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using AccOpt8BLL;
-using AccOpt8BLL.Utilities;
 using AccOpt8DAL;
-using AccOpt8Main.Constants;
 using AccOpt8Main.ControlHelper;
 using AccOpt8Main.Define;
 using AccOpt8Main.Properties;
-using AccOpt8Main.FormData;
-using _APProgressBar;
 namespace AccOpt8Main
 {
     public partial class F16TWND : Form
@@ -649,6 +645,9 @@ namespace AccOpt8Main
         {
             // components is disposed only on an explicit dispose and only when it exists. The base
             // class always runs.
+            // Mono's DataGridView clears its rows while disposing, and this handler would select
+            // the removed rows again; it is taken off first.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             if (disposing && components != null)
             {
                 components.Dispose();
