@@ -7,8 +7,6 @@ using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
 using AccOpt8Main.Define;
-using AccOpt8Main.res;
-using FormLoader;
 
 namespace AccOpt8Main
 {

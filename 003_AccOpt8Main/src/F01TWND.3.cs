@@ -6,7 +6,6 @@ using System.Linq;
 
 using AccOpt8DAL;
 using AccOpt8BLL;
-using CommonCalculator;
 using PelteTo;
 using AccOpt8Main.Define;
 

@@ -1,27 +1,10 @@
 using AccOpt8Main.ControlHelper;
-using AccOpt8Main.ControlHelper.VersionEx;
-using AccOpt8BLL.CommonClasses;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using System.Collections.Generic;
-using AccOpt8BLL.CastingClasses;
-using AccOpt8DAL.DataAccess;
-using static AccOpt8Main.MyDef;
-using AccOpt8Main.ErrorCheck;
-using AccOpt8BLL.BLL;
-using CommonCalculator;
-using PelteTo.Print;
-using AccOpt8Main.General;
-using AccOpt8Main.FormStyleEx;
-using AccOpt8BLL.CommonClasses.CsvDataClass;
-using AccOpt8Main.FunctionBar;
-using AccOpt8Main.ControlHelper.TextBox;
-using AccOpt8Main.ControlHelper.DataGridView;
-using AccOpt8Main.FormStyle;
-using AccOpt8Main.ControlHelper.Button;
 
 namespace AccOpt8Main
 {

@@ -8,7 +8,6 @@ using AccOpt8Main.ControlHelper;
 using AccOpt8Main.Define;
 using AccOpt8DAL;
 using AccOpt8BLL;
-using CommonCalculator;
 
 namespace AccOpt8Main
 {

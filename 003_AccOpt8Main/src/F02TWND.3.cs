@@ -12,7 +12,6 @@ using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
 using AccOpt8Main.Define;
-using CommonCalculator;
 using Color = System.Drawing.Color;
 using Timer = System.Windows.Forms.Timer;
 using static System.Windows.Forms.ComboBox;

@@ -4,27 +4,13 @@ using System.Drawing;
 using AccOpt8Main.ControlHelper;
 using System.Data;
 using Common = AccOpt8Main.Common;
-using AccOpt8Main.UserEventArgs;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
 using System.Linq;
-using CommonCalculator;
-using AccOpt8Main.ADXJigu;
-using KashidashiForm;
-using AccOpt8BLL.Constants;
 using static AccOpt8Main.Define.UtiwakeSho_Define;
-using MouseScroll;
-using AccOpt8Main.TnpUtiwakePrint;
 using System.Data.SqlClient;
 using static AccOpt8DAL.F02T;
-using AccComDatMainte;
-using ADX8SQL;
-using AccOpt8DAL.Models;
-using D_print_fm;
-using AccOpt8Main.UpdateFolderAdmin.UpdateAdmin;
-using AccOpt8Main.Resources.Define;
-using AccOpt8Main.Models;
 
 namespace AccOpt8Main
 {

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using CommonCalculator;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
-using static AccOpt8BLL.GetSetting;
 
 namespace AccOpt8Main
 {

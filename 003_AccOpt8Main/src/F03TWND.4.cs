@@ -7,9 +7,7 @@ using System.Linq;
 
 using AccOpt8Main;
 using AccOpt8Main.ControlHelper;
-using AccOpt8Main.Dba;
 using AccOpt8Main.Define;
-using AccOpt8Main.Define.ProgramSetting;
 using AccOpt8BLL;
 using AccOpt8DAL;
 

@@ -2,21 +2,14 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using CMIN0;
-using ADX8;
 using AccOpt8Main;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
 using System.Data.SqlClient;
-using DataDynamics.ActiveReports.Import.Excel;
-using CommonCalculator;
-using static AccOpt8Main.Define.DialogID_Define;
 using PelteTo;
 using static AccOpt8Main.Define.Common_Define;
-using AccOpt8Main.Const;
 using static AccOpt8Main.Define.UtiwakeSho_Define;
-using DataDynamics.ActiveReports;
 using AccOpt8Main.ControlHelper;
 //************************************************************************************
 //*  機  能  名：相手先Ｆ２０（相手先別仕訳・内訳書ウインドウ）

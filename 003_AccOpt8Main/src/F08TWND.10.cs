@@ -2,20 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using CDS = AccOpt8Main.Cmn_DefineString;
-using CLOGIC = AccOpt8Main.Cmn_LogicSp;
-using CE = CommonCalculator.FormatProcessing;
-using DH = AccOpt8Main.Cmn_DataHandling;
-using Dp = AccOpt8BLL.AccOpt8_0080_DatePassedDataProcessing;
-using DTS = AccOpt8Main.Cmn_DataSearch;
-using DU = AccOpt8Main.Cmn_DataUpdate;
-using IP = AccOpt8Main.Cmn_Intro;
-using ML = AccOpt8Main.Cmn_MsgList;
-using LOGIC = AccOpt8BLL.AccOpt8_9900_PrintExcelCsvDataProcessing;
-using BH = AccOpt8DAL.centBeanHolder;
-using BC = AccOpt8DAL.BeanHolderOperation;
-using SM = AccOpt8DAL.SqlManipulaters;
-using SDAO = AccOpt8DAL.AccOpt8_DAO_Common;
 
 namespace AccOpt8Main
 {

@@ -11,7 +11,7 @@ using System.Linq;
 
 using AccOpt8DAL;
 using AccOpt8Main.Define;
-using AccOpt8Main.Define.UtiwakeSho_Define;
+using static AccOpt8Main.Define.UtiwakeSho_Define;
 using AccOpt8Main.ControlHelper;
 
 #endregion ユーザ記述の依存関係

@@ -11,9 +11,7 @@ using AccOpt8Main.Define;
 
 using Common.Calculator;
 using AccOpt8Main.ControlHelper;
-using AccOpt8Main.ControlHelper.Extensions;
 using PelteTo;
-using AccOpt8Main.Util;
 
 namespace AccOpt8Main
 {

@@ -5,23 +5,11 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 
-using Log4NetWrapper;
-using AccOpt8Common;
 using AccOpt8Main.ControlHelper;
-using AccOpt8SkyBlue.SkyBlueCom;
-using AccOpt8BLL.CreateMenu;
 using PelteTo;
-using AccOpt8BLL.MYCO.SH;
-using AccOpt8BLL.MYCO.MA;
-using AccOpt8BLL.COMMON;
 using AccOpt8DAL;
-using AccOpt8BLL.AMFileList;
-using CommonCalculator;
-using AccOpt8BLL.CLSET.SH;
 
-using static AccOpt8Main.F01MENU;
 using static System.Windows.Forms.LinkLabel;
-using AccOpt8BLL.CLSET.MA;
 
 namespace AccOpt8Main
 {

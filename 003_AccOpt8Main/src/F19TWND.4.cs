@@ -5,8 +5,6 @@ using AccOpt8BLL;
 using AccOpt8Main.Define;
 using AccOpt8Main.ControlHelper;
 using AccOpt8DAL;
-using ADX8DAL;
-using AccOpt8Main.ApplicationConfig;
 
 namespace AccOpt8Main
 {

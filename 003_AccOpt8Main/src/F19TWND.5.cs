@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ADX8;
 using AccOpt8DAL;
 using AccOpt8BLL;
 using AccOpt8Main.Define;

@@ -7,11 +7,7 @@ using AccOpt8DAL;
 using System.Linq;
 using System.Reflection;
 using AccOpt8Main.ControlHelper;
-using CommonCalculator;
-using AccOpt8Main.UtilityHelper;
-using AccOpt8Main.Report;
 using AccOpt8Main.Define;
-using AccOpt8Main.Common;
 
 namespace AccOpt8Main
 {

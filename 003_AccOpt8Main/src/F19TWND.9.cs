@@ -9,9 +9,7 @@ namespace AccOpt8Main
     using System.Drawing;
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
-    using AccOpt8;
     using PelteTo;
-    using CommonCalculator;
 
     public partial class F19TWND : Form
     {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using System.Data.SqlClient;
-using CommonCalculator;
 using AccOpt8Main.ControlHelper;
 
 namespace AccOpt8Main

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AccOpt8DAL;
 using AccOpt8BLL;
 using AccOpt8Main.Define;
-using CommonCalculator;
 using PelteTo;
 using System.Linq;
 
