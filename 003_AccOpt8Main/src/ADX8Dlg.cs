@@ -90,7 +90,8 @@ namespace AccOpt8Main
         {
             if (InitADX8() != Common.SYSOK)
             {
-                Close();
+                // ロード中に閉じると表示処理が破棄されたフォームを使うため、ロードの後で閉じる
+                BeginInvoke(new MethodInvoker(Close));
                 return;
             }
             this.Text = strPROGRNAME;
@@ -394,9 +395,10 @@ namespace AccOpt8Main
             KUIT objKUIT = lstKUIT[nIdx];
             if (nUtiwakeID_Shonota == 0)
             {
-                // デフォルト：その他（汎用）の書式
-                objKUIT.KUIT_UtiwakeID = nIdx + 1;
+                // デフォルト：その他（汎用）の内訳書の既定値
+                objKUIT.KUIT_UtiwakeID = UTIWAKEID_SONOTA;
                 DB.GetUtiwakeDefault(ref objKUIT);
+                objKUIT.KUIT_UtiwakeID = nIdx + 1;
                 objKUIT.KUIT_UtiwakeName = objKUIT.KUIT_PrintTitle = strNameTable;
             }
             KUIT_BLL.UpdateKUIT(objKUIT);

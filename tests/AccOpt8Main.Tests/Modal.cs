@@ -10,18 +10,23 @@ namespace AccOpt8Main.Tests
     /// </summary>
     public static class Modal
     {
-        /// <summary>Runs act on the next open, visible form of type T (and the forms it opens in turn).</summary>
-        public static void When<T>(Action<T> act) where T : Form
+        /// <summary>
+        /// Runs act on the next open, visible form of type T. Dispose the returned timer to give up
+        /// waiting when the form may not come.
+        /// </summary>
+        public static IDisposable When<T>(Action<T> act) where T : Form
         {
-            When(f => f is T, f => act((T)f));
+            return When(f => f is T, f => act((T)f));
         }
 
-        /// <summary>Answers the next message box with result; returns nothing, its text is kept in LastMessage.</summary>
+        /// <summary>Answers the next message box with result; its text is kept in LastMessage.</summary>
         public static void Answer(DialogResult result)
         {
             When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                LastMessage = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
+                // Mono's message box draws its text itself: it is read from the form's string fields.
+                LastMessage = string.Join("\n", f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(fi => fi.FieldType == typeof(string)).Select(fi => (string)fi.GetValue(f)));
                 f.DialogResult = result;
             });
         }
@@ -29,7 +34,7 @@ namespace AccOpt8Main.Tests
         /// <summary>The texts of the last message box answered.</summary>
         public static string LastMessage = string.Empty;
 
-        private static void When(Func<Form, bool> match, Action<Form> act)
+        private static IDisposable When(Func<Form, bool> match, Action<Form> act)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -42,6 +47,7 @@ namespace AccOpt8Main.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>Clicks the button of form named name (designer name or text).</summary>

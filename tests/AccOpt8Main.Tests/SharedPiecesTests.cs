@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Windows.Forms;
+using AccOpt8Main.ControlHelper;
 using Common.Calculator;
 using Xunit;
 
@@ -44,6 +46,58 @@ namespace AccOpt8Main.Tests
             Modal.When<N014Dlg>(f => Modal.Click(f, "CmdButton_1"));
             dlgN014.ShowDialog();
             Assert.Equal(-1, dlgN014.nDialogResult);
+        }
+
+        [Fact]
+        public void SpannedCellIsDrawnAcrossTheColumnsItCovers()
+        {
+            // As the two-line forms fill their grids: a text cell of a DataGridViewTextBoxColumnEx
+            // gets ColumnSpan 2 and its text runs on into the next column.
+            using (Form form = new Form { ClientSize = new Size(260, 60) })
+            using (DataGridView grd = new DataGridView { Dock = DockStyle.Fill, RowHeadersVisible = false, ColumnHeadersVisible = false, AllowUserToAddRows = false })
+            {
+                for (int i = 0; i < 3; i++)
+                {
+                    grd.Columns.Add(new DataGridViewTextBoxColumnEx { Width = 60 });
+                }
+                form.Controls.Add(grd);
+                form.Show();
+                grd.Rows.Add();
+                grd.CurrentCell = null;
+                DataGridViewTextBoxCellEx objC1 = (DataGridViewTextBoxCellEx)grd.Rows[0].Cells[0];
+                objC1.Value = "WWWWWWWWWWWWWWWWWWWWWWWW";
+                Assert.Equal(0, InkInColumn(grd, 1));
+
+                objC1.ColumnSpan = 2;
+                Assert.Same(objC1, ((DataGridViewTextBoxCellEx)grd.Rows[0].Cells[1]).OwnerCell);
+                Assert.Null(((DataGridViewTextBoxCellEx)grd.Rows[0].Cells[2]).OwnerCell);
+                Assert.True(InkInColumn(grd, 1) > 0);
+                Assert.Equal(0, InkInColumn(grd, 2));
+
+                // Back to one column: the covered cell is its own again.
+                objC1.ColumnSpan = 1;
+                Assert.Null(((DataGridViewTextBoxCellEx)grd.Rows[0].Cells[1]).OwnerCell);
+                Assert.Equal(0, InkInColumn(grd, 1));
+            }
+        }
+
+        /// <summary>Dark pixels inside column nCol of row 0 (away from the grid lines).</summary>
+        private static int InkInColumn(DataGridView grd, int nCol)
+        {
+            using (Bitmap bmp = new Bitmap(grd.Width, grd.Height))
+            {
+                grd.DrawToBitmap(bmp, new Rectangle(Point.Empty, grd.Size));
+                Rectangle rect = grd.GetCellDisplayRectangle(nCol, 0, false);
+                int nInk = 0;
+                for (int x = rect.Left + 3; x < rect.Right - 3; x++)
+                {
+                    for (int y = rect.Top + 3; y < rect.Bottom - 3; y++)
+                    {
+                        nInk += bmp.GetPixel(x, y).GetBrightness() < 0.5f ? 1 : 0;
+                    }
+                }
+                return nInk;
+            }
         }
     }
 }
