@@ -907,6 +907,8 @@ namespace AccOpt8Main
         /// <param name="disposing">マネージ リソースを破棄する場合は true を指定し、その他の場合は false を指定します。</param>
         protected override void Dispose(bool disposing)
 		{
+			// 破棄中（Mono は選択を解除して SelectionChanged を起こす）に行を選択し直さない
+			grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
 			if (disposing && (components != null))
 			{
 				components.Dispose();

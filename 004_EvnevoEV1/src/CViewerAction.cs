@@ -80,7 +80,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < head.ShohyoKeyCount; i++)
                             {
                                 DT_NOTICE_SWK_ITEM item = new DT_NOTICE_SWK_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset + offset_item * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset + offset_item * i), item);
                                 items.Add(item);
                                 uuids[i] = new Guid(item.ShohyoKey);
                             }
@@ -323,7 +323,7 @@ namespace Evnevo.EV1
                                         foreach (DT_NOTICE_SWK_ITEM item in items)
                                         {
                                             if (item.ShohyoStatus == (int)E_SYOHYO_STATUS.NONE
-                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.LINK_TEMP)
+                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.KARI_DECIDE)
                                             {
                                                 DT_REQ_LINK_CAN_TEMP reqLinkCan = new DT_REQ_LINK_CAN_TEMP();
                                                 reqLinkCan.PasteKbn = 0; //先行
@@ -399,7 +399,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < head_l.ShohyoKeyCount; i++)
                             {
                                 DT_NOTICE_CUR_SWK_ITEM item = new DT_NOTICE_CUR_SWK_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_l + offset_item_l * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_l + offset_item_l * i), item);
                                 items_l.Add(item);
                                 uuids_l[i] = new Guid(item.ShohyoKey);
                             }
@@ -487,7 +487,7 @@ namespace Evnevo.EV1
                                             // Unlike the NOTICE_SWK path, every NONE or LINK_TEMP
                                             // key gets its own cancel request.
                                             if (item.ShohyoStatus == (int)E_SYOHYO_STATUS.NONE
-                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.LINK_TEMP)
+                                                || item.ShohyoStatus == (int)E_SYOHYO_STATUS.KARI_DECIDE)
                                             {
                                                 DT_REQ_LINK_CAN_TEMP reqLinkCan = new DT_REQ_LINK_CAN_TEMP();
                                                 reqLinkCan.PasteKbn = 0; //先行
@@ -668,7 +668,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < upd_head.ShohyoKeyCount; i++)
                             {
                                 DT_REQ_UPDATE_LINK_ALL_ITEM updItem = new DT_REQ_UPDATE_LINK_ALL_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_h + offset_item_h * i), updItem);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_h + offset_item_h * i), updItem);
                                 VCAM.Web.Param.NendoUuid nUuid = new VCAM.Web.Param.NendoUuid
                                 {
                                     NendoId = new Guid(updItem.NendoGuid).ToString("N"),
@@ -776,7 +776,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < noticeLinkInfo.ShohyoKeyCount; i++)
                             {
                                 DT_NOTICE_LINK_INFO_ITEM item = new DT_NOTICE_LINK_INFO_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_n + offset_item_n * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_n + offset_item_n * i), item);
                                 uuids_n[i] = new Guid(item.ShohyoKey);
                             }
 
@@ -1039,7 +1039,7 @@ namespace Evnevo.EV1
                             for (int i = 0; i < head_noticeSyohyo.LinkSwkCount; i++)
                             {
                                 DT_NOTICE_SHOHYO_LINK_INFO_ITEM item = new DT_NOTICE_SHOHYO_LINK_INFO_ITEM();
-                                Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_noticeSyohyo_h + offset_noticeSyohyo_i * i), item);
+                                Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_noticeSyohyo_h + offset_noticeSyohyo_i * i), item);
                                 items_noticeSyohyo.Add(item);
                             }
 
@@ -1085,7 +1085,7 @@ namespace Evnevo.EV1
                                 for (int i = 0; i < head_multi.ShohyoCount; i++)
                                 {
                                     DT_NOTICE_LINK_TEMP_MULTI_ITEM item = new DT_NOTICE_LINK_TEMP_MULTI_ITEM();
-                                    Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_multi_head + offset_multi_item * i), item);
+                                    Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_multi_head + offset_multi_item * i), item);
                                     items_multi.Add(item);
                                 }
 
@@ -1122,7 +1122,7 @@ namespace Evnevo.EV1
                                 for (int i = 0; i < multi_head_noticeCan.ShohyoCount; i++)
                                 {
                                     DT_NOTICE_LINK_CAN_TEMP_MULTI_ITEM item = new DT_NOTICE_LINK_CAN_TEMP_MULTI_ITEM();
-                                    Marshal.PtrToStructure(new IntPtr((int)msg.data + offset_multi_h + offset_multi_i * i), item);
+                                    Marshal.PtrToStructure(new IntPtr((long)msg.data + offset_multi_h + offset_multi_i * i), item);
                                     items_noticeCanTmp.Add(item);
                                 }
                                 _viewer.DoAction(E_ACTION.DECIDE_LINK_TEMP_CAN_MULTI, multi_head_noticeCan, items_noticeCanTmp);
@@ -1493,7 +1493,7 @@ namespace Evnevo.EV1
         /// <param name="dload">VCAMDownloaderのインスタンス</param>
         private bool Auth(CImageDownloader dload)
         {
-            if (dload.Auth() != ComDef.KCAMErrCode.KC_OK)
+            if (dload.Auth() != VCAM.ComDef.KCAMErrCode.KC_OK)
             {
                 AuthError(dload); //認証エラー時の終了処理
                 ApplicationExit(); //認証エラーなので終了処理
