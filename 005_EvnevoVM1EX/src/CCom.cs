@@ -141,7 +141,7 @@ namespace Evnevo.VM1EX
                             {
                                 // 証憑キーの個数
                                 IntPtr pKeyCount = new IntPtr(
-                                ((int)pData + headSize + keyCountSize * ii) + keySize * j + NoCountSize * ii + NoSize * j + itemSize * ii);
+                                ((long)pData + headSize + keyCountSize * ii) + keySize * j + NoCountSize * ii + NoSize * j + itemSize * ii);
                                 Marshal.StructureToPtr(listKeyCount2[ii], pKeyCount, false);
 
                                 // 証憑キーの個数分ループ
@@ -149,12 +149,12 @@ namespace Evnevo.VM1EX
                                 {
                                     // 証憑キー
                                     pKeyCount = new IntPtr(
-                                        ((int)pData + headSize + keyCountSize * (ii + 1)) + keySize * (j + jj) + NoCountSize * ii + NoSize * j + itemSize * ii);
+                                        ((long)pData + headSize + keyCountSize * (ii + 1)) + keySize * (j + jj) + NoCountSize * ii + NoSize * j + itemSize * ii);
                                     Marshal.StructureToPtr(listKey[ii][jj], pKeyCount, false);
                                 }
                                 // 証憑Noの個数
                                 pKeyCount = new IntPtr(
-                                ((int)pData + headSize + keyCountSize * (ii + 1)) + keySize * (j + listKeyCount2[ii].ShohyoKeyCount) + NoCountSize * ii + NoSize * j + itemSize * ii);
+                                ((long)pData + headSize + keyCountSize * (ii + 1)) + keySize * (j + listKeyCount2[ii].ShohyoKeyCount) + NoCountSize * ii + NoSize * j + itemSize * ii);
                                 Marshal.StructureToPtr(listNoCount[ii], pKeyCount, false);
 
                                 // 証憑Noの個数分ループ
@@ -162,7 +162,7 @@ namespace Evnevo.VM1EX
                                 {
                                     // 証憑Noアイテム
                                     pKeyCount = new IntPtr(
-                                        ((int)pData + headSize + keyCountSize * (ii + 1)) + keySize * (j + listKeyCount2[ii].ShohyoKeyCount) + NoCountSize * (ii + 1) + NoSize * (j + jj) + itemSize * ii);
+                                        ((long)pData + headSize + keyCountSize * (ii + 1)) + keySize * (j + listKeyCount2[ii].ShohyoKeyCount) + NoCountSize * (ii + 1) + NoSize * (j + jj) + itemSize * ii);
                                     Marshal.StructureToPtr(listNo[ii][jj], pKeyCount, false);
                                 }
                                 // j must be advanced before the item offset below, because the
@@ -171,7 +171,7 @@ namespace Evnevo.VM1EX
 
                                 // アイテム
                                 pKeyCount = new IntPtr(
-                                    ((int)pData + headSize + keyCountSize * (ii + 1)) + keySize * j + NoCountSize * (ii + 1) + NoSize * j + itemSize * ii);
+                                    ((long)pData + headSize + keyCountSize * (ii + 1)) + keySize * j + NoCountSize * (ii + 1) + NoSize * j + itemSize * ii);
                                 Marshal.StructureToPtr(listItem[ii], pKeyCount, false);
                             }
                         }
@@ -184,13 +184,13 @@ namespace Evnevo.VM1EX
                         return 0;
                 }
 
-                // lpData carries the address of pData as a 32-bit value, so the receiver must read
+                // lpData carries the full address of pData, so the receiver must read
                 // it from the same address space while SendMessage blocks; both blocks are freed
                 // in finally right after the call returns.
                 COPYDATASTRUCT cds;
                 cds.dwData = (uint)msgId;
                 cds.cbData = (uint)size;
-                cds.lpData = (uint)pData;
+                cds.lpData = pData;
 
                 //構造体を、アンマネージドメモリに確保
                 pMemory = Marshal.AllocHGlobal(Marshal.SizeOf(cds));

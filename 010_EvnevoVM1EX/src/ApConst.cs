@@ -40,6 +40,8 @@ namespace Evnevo.VM1EX {
         SLINE_DISP           = 23, // 行指標表示切替
         SLINE_UP             = 24, // 行指標前へ
         SLINE_DOWN           = 25, // 行指標次へ
+        SYOHYO_DOWNLOAD_IMGFILE = 26, // 未取得証憑画像の取得
+        NOTICE_SWK_NARROW    = 27, // 仕訳絞り込み完了通知
     };
 
     /// <summary>定数 証憑へ伝票リンクステータス区分定義 </summary> 
@@ -57,6 +59,9 @@ namespace Evnevo.VM1EX {
         /// catch a deleted voucher.
         /// </summary>
         DELETE       = 9,  // 存在しない
+        SS_GET       = 1,  // 取得済(仮保留)
+        SS_NEW       = 2,  // 新規(仮保留解除)
+        SS_DELETE    = 9,  // 削除
     };
 
     /// <summary>定数 動作ステータス定義 </summary>
@@ -75,6 +80,7 @@ namespace Evnevo.VM1EX {
         PTN3  = 3,    // 正月モードファイル取得
         PTN4  = 4,    // 日次科目記号リスト取得
         PTN5  = 5,    // 科目番号マスタ取得
+        PTN7  = 7,    // 指定ファイル取得
     };
 
     /// <summary>

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 
 using Evnevo.VCAM;
-using Evnevo.VM1EX.SyohyoData.DsSyohyoTableAdapters;
 using Evnevo.VM1EX.SyohyoData;
 
 namespace Evnevo.VM1EX.UControl

@@ -88,5 +88,53 @@ namespace Evnevo.VM1EX.Properties {
                 this["UrlHelpShoko"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool LinkInvoice {
+            get {
+                return ((bool)(this["LinkInvoice"]));
+            }
+            set {
+                this["LinkInvoice"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int FirstGetFileCount {
+            get {
+                return ((int)(this["FirstGetFileCount"]));
+            }
+            set {
+                this["FirstGetFileCount"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("10")]
+        public int GetFileBlockSize {
+            get {
+                return ((int)(this["GetFileBlockSize"]));
+            }
+            set {
+                this["GetFileBlockSize"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("500")]
+        public int GetFileTimerWait {
+            get {
+                return ((int)(this["GetFileTimerWait"]));
+            }
+            set {
+                this["GetFileTimerWait"] = value;
+            }
+        }
     }
 }

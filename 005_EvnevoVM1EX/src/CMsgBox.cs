@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+
+namespace Evnevo.VM1EX
+{
+    /// <summary>
+    /// メッセージボックス表示クラス
+    /// </summary>
+    public static class CMsgBox
+    {
+        /// <summary>
+        /// メッセージボックスを表示する（オーナー画面のスレッドで表示）
+        /// </summary>
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            Control ctl = owner as Control;
+            // 別スレッドからの表示はオーナー画面のスレッドに切り替える
+            if (ctl != null && !ctl.IsDisposed && ctl.IsHandleCreated && ctl.InvokeRequired)
+            {
+                return (DialogResult)ctl.Invoke(new System.Func<DialogResult>(() => MessageBox.Show(owner, text, caption, buttons, icon)));
+            }
+            if (ctl != null && (ctl.IsDisposed || !ctl.IsHandleCreated))
+            {
+                owner = null;
+            }
+            return MessageBox.Show(owner, text, caption, buttons, icon);
+        }
+    }
+}
