@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using Evnevo.VCAM;
 using Evnevo.VCAM.ComDef;
 using Evnevo.VCAM.Model;
-using Evnevo.VCAM.Util;
 using Evnevo.VCAM.Web;
 using Evnevo.VCAM.Web.Param;
-using Evnevo.VCAM.Web.Result;
 using Evnevo.VM1EX.SyohyoData;
 
 namespace Evnevo.VM1EX

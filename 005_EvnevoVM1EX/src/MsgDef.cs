@@ -28,25 +28,25 @@ namespace Evnevo.VM1EX
         public const int QA_RCV_DENPYO_LIST = CComDef.ID_REQ_LINK_INFO;     // リンク情報問合要求
     }
 
-    #region 通信データ（文字列はUnicode固定長、証憑キーは16バイトのGUID）
+    #region 通信データ（文字列は固定長、証憑キーは16バイトのGUID）
 
     /// <summary>ステータス通知(111)</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_NOTICE_STATUS
     {
         public short nVer;                  // インタフェースバージョン
         public int hWnd;                    // 証憑ビューワーのウィンドウハンドル
         public EV_STATUS nStatus;           // ステータス
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 100)]
         public string StatusComment;        // コメント
     }
 
     /// <summary>終了判定応答(115)</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_NOTICE_END_JUDGE
     {
-        public int Result;                  // 1:正常
-        public int RiyuCode;                // 理由コード
+        public short Result;                // 1:正常
+        public short RiyuCode;              // 理由コード
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string Riyu;                 // 理由
     }
@@ -96,28 +96,28 @@ namespace Evnevo.VM1EX
     }
 
     /// <summary>仮保留更新通知(119)・仮保留解除更新通知(121)</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_NOTICE_LINK_TEMP
     {
-        public int Result;                  // 1:正常
+        public short Result;                // 1:正常
         public int SwkSerNo;                // 仕訳シリアル番号
         public int denno;                   // 伝票番号
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
         public byte[] ShohyoKey;            // 証憑キー
-        public int RiyuCode;                // 理由コード
+        public short RiyuCode;              // 理由コード
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string Riyu;                 // 理由
     }
 
     /// <summary>GW情報通知(125)</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_NOTICE_PROXY_INFO
     {
-        public int Use;                     // 1:プロキシを使う
-        public int IEProxy;                 // 1:IEの設定を使う
+        public short Use;                   // 1:プロキシを使う
+        public short IEProxy;               // 1:IEの設定を使う
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string Address;
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 8)]
         public string Port;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string UserId;
@@ -126,28 +126,28 @@ namespace Evnevo.VM1EX
     }
 
     /// <summary>証明書情報通知(127) ID・パスワード</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_NOTICE_KC_CERT
     {
-        public int Result;                  // 1:正常
+        public short Result;                // 1:正常
         public int JimushoCode;             // 会計事務所コード
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string UserId;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
         public string Password;
-        public int RiyuCode;
+        public short RiyuCode;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string Riyu;
     }
 
     /// <summary>証明書情報通知(127) トークン</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_NOTICE_JACLOUD_CERT
     {
-        public int Result;                  // 1:正常
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 4096)]
+        public short Result;                // 1:正常
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 2048)]
         public string JwtToken;
-        public int RiyuCode;
+        public short RiyuCode;
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 256)]
         public string Riyu;
     }
@@ -164,12 +164,12 @@ namespace Evnevo.VM1EX
     [StructLayout(LayoutKind.Sequential)]
     public class DT_NOTICE_SWK_NARROW
     {
-        public int Result;                  // -1:エラー 0:仕訳なし 1:絞り込み成功
-        public int RiyuCode;
+        public short Result;                // -1:エラー 0:仕訳なし 1:絞り込み成功
+        public short RiyuCode;
     }
 
     /// <summary>仕訳明細（自動連携・フィードバック共通）</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_SWK_LINE
     {
         public int dent_no;
@@ -256,7 +256,7 @@ namespace Evnevo.VM1EX
     }
 
     /// <summary>仕訳自動連携送信要求(143) 証憑No</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_REQ_SEND_AUTO_SWK_NO
     {
         [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
@@ -264,7 +264,7 @@ namespace Evnevo.VM1EX
     }
 
     /// <summary>仕訳自動連携送信要求(143) 仕訳明細</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_REQ_SEND_AUTO_SWK_ITEM : DT_SWK_LINE
     {
     }
@@ -294,7 +294,7 @@ namespace Evnevo.VM1EX
     }
 
     /// <summary>フィードバック仕訳通知(151) 明細（入力された仕訳と会計情報）</summary>
-    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
     public class DT_NOTICE_FEEDBACK_ITEM : DT_SWK_LINE
     {
         public int KishuDate;               // 期首日

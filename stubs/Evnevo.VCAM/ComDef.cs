@@ -9,6 +9,7 @@ namespace Evnevo.VCAM.ComDef
     {
         SUCCESS = 0,
         KC_OK = SUCCESS,
+        NORMAL = SUCCESS,
         ERROR_WHILE_COMM = 10001,           // the service cannot be reached
         KCVS_E_AUTHENTICATE = 20001,        // account or token refused
         KCVS_E_NOT_AUTHENTICATED = 20002,   // request without a valid session token

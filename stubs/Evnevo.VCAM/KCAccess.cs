@@ -134,8 +134,11 @@ namespace Evnevo.VCAM.ComInterface
         {
             KCAMErrCode ret = DownloadNotattachImage(token, uniKCode, pattern, nendoId, uuids, new List<NendoUuid>(), 0, path, maxGetFileData, out EvidenceImage[] found, out msg);
             images = found?.Cast<EvidenceImageEx>().ToArray();
+            AddShiwakes(uniKCode, images);
             return ret;
         }
+
+        partial void AddShiwakes(long uniKCode, EvidenceImageEx[] images);
 
         /// <summary>
         /// Store state of a ledger as "status,yyyyMMddHHmmss" (require 0). Require 1 notifies

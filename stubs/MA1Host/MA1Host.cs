@@ -28,6 +28,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -341,6 +342,19 @@ namespace MA1Host
         static void Start(string exe, string[] args)
         {
             Assembly asm = Assembly.LoadFrom(exe);
+            // Mono reads settings from the .config of the process's entry assembly, this host's:
+            // the viewer's settings are pointed at the viewer's own .config.
+            foreach (Type t in asm.GetTypes().Where(t => t.IsSubclassOf(typeof(ApplicationSettingsBase))))
+            {
+                if (!(t.GetProperty("Default", BindingFlags.Public | BindingFlags.Static)?.GetValue(null) is ApplicationSettingsBase settings)) continue;
+                foreach (SettingsProvider p in settings.Providers)
+                {
+                    object impl = p.GetType().GetField("impl", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(p);
+                    if (impl == null) continue;
+                    impl.GetType().GetMethod("CreateExeMap", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(impl, null);
+                    ((ExeConfigurationFileMap)impl.GetType().GetField("exeMapCurrent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(impl)).ExeConfigFilename = exe + ".config";
+                }
+            }
             // The viewer's own libraries are found in its folder.
             AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
             {

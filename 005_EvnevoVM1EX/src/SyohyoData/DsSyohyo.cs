@@ -49,8 +49,8 @@ namespace Evnevo.VM1EX.SyohyoData
                 AddColumn(this, "Edited", typeof(int), 0);
                 AddColumn(this, "status", typeof(short), (short)-1);
                 AddColumn(this, "imageRoll", typeof(short), (short)0);
-                AddColumn(this, "GroupNo", typeof(int), 0);
-                AddColumn(this, "RelationNo", typeof(int), 0);
+                AddColumn(this, "GroupNo", typeof(long), 0L);
+                AddColumn(this, "RelationNo", typeof(long), 0L);
                 AddColumn(this, "JunNo", typeof(int), 0);
                 AddColumn(this, "UserMemo", typeof(string), "");
                 AddColumn(this, "JoinInfo", typeof(string), "");
@@ -86,8 +86,8 @@ namespace Evnevo.VM1EX.SyohyoData
             public int Edited { get => (int)this["Edited"]; set => this["Edited"] = value; }
             public short status { get => (short)this["status"]; set => this["status"] = value; }
             public short imageRoll { get => (short)this["imageRoll"]; set => this["imageRoll"] = value; }
-            public int GroupNo { get => (int)this["GroupNo"]; set => this["GroupNo"] = value; }
-            public int RelationNo { get => (int)this["RelationNo"]; set => this["RelationNo"] = value; }
+            public long GroupNo { get => (long)this["GroupNo"]; set => this["GroupNo"] = value; }
+            public long RelationNo { get => (long)this["RelationNo"]; set => this["RelationNo"] = value; }
             public int JunNo { get => (int)this["JunNo"]; set => this["JunNo"] = value; }
             public string UserMemo { get => (string)this["UserMemo"]; set => this["UserMemo"] = value ?? ""; }
             public string JoinInfo { get => (string)this["JoinInfo"]; set => this["JoinInfo"] = value ?? ""; }
