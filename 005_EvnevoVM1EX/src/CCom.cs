@@ -900,7 +900,9 @@ namespace Evnevo.VM1EX
                 image = img.GetThumbnailImage(CComDef.C_THUMB_SIZE.Width, CComDef.C_THUMB_SIZE.Height,
                        new System.Drawing.Image.GetThumbnailImageAbort(() => { return false; }),
                        IntPtr.Zero);
-                image.Save(thumbFile, System.Drawing.Imaging.ImageFormat.Jpeg);
+                // Saved as PNG content (the name keeps its extension): Mono's GDI+ cannot draw the
+                // 24-bit JPEG a thumbnail would otherwise be.
+                image.Save(thumbFile, System.Drawing.Imaging.ImageFormat.Png);
                 return;
             }
             catch (Exception e)
