@@ -24,7 +24,7 @@
 //   wait <id> [seconds]                     wait for the next <id> not waited for yet (default 60)
 //   sleep <ms>
 // Output lines: "recv <id> <NAME> field=value ...", "sent <id> <NAME> ... -> <result>",
-// "exit" when the viewer's Main returns, "timeout <id>" (exit code 1).
+// "exit" when the viewer's Main returns, "timeout <id>" (exit code 1), "not sent <id>" after the end.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -223,6 +223,8 @@ namespace MA1Host
                 }
             }) { IsBackground = true }.Start();
             foreach (Action run in mainQueue.GetConsumingEnumerable()) run();
+            // A send still waiting for the ended viewer's window must not keep the host alive.
+            Environment.Exit(0);
             return 0;
         }
 
@@ -374,6 +376,11 @@ namespace MA1Host
 
         static void Send(int id, Dictionary<string, string> values)
         {
+            if (viewerEnded.WaitOne(0))
+            {
+                Print($"not sent {id}: the viewer has ended");
+                return;
+            }
             byte[] data = formats.TryGetValue(id, out MsgFormat f) ? f.Pack(values) : new byte[0];
             IntPtr ptr = Marshal.AllocHGlobal(Math.Max(data.Length, 1));
             IntPtr cds = Marshal.AllocHGlobal(8 + IntPtr.Size);

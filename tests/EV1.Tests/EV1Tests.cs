@@ -191,6 +191,14 @@ namespace EV1.Tests
         }
 
         [Fact]
+        public void HostRefusingTheStartUp_StopsTheViewer()
+        {
+            List<string> lines = Run("answer 124 0\n" + Start() + "wait 124\nsleep 1000\n");
+            Assert.Null(Received(lines, 112));
+            Assert.Contains("exit", lines);
+        }
+
+        [Fact]
         public void DFile_DeletesTheDownloadFolderAndReports()
         {
             Directory.CreateDirectory(Ledger);
