@@ -182,6 +182,20 @@ namespace VM1EX.Tests
         }
 
         [Fact]
+        public void LinkNotices_MarkAndUnmarkTheEvidence()
+        {
+            // the host links E0002 and E0003 to journal 9 for now, then takes E0003's link back
+            Run(Shown +
+                $"send 119 Result=1 SwkSerNo=9 denno=9 ShohyoKey={Key(2)} RiyuCode=0\n" +
+                $"send 119 Result=1 SwkSerNo=9 denno=9 ShohyoKey={Key(3)} RiyuCode=0\nsleep 1000\n" +
+                $"send 121 Result=1 SwkSerNo=9 denno=9 ShohyoKey={Key(3)} RiyuCode=0\nsleep 1000\n" + End);
+            var links = XDocument.Load(Path.Combine(Ledger, "DsSyohyo.xml")).Root.Elements("DaLink")
+                .Select(e => ((string)e.Element("Uuid"), (int)e.Element("SwkSerNo"), (int)e.Element("status"))).ToList();
+            // E0004 came linked (edited) from the service: journal 0, decided
+            Assert.Equal(new[] { (Key(4), 0, 0), (Key(2), 9, 1) }, links);
+        }
+
+        [Fact]
         public void Feedback_ReachesTheService()
         {
             List<string> lines = Run(Shown +
