@@ -1031,8 +1031,9 @@ namespace AccOpt8Main
                     color = Color.FromArgb(ADX8Dlg.nColorGusuGyo);
                 }
                 // The stored settings are in BGR order (Win32 COLORREF), so R and B are swapped
-                // when building the colour.
-                row.DefaultCellStyle.BackColor = Color.FromArgb(color.B, color.G, color.R);
+                // when building the colour. Each row gets its own style (Mono shares the row
+                // template's style among the rows made from it).
+                row.DefaultCellStyle = new DataGridViewCellStyle(row.DefaultCellStyle) { BackColor = Color.FromArgb(color.B, color.G, color.R) };
             }
         }
 
@@ -1076,6 +1077,8 @@ namespace AccOpt8Main
             // The grid is disabled while the input frame is open so it cannot take focus during
             // editing.
             grdMainGrid.Enabled = false;
+            // フォーカスは次のコントロール（入力枠）へ移す（Mono は無効にしたグリッドにフォーカスを残す）
+            if (grdMainGrid.Focused) grdMainGrid.FindForm().SelectNextControl(grdMainGrid, true, true, true, true);
         }
 
         /// <summary>

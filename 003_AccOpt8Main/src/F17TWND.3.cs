@@ -1,8 +1,6 @@
 using AccOpt8Main.ControlHelper;
 using AccOpt8Main.Define;
 using PelteTo;
-using ADX8;
-using CommonCalculator;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -941,8 +941,11 @@ namespace AccOpt8Main
                 AccOpt8BLL.F17T_BLL.DeleteByLineNo(lstData[nCurIdx].F17T_KDAT_No, lstData[nCurIdx].F17T_KUIT_UtiwakeID, lstData[nCurIdx].F17T_LineNo);
 
             // RemoveAt is called twice at the same index because the second row shifts up into it.
+            // 削除中は選択変更で消える行を選び直さない（Mono は選択中のまま削除した行を選択一覧に残す）
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             for (int l = 0; l < 2; l++)
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
 
         #endregion

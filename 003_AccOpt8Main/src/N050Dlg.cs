@@ -426,10 +426,11 @@ namespace AccOpt8Main
             grdFooterTotal.Left = grdTotal.Left;
 
 
-            // The footer keeps its AllowUserToAddRows default of true, so after Rows.Clear the
-            // new-row placeholder remains and serves as the single row that Rows[0] addresses
-            // below.
+            // The footer keeps its AllowUserToAddRows default of true; the row added after
+            // Rows.Clear, ahead of the new-row placeholder, is the single row that Rows[0]
+            // addresses below (Mono shows no values on the placeholder).
             grdFooterTotal.Rows.Clear();
+            grdFooterTotal.Rows.Add();
             grdFooterTotal.Rows[0].Cells[0].Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
             grdFooterTotal.Rows[0].Cells[0].Value = "合計";
 
@@ -647,7 +648,8 @@ namespace AccOpt8Main
             this.grdTotal.RowHeadersWidth = COLLENGTH;
             this.grdTotal.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.grdTotal.RowTemplate.DefaultCellStyle.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
-            this.grdTotal.RowTemplate.Height = 21;
+            // 22（合計行は 23）：21 では Mono で全角文字が行の高さに収まらず描かれない
+            this.grdTotal.RowTemplate.Height = 22;
             this.grdTotal.RowTemplate.ReadOnly = true;
             this.grdTotal.RowTemplate.Resizable = DataGridViewTriState.False;
             this.grdTotal.SelectionMode = DataGridViewSelectionMode.CellSelect;
@@ -751,7 +753,7 @@ namespace AccOpt8Main
             footerRowsCellStyle.BackColor = SystemColors.Control;
             this.grdFooterTotal.RowsDefaultCellStyle = footerRowsCellStyle;
             this.grdFooterTotal.RowTemplate.DefaultCellStyle.Font = new Font("MS UI Gothic", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(128)));
-            this.grdFooterTotal.RowTemplate.Height = 21;
+            this.grdFooterTotal.RowTemplate.Height = 23;
             this.grdFooterTotal.ScrollBars = ScrollBars.None;
             this.grdFooterTotal.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.grdFooterTotal.Size = new Size(688, 34);

@@ -21,7 +21,9 @@ namespace AccOpt8Main.Tests
         {
             When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                LastMessage = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
+                // Mono's message box draws its text itself (field msgbox_text) instead of in a label.
+                LastMessage = (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f)
+                    ?? string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
                 f.DialogResult = result;
             });
         }

@@ -10,6 +10,8 @@ namespace AccOpt8Main.ControlHelper
 		public DataGridViewTextBoxColumnEx()
 		{
 			this.CellTemplate = new DataGridViewTextBoxCellEx();
+			// 見出し選択（ColumnHeaderSelect）のグリッドに置けるよう、並べ替えない列
+			this.SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
 	}
 }

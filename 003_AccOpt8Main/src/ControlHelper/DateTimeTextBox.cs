@@ -14,6 +14,14 @@ namespace AccOpt8Main.ControlHelper
     private const int WM_PASTE = 0x0302;
     private const int WM_DELETE = 0x0303;
 
+    /// <summary>
+    /// The mask; setting the same mask again keeps the date already in the box (Mono's
+    /// MaskedTextBox would clear it).
+    /// </summary>
+    public new string Mask {
+      get { return base.Mask; }
+      set { if (base.Mask != value) base.Mask = value; }
+    }
     protected override void OnTextChanged(System.EventArgs e) {
       base.OnTextChanged(e);
     }
