@@ -358,12 +358,15 @@ namespace AccOpt8Main
             }
 
             //　集計表の一行の削除表示
+            // 削除中は選択変更で消える行を選び直さない（Mono は選択中のまま削除した行を選択一覧に残す）
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             for (int i = 0; i < 2; i++)
             {
                 // Removing at the same index twice deletes both rows of the entry, because the
                 // second row shifts up into that index after the first removal.
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
 
         /// <summary>
