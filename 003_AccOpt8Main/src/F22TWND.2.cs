@@ -144,17 +144,17 @@ namespace AccOpt8Main
             // cell shows the settled mark, and a text cell with no value shows nothing.
             if (objF22T.F22T_LastIndex)
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell()
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell()
                 {
                     Value = Properties.Resources.check
-                };
+                });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell()
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell()
                 {
                     Value = null
-                };
+                });
             }
             grdTWND.Rows[nCurRow].Cells[1].Value = objF22T.F22T_Kind;
             grdTWND.Rows[nCurRow].Cells[2].Value = objF22T.F22T_Item;
@@ -200,17 +200,17 @@ namespace AccOpt8Main
             int nUpdateRow = nGrdRowIdx;
             if (objF22T.F22T_LastIndex)
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell()
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell()
                 {
                     Value = Properties.Resources.check
-                };
+                });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell()
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell()
                 {
                     Value = string.Empty
-                };
+                });
             }
             grdTWND.Rows[nUpdateRow].Cells[1].Value = objF22T.F22T_Kind;
             grdTWND.Rows[nUpdateRow].Cells[2].Value = objF22T.F22T_Item;

@@ -732,7 +732,9 @@ namespace AccOpt8Main
 			{
 				// Cancelling an insert removes the blank row that [F7] added. If the cursor then
 				// rests on the trailing blank row, it moves up one row.
+				grdTWND.SelectionChanged -= grdTWND_SelectionChanged;	// Mono：削除する行を選び直さない
 				grdTWND.Rows.RemoveAt(nGrdRowIdx);
+				grdTWND.SelectionChanged += grdTWND_SelectionChanged;
 				Common.SetGridBackground(this.grdTWND, 1);
 				bInsertRow = false;
 				grdTWND.ClearSelection();

@@ -463,6 +463,8 @@ namespace AccOpt8Main
             {
                 components.Dispose();
             }
+            // 破棄で消える行を選択し直さない（Mono は選択中のまま消えた行で例外になる）
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             base.Dispose(disposing);
         }
     }

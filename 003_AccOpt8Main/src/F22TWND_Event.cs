@@ -817,11 +817,11 @@ namespace AccOpt8Main
                 //その他の場合は、チェックイメージを書き込む
                 if (lstData[nIdx].F22T_LastIndex == true)
                 {
-                    grdTWND.Rows[nIdx].Cells[0] = new DataGridViewImageCell() { Value = AccOpt8Main.Properties.Resources.check };
+                    Common.SetGridCell(grdTWND.Rows[nIdx], 0, new DataGridViewImageCell() { Value = AccOpt8Main.Properties.Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nIdx].Cells[0] = new DataGridViewTextBoxCell() { Value = null };
+                    Common.SetGridCell(grdTWND.Rows[nIdx], 0, new DataGridViewTextBoxCell() { Value = null });
                 }
 
                 //勘定科目項目
@@ -1014,10 +1014,13 @@ namespace AccOpt8Main
             // The database row is deleted before the grid row. lstData itself is not changed here.
             F22T_BLL.DeleteByLineNo(lstData[nCurIdx].F22T_KDAT_No, lstData[nCurIdx].F22T_KUIT_UtiwakeID, lstData[nCurIdx].F22T_LineNo);
 
+            // 削除中は選択変更で消える行を選び直さない（Mono は選択中のまま削除した行を選択一覧に残す）
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             for (int i = 0; i < 1; i++)
             {
                 grdTWND.Rows.RemoveAt(nCurIdx);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
 
             // When the removed row index equals lstData.Count, selection moves to the last data
             // row.

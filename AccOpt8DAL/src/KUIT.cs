@@ -101,17 +101,17 @@ namespace AccOpt8DAL
         }
 
         /// <summary>
-        /// 内訳書情報の更新
+        /// 内訳書情報の更新（まだ行のない内訳書、N030Dlg で決めたその他の内訳書は登録する）
         /// </summary>
         /// <param name="kUIT">内訳書情報</param>
         /// <returns></returns>
         public static bool UpdateKUIT_DAL(KUIT kUIT)
         {
-            return TryExecute("UPDATE KUIT SET KUIT_EditID = @EditID, KUIT_ZeiFormNo = @ZeiFormNo, KUIT_ZeiFormDisp = @ZeiFormDisp, KUIT_TableName = @TableName, "
+            return TryExecute("REPLACE INTO KUIT SET KUIT_EditID = @EditID, KUIT_ZeiFormNo = @ZeiFormNo, KUIT_ZeiFormDisp = @ZeiFormDisp, KUIT_TableName = @TableName, "
                 + "KUIT_DetailName = @DetailName, KUIT_UtiwakeName = @UtiwakeName, KUIT_STMT_No = @STMT_No, KUIT_MoneySort = @MoneySort, KUIT_TLMT_No = @TLMT_No, "
                 + "KUIT_Print = @Print, KUIT_PrintTitle = @PrintTitle, KUIT_AllTotalOPT = @AllTotalOPT, KUIT_MiniTotalOPT = @MiniTotalOPT, KUIT_CrlfOPT = @CrlfOPT, "
                 + "KUIT_ZeroLineOPT = @ZeroLineOPT, KUIT_SameLineOPT = @SameLineOPT, KUIT_MaxLineCnt = @MaxLineCnt, KUIT_TotalLine = @TotalLine, "
-                + "KUIT_JiveFormName = @JiveFormName WHERE KUIT_KDAT_No = @KDAT_No AND KUIT_UtiwakeID = @UtiwakeID",
+                + "KUIT_JiveFormName = @JiveFormName, KUIT_KDAT_No = @KDAT_No, KUIT_UtiwakeID = @UtiwakeID",
                 P("@EditID", kUIT.KUIT_EditID), P("@ZeiFormNo", kUIT.KUIT_ZeiFormNo), P("@ZeiFormDisp", kUIT.KUIT_ZeiFormDisp), P("@TableName", kUIT.KUIT_TableName),
                 P("@DetailName", kUIT.KUIT_DetailName), P("@UtiwakeName", kUIT.KUIT_UtiwakeName), P("@STMT_No", kUIT.KUIT_STMT_No), P("@MoneySort", kUIT.KUIT_MoneySort),
                 P("@TLMT_No", kUIT.KUIT_TLMT_No), P("@Print", kUIT.KUIT_Print), P("@PrintTitle", kUIT.KUIT_PrintTitle), P("@AllTotalOPT", kUIT.KUIT_AllTotalOPT),
