@@ -1,9 +1,7 @@
-using AccOpt8DAL.Helper;
 using AccOpt8BLL;
 using PelteTo;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
-using MyMenuVersion;
 using System;
 using System.Drawing;
 using System.Linq;

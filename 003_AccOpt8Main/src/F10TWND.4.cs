@@ -10,8 +10,6 @@ using DataTable = System.Data.DataTable;
 using System.Data.SqlClient;
 using AccOpt8Main.ControlHelper;
 using System.Linq;
-using AccOpt8Main.Input;
-using AccOpt8Main.Output;
 using AccOpt8Main;
 using DataGridView = System.Windows.Forms.DataGridView;
 using PelteTo;

@@ -4,12 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using AccOpt8DAL;
 using AccOpt8BLL;
-using CommonModule;
-using CommonCalculator;
 using System.Collections.Generic;
 using System.Linq;
 using AccOpt8Main.Define;
-using AccOpt8Main.CustomReportControls;
 using PelteTo;
 using AccOpt8Main.ControlHelper;
 

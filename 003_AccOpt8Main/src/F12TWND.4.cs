@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using AccOpt8DAL;
 using AccOpt8BLL;
 using PelteTo;
-using CommonCalculator;
 using AccOpt8Main.Define;
 
 namespace AccOpt8Main

@@ -3,14 +3,9 @@ using System.Linq;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
-using AccOpt8DAL.Class_Option;
-using AccOpt8Main.Base;
 using AccOpt8Main.ControlHelper;
 using AccOpt8Main.Define;
 using System.Globalization;
-using ADX8_Dialog_FUNC;
-using H10MDL;
-using ADX8_MSG;
 
 namespace AccOpt8Main
 {

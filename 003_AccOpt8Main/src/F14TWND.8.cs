@@ -1,4 +1,3 @@
-using AccOpt8;
 using System;
 using System.Data;
 using System.Drawing;

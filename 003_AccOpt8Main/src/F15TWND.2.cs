@@ -1,7 +1,6 @@
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
-using AccOpt8Main.Utils;
 using System;
 using System.Collections.Generic;
 using System.Data;

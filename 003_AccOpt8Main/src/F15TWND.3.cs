@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.ControlHelper;
-using AccOpt8Main.StyleForm;
 using AccOpt8Main.Define;
 
 namespace AccOpt8Main

@@ -156,6 +156,7 @@ namespace AccOpt8Main.ControlHelper
 				this.SelectAll();
 			}
 
+			Check_Input_Zero = false;
 			switch (e.KeyCode)
 			{
 				case Keys.Up: // Set up
