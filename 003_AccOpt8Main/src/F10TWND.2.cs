@@ -959,14 +959,14 @@ namespace AccOpt8Main
                     DataGridViewImageCell imgCell = new DataGridViewImageCell();
                     imgCell.Value = Resources.check;
 
-                    grdTWND.Rows[nRowsIndex].Cells[0] = imgCell;
+                    grdTWND.Rows[nRowsIndex].SetCell(0, imgCell);
                 }
                 else
                 {
                     DataGridViewTextBoxCell textCell = new DataGridViewTextBoxCell();
                     textCell.Value = null;
 
-                    grdTWND.Rows[nRowsIndex].Cells[0] = textCell;
+                    grdTWND.Rows[nRowsIndex].SetCell(0, textCell);
                 }
 
                 //＜2列目＞（テキストボックス　cTxtKOU1）

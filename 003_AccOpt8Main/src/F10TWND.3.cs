@@ -2,6 +2,7 @@ using AccOpt8BLL;
 using PelteTo;
 using AccOpt8DAL;
 using AccOpt8Main.Define;
+using AccOpt8Main.ControlHelper;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -321,13 +322,13 @@ namespace AccOpt8Main
             {
                 DataGridViewImageCell cellImage = new DataGridViewImageCell();
                 cellImage.Value = Properties.Resources.check;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellImage;
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, cellImage);
             }
             else
             {
                 DataGridViewTextBoxCell cellTextBox = new DataGridViewTextBoxCell();
                 cellTextBox.Value = null;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellTextBox;
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, cellTextBox);
             }
           
             grdTWND.Rows[nCurRow].Cells[1].Value = objF10T.F10T_Kind;
@@ -384,13 +385,13 @@ namespace AccOpt8Main
             {
                 DataGridViewImageCell cellImage = new DataGridViewImageCell();
                 cellImage.Value = Properties.Resources.check;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellImage;
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, cellImage);
             }
             else
             {
                 DataGridViewTextBoxCell cellTextBox = new DataGridViewTextBoxCell();
                 cellTextBox.Value = string.Empty;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellTextBox;
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, cellTextBox);
             }
             grdTWND.Rows[nSelCurRowIdx].Cells[1].Value = objF10T.F10T_Kind;
             grdTWND.Rows[nSelCurRowIdx].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;

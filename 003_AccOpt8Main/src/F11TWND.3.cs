@@ -39,12 +39,12 @@ namespace AccOpt8Main
                     {
                         // Column 0 is replaced with an image cell to show the check mark, and with
                         // a text cell holding nothing when the row has no check mark.
-                        grdTWND.Rows[i].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                        grdTWND.Rows[i].SetCell(0, new DataGridViewImageCell { Value = Resources.check });
 
                     }
                     else
                     {
-                        grdTWND.Rows[i].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                        grdTWND.Rows[i].SetCell(0, new DataGridViewTextBoxCell { Value = null });
                     }
                     grdTWND.Rows[i].Cells[1].Value = lstData[i].F11T_Kind;
                     grdTWND.Rows[i].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -76,12 +76,12 @@ namespace AccOpt8Main
                 {
                     if (lstData[i].F11T_LastIndex)
                     {
-                        grdTWND.Rows[i].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                        grdTWND.Rows[i].SetCell(0, new DataGridViewImageCell { Value = Resources.check });
 
                     }
                     else
                     {
-                        grdTWND.Rows[i].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                        grdTWND.Rows[i].SetCell(0, new DataGridViewTextBoxCell { Value = null });
                     }
                     grdTWND.Rows[i].Cells[1].Value = lstData[i].F11T_Kind;
                     grdTWND.Rows[i].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -667,11 +667,11 @@ namespace AccOpt8Main
             {
                 if (objF11T.F11T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewTextBoxCell { Value = null });
                 }
                 grdTWND.Rows[nCurRow].Cells[1].Value = objF11T.F11T_Kind;
                 grdTWND.Rows[nCurRow].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -701,11 +701,11 @@ namespace AccOpt8Main
             {
                 if (objF11T.F11T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewTextBoxCell { Value = null });
                 }
                 grdTWND.Rows[nCurRow].Cells[1].Value = objF11T.F11T_Kind;
                 grdTWND.Rows[nCurRow].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -762,11 +762,11 @@ namespace AccOpt8Main
             {
                 if (objF11T.F11T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = string.Empty };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewTextBoxCell { Value = string.Empty });
                 }
                 grdTWND.Rows[nCurRow].Cells[1].Value = objF11T.F11T_Kind;
                 grdTWND.Rows[nCurRow].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -795,11 +795,11 @@ namespace AccOpt8Main
             {
                 if (objF11T.F11T_LastIndex)
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = string.Empty };
+                    grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewTextBoxCell { Value = string.Empty });
                 }
                 grdTWND.Rows[nCurRow].Cells[1].Value = objF11T.F11T_Kind;
                 grdTWND.Rows[nCurRow].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;

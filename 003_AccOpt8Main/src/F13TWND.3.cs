@@ -315,13 +315,13 @@ namespace AccOpt8Main
                 {
                     DataGridViewImageCell objImgCell = new DataGridViewImageCell();
                     objImgCell.Value = Resources.check;
-                    grdTWND.Rows[i * 2].Cells[0] = objImgCell;
+                    grdTWND.Rows[i * 2].SetCell(0, objImgCell);
                 }
                 else
                 {
                     DataGridViewTextBoxCell objCell = new DataGridViewTextBoxCell();
                     objCell.Value = null;
-                    grdTWND.Rows[i * 2].Cells[0] = objCell;
+                    grdTWND.Rows[i * 2].SetCell(0, objCell);
                 }
                 grdTWND.Rows[i * 2].Cells[1].Value = lstF13TData[i].F13T_Kind;
                 grdTWND.Rows[i * 2].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -408,7 +408,7 @@ namespace AccOpt8Main
             // Resets the first cell to a text cell so no check image left from an earlier entry
             // stays on the new row.
             objCell.Value = null;
-            grdTWND.Rows[nRowIdx * 2].Cells[0] = objCell;
+            grdTWND.Rows[nRowIdx * 2].SetCell(0, objCell);
             grdTWND.Rows[nRowIdx * 2].Cells[1].Value = null;
             grdTWND.Rows[nRowIdx * 2].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
             cellEx = (DataGridViewTextBoxCellEx)grdTWND.Rows[nRowIdx * 2].Cells[2];
@@ -691,11 +691,18 @@ namespace AccOpt8Main
                 F13T_BLL.DeleteByLineNo(lstF13TData[nCurIdx].F13T_KDAT_No, lstF13TData[nCurIdx].F13T_KUIT_UtiwakeID, lstF13TData[nCurIdx].F13T_LineNo);                
             }
             // Both rows of the entry are removed at the same index, because the second row moves
-            // up once the first is gone.
+            // up once the first is gone. The pair is made neither current (the row after it is,
+            // as removal would make it) nor selected first, with no reselecting meanwhile: Mono
+            // throws on a removed row that was.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
+            if (grdTWND.CurrentRow.Index / 2 == nCurIdx)
+                grdTWND.CurrentCell = grdTWND.Rows[nCurIdx * 2 + 2].Cells[0];
+            grdTWND.ClearSelection();
             for (int i = 0; i < 2; i++)
             {
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
             }
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
         /// <summary>貼り付け処理対象行の入力データをセットする</summary>
         private void SetCurRowInputData(int nCurRow)

@@ -48,11 +48,11 @@ namespace AccOpt8Main
                 // Cell 0 is replaced by a new cell object instead of having its Value set, because
                 // the "other" flag is shown as an image and a text cell cannot hold one. The cell
                 // type therefore toggles between image and text each time the flag changes.
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell() { Value = Properties.Resources.check };
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewImageCell() { Value = Properties.Resources.check });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell() { Value = string.Empty };
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewTextBoxCell() { Value = string.Empty });
             }
             grdTWND.Rows[nGrdRowIdx].Cells[1].Value = objF13T.F13T_Kind;
             grdTWND.Rows[nGrdRowIdx].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -196,13 +196,13 @@ namespace AccOpt8Main
 
             if (objF13T.F13T_LastIndex)
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell() { Value = Properties.Resources.check };
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewImageCell() { Value = Properties.Resources.check });
             }
             else
             {
                 // Unlike UpdateGridCurRowData, an unflagged line gets a null Value here rather
                 // than an empty string.
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell() { Value = null };
+                grdTWND.Rows[nGrdRowIdx].SetCell(0, new DataGridViewTextBoxCell() { Value = null });
             }
             grdTWND.Rows[nGrdRowIdx].Cells[1].Value = objF13T.F13T_Kind;
             grdTWND.Rows[nGrdRowIdx].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;

@@ -53,6 +53,19 @@ namespace AccOpt8Main.ControlHelper
     {
       ((ISupportInitialize)dgv).EndInit();
     }
+
+    /// <summary>
+    /// Replaces the row's cell at nIndex. Mono inserts a cell set through Cells[nIndex], so the
+    /// cell it pushes along is removed.
+    /// </summary>
+    public static void SetCell(this DataGridViewRow row, int nIndex, DataGridViewCell cell)
+    {
+      row.Cells[nIndex] = cell;
+      if (row.Cells.Count > row.DataGridView.ColumnCount)
+      {
+        row.Cells.RemoveAt(nIndex + 1);
+      }
+    }
   }
 
   

@@ -10,6 +10,8 @@ namespace AccOpt8Main.ControlHelper
 		public DataGridViewTextBoxColumnEx()
 		{
 			this.CellTemplate = new DataGridViewTextBoxCellEx();
+			// 入力枠のグリッドは ColumnHeaderSelect なので並べ替えない列にする
+			this.SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
 	}
 }

@@ -14,6 +14,12 @@ namespace AccOpt8Main.ControlHelper
     private const int WM_PASTE = 0x0302;
     private const int WM_DELETE = 0x0303;
 
+    // The text stays when the mask is set again or after it, as the forms expect (Mono's
+    // MaskedTextBox clears it).
+    public new string Mask {
+      get { return base.Mask; }
+      set { if (value != base.Mask) { string strText = this.Text; base.Mask = value; this.Text = strText; } }
+    }
     protected override void OnTextChanged(System.EventArgs e) {
       base.OnTextChanged(e);
     }
