@@ -612,6 +612,8 @@ namespace AccOpt8Main
             {
                 components.Dispose();
             }
+            // 破棄で行が消える間に選択し直さない（Mono では消えた行の選択が残り例外になる）
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             base.Dispose(disposing);
         }
 
