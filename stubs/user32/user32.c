@@ -22,7 +22,7 @@
 
 typedef void *P;
 
-static P (*m_get_root_domain)(void);
+static P (*m_domain_get)(void);
 static P (*m_thread_attach)(P);
 static P (*m_image_loaded)(const char *);
 static P (*m_get_corlib)(void);
@@ -53,7 +53,7 @@ static uint32_t wndproc_delegate;   /* GC handle of a WndProcDelegate for Native
 
 static void init(void)
 {
-    SYM(m_get_root_domain, "mono_get_root_domain");
+    SYM(m_domain_get, "mono_domain_get");
     SYM(m_thread_attach, "mono_thread_attach");
     SYM(m_image_loaded, "mono_image_loaded");
     SYM(m_get_corlib, "mono_get_corlib");
@@ -75,7 +75,8 @@ static void init(void)
     SYM(m_gchandle_new, "mono_gchandle_new");
     SYM(m_gchandle_get_target, "mono_gchandle_get_target");
 
-    domain = m_get_root_domain();
+    /* The caller's domain, where its windows are (the root one, or e.g. a test runner's). */
+    domain = m_domain_get();
     m_thread_attach(domain);
     P swf = m_image_loaded("System.Windows.Forms");
     if (!swf) { fprintf(stderr, "user32: System.Windows.Forms is not loaded\n"); return; }

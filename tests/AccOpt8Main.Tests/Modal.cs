@@ -21,7 +21,9 @@ namespace AccOpt8Main.Tests
         {
             When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                LastMessage = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text));
+                // Mono draws the message itself and keeps it in msgbox_text.
+                object text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(f);
+                LastMessage = string.Join("\n", f.Controls.Cast<Control>().Select(c => c.Text).Concat(new[] { (string)text }));
                 f.DialogResult = result;
             });
         }

@@ -1,0 +1,121 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AccOpt8BLL;
+using MySqlConnector;
+using Xunit;
+
+namespace AccOpt8Main.Tests
+{
+    /// <summary>
+    /// A database of these tests' own (accopt8_formstest, made afresh from the shipped schema and
+    /// master data, with the host stand-in's open data set in it), which the host stand-in's
+    /// settings beside the tests point the program at through ADXHOST_INI. Schedule forms are
+    /// opened from the buttons of the main dialog, started on the test's own thread.
+    /// </summary>
+    public class ScheduleFormFixture : IDisposable
+    {
+        public const string TestDB = "accopt8_formstest";
+        private readonly string strOldIni = Environment.GetEnvironmentVariable("ADXHOST_INI");
+
+        public ScheduleFormFixture()
+        {
+            string strIni = Path.Combine(Path.GetTempPath(), TestDB + ".ini");
+            File.WriteAllLines(strIni, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ADXHost.ini"))
+                .Select(l => l.StartsWith("Database=") ? "Database=" + TestDB : l));
+            Environment.SetEnvironmentVariable("ADXHOST_INI", strIni);
+            OPT8ADX_BLL adx = new OPT8ADX_BLL();
+            Assert.Equal(0, adx.ADXCreate());
+            Assert.Equal(0, adx.ADXLoad());
+            var csb = new MySqlConnectionStringBuilder { Server = adx.SQLServer, UserID = adx.User, Password = adx.PassWord };
+            using (var con = new MySqlConnection(csb.ConnectionString))
+            {
+                con.Open();
+                new MySqlCommand("DROP DATABASE IF EXISTS " + TestDB, con).ExecuteNonQuery();
+            }
+            OPT8DBIF_BLL db = new OPT8DBIF_BLL();
+            Assert.Equal(0, db.InitDB(ref adx));
+            long lUse = 0;
+            Assert.Equal(0, db.AddData(adx.DatDataIDStr, 0, 0, ref lUse));
+            Assert.Equal(0, db.AddTable(db.KDAT_No));
+        }
+
+        /// <summary>
+        /// Starts the main dialog, opens schedule nUtiwakeID from its button and runs act on the
+        /// form while it is open; act closes it. A failure in act closes the form and is thrown here.
+        /// </summary>
+        public void Open<T>(int nUtiwakeID, Action<T> act) where T : Form
+        {
+            Exception err = null;
+            using (ADX8Dlg main = new ADX8Dlg())
+            {
+                main.Show();
+                TabControl tab = Modal.Find<TabControl>(main, "tabMain");
+                tab.SelectedTab = tab.TabPages["tabPage1"];
+                Modal.When<T>(w =>
+                {
+                    try
+                    {
+                        act(w);
+                    }
+                    catch (Exception e)
+                    {
+                        err = e;
+                        Modal.Answer(DialogResult.No);
+                        w.Close();
+                    }
+                });
+                Modal.Click(main, "SelectButton_" + (nUtiwakeID - 1));
+            }
+            if (err != null)
+            {
+                throw new Exception("in " + typeof(T).Name, err);
+            }
+        }
+
+        /// <summary>Sets the control's text (a combo box: selects the item with this text).</summary>
+        public static void Set(Control form, string name, string text)
+        {
+            Control c = Modal.Find<Control>(form, name);
+            if (c is ComboBox cbx)
+            {
+                cbx.SelectedIndex = cbx.FindStringExact(text);
+            }
+            else
+            {
+                c.Text = text;
+            }
+        }
+
+        /// <summary>The texts of grid row nRow of the form's list.</summary>
+        public static string[] Row(Control form, int nRow)
+        {
+            DataGridView grd = Modal.Find<DataGridView>(form, "grdTWND");
+            return grd.Rows[nRow].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
+        }
+
+        /// <summary>Closes the form as its function bar does: leaves the input row (F11), then 終了 (F12).</summary>
+        public static void Close(Control form)
+        {
+            if (Modal.Find<Control>(form, "pnFunctionBarInput").Visible)
+            {
+                Modal.Click(form, "btnF11Input");
+            }
+            Modal.Click(form, "btnF12Disp");
+        }
+
+        public void Dispose()
+        {
+            // Forms the program leaves to the finalizer (N012Dlg) go while the test domain is up.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Environment.SetEnvironmentVariable("ADXHOST_INI", strOldIni);
+        }
+    }
+
+    [CollectionDefinition("schedule forms")]
+    public class ScheduleFormCollection : ICollectionFixture<ScheduleFormFixture>
+    {
+    }
+}
