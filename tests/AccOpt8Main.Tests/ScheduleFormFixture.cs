@@ -95,6 +95,21 @@ namespace AccOpt8Main.Tests
             return grd.Rows[nRow].Cells.Cast<DataGridViewCell>().Select(c => Convert.ToString(c.Value)).ToArray();
         }
 
+        /// <summary>The input row for a new line: the form opens on it while it has no lines, else F3 追加.</summary>
+        public static void Input(Control form)
+        {
+            if (!Modal.Find<Control>(form, "pnFunctionBarInput").Visible)
+            {
+                Modal.Click(form, "btnF3Disp");
+            }
+        }
+
+        /// <summary>The texts of the first line; a two-row line (nRows 2) gives both rows' texts.</summary>
+        public static string[] FirstLine(Control form, int nRows)
+        {
+            return Enumerable.Range(0, nRows).SelectMany(i => Row(form, i)).ToArray();
+        }
+
         /// <summary>Closes the form as its function bar does: leaves the input row (F11), then 終了 (F12).</summary>
         public static void Close(Control form)
         {
