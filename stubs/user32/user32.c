@@ -75,8 +75,7 @@ static void init(void)
     SYM(m_gchandle_new, "mono_gchandle_new");
     SYM(m_gchandle_get_target, "mono_gchandle_get_target");
 
-    /* The caller's domain, where its windows are (the root one, or e.g. a test runner's). */
-    domain = m_domain_get();
+    domain = m_domain_get();   /* the calling domain: a test runner runs the program in a child domain */
     m_thread_attach(domain);
     P swf = m_image_loaded("System.Windows.Forms");
     if (!swf) { fprintf(stderr, "user32: System.Windows.Forms is not loaded\n"); return; }

@@ -10,7 +10,7 @@ namespace AccOpt8Main.ControlHelper
 		public DataGridViewTextBoxColumnEx()
 		{
 			this.CellTemplate = new DataGridViewTextBoxCellEx();
-			// 入力枠のグリッドは ColumnHeaderSelect なので並べ替えない列にする
+			// 見出し選択（ColumnHeaderSelect）のグリッドに置けるよう、並べ替えない列
 			this.SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
 	}
