@@ -691,13 +691,9 @@ namespace AccOpt8Main
                 F13T_BLL.DeleteByLineNo(lstF13TData[nCurIdx].F13T_KDAT_No, lstF13TData[nCurIdx].F13T_KUIT_UtiwakeID, lstF13TData[nCurIdx].F13T_LineNo);                
             }
             // Both rows of the entry are removed at the same index, because the second row moves
-            // up once the first is gone. The pair is made neither current (the row after it is,
-            // as removal would make it) nor selected first, with no reselecting meanwhile: Mono
-            // throws on a removed row that was.
+            // up once the first is gone. Mono deselects rows before it removes them, and the
+            // SelectionChanged handler would select them again; it is off while the rows go.
             grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
-            if (grdTWND.CurrentRow.Index / 2 == nCurIdx)
-                grdTWND.CurrentCell = grdTWND.Rows[nCurIdx * 2 + 2].Cells[0];
-            grdTWND.ClearSelection();
             for (int i = 0; i < 2; i++)
             {
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);

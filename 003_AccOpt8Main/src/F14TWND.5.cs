@@ -337,13 +337,10 @@ namespace AccOpt8Main
                 AccOpt8BLL.F14T_BLL.DeleteByLineNo(lstData[(int)nCurIdx].F14T_KDAT_No, lstData[(int)nCurIdx].F14T_KUIT_UtiwakeID, lstData[(int)nCurIdx].F14T_LineNo);
             }
             // Removing at index 2n twice takes out both lines of the record. After the first
-            // removal, the lower line moves up into that same index. The pair is made neither
-            // current (the row after it is, as removal would make it) nor selected first, with no
-            // reselecting meanwhile: Mono throws on a removed row that was.
+            // removal, the lower line moves up into that same index. Mono deselects rows before
+            // it removes them, and the SelectionChanged handler would select them again; it is
+            // off while the rows go.
             grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
-            if (grdTWND.CurrentRow.Index / 2 == nCurIdx)
-                grdTWND.CurrentCell = grdTWND.Rows[nCurIdx * 2 + 2].Cells[0];
-            grdTWND.ClearSelection();
             for (int i = 0; i <= 1; i++) {
                 grdTWND.Rows.RemoveAt((int)0 + (nCurIdx * 2)) ;
             }

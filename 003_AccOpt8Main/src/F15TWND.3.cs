@@ -672,13 +672,9 @@ namespace AccOpt8Main
                 F15T_BLL.DeleteByLineNo(lstData[nCurIdx].F15T_KDAT_No, lstData[nCurIdx].F15T_KUIT_UtiwakeID, lstData[nCurIdx].F15T_LineNo);
 
             // Two RemoveAt calls at the same index remove both rows of the entry, because the
-            // second row moves up after the first is removed. The pair is made neither current (the
-            // row after it is, as removal would make it) nor selected first, with no reselecting
-            // meanwhile: Mono throws on a removed row that was.
+            // second row moves up after the first is removed. Mono deselects rows before it removes
+            // them, and the SelectionChanged handler would select them again; it is off meanwhile.
             grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
-            if (grdTWND.CurrentRow.Index / 2 == nCurIdx)
-                grdTWND.CurrentCell = grdTWND.Rows[nCurIdx * 2 + 2].Cells[0];
-            grdTWND.ClearSelection();
             for (int i = 0; i < 2; i++)
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
             grdTWND.SelectionChanged += grdTWND_SelectionChanged;
