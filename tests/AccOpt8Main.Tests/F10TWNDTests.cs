@@ -1,25 +1,18 @@
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
-using static AccOpt8Main.Tests.ScheduleFormFixture;
+using static AccOpt8Main.Tests.ScheduleForm;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>⑨ 買掛金（未払金・未払費用）の内訳書, opened from the main dialog.</summary>
-    [Collection("schedule forms")]
+    [Collection("forms")]
     public class F10TWNDTests
     {
-        private readonly ScheduleFormFixture f;
-
-        public F10TWNDTests(ScheduleFormFixture f)
-        {
-            this.f = f;
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            f.Open<F10TWND>(10, w =>
+            Open<F10TWND>(10, w =>
             {
                 // No rows yet: the form opens on the input row.
                 Set(w, "Combo0", "未払金");
@@ -31,7 +24,7 @@ namespace AccOpt8Main.Tests
                 Modal.Click(w, "btnF12Disp");
             });
             string[] row = null;
-            f.Open<F10TWND>(10, w =>
+            Open<F10TWND>(10, w =>
             {
                 row = Row(w, 0);
                 Modal.Click(w, "btnF12Disp");
@@ -45,7 +38,7 @@ namespace AccOpt8Main.Tests
         {
             bool bStayed = false;
             string[] texts = null;
-            f.Open<F10TWND>(10, w =>
+            Open<F10TWND>(10, w =>
             {
                 Modal.When<N012Dlg>(d =>
                 {
@@ -59,12 +52,15 @@ namespace AccOpt8Main.Tests
                     bStayed = d.Visible;
                     Set(d, "mskTxtDate3", "R.06/12/01");
                     Modal.Click(d, "btnOk");
+                    d.Dispose();
                 });
                 Modal.Click(w, "CmdBnName_F81T");
                 Modal.When<N012Dlg>(d =>
                 {
                     texts = new[] { "mskTxtDate", "txtNumber_0", "mskTxtDate3", "txtNumber_3" }.Select(n => Modal.Find<Control>(d, n).Text).ToArray();
                     d.Close();
+                    // The form leaves N012Dlg undisposed; on Mono its finalizer would fail.
+                    d.Dispose();
                 });
                 Modal.Click(w, "CmdBnName_F81T");
                 Close(w);

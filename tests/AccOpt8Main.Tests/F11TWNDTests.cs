@@ -1,25 +1,18 @@
 using System.Windows.Forms;
 using AccOpt8BLL;
 using Xunit;
-using static AccOpt8Main.Tests.ScheduleFormFixture;
+using static AccOpt8Main.Tests.ScheduleForm;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>⑩-1 仮受金（前受金・預り金）の内訳書, opened from the main dialog.</summary>
-    [Collection("schedule forms")]
+    [Collection("forms")]
     public class F11TWNDTests
     {
-        private readonly ScheduleFormFixture f;
-
-        public F11TWNDTests(ScheduleFormFixture f)
-        {
-            this.f = f;
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            f.Open<F11TWND>(11, w =>
+            Open<F11TWND>(11, w =>
             {
                 Input(w);
                 Set(w, "Combo0", "前受金");
@@ -30,7 +23,7 @@ namespace AccOpt8Main.Tests
                 Close(w);
             });
             string[] line = null;
-            f.Open<F11TWND>(11, w =>
+            Open<F11TWND>(11, w =>
             {
                 line = FirstLine(w, 1);
                 Close(w);
@@ -43,7 +36,7 @@ namespace AccOpt8Main.Tests
         public void RegistrationNumberWithAWrongCheckDigitIsRefused()
         {
             int nLines = 0;
-            f.Open<F11TWND>(11, w =>
+            Open<F11TWND>(11, w =>
             {
                 nLines = F11T_BLL.GetData(ADX8Dlg.nKDATNo, 11).Count;
                 Input(w);

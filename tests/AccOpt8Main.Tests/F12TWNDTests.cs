@@ -1,25 +1,18 @@
 using System.Windows.Forms;
 using AccOpt8BLL;
 using Xunit;
-using static AccOpt8Main.Tests.ScheduleFormFixture;
+using static AccOpt8Main.Tests.ScheduleForm;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>⑩-2 源泉所得税預り金の内訳, opened from the main dialog.</summary>
-    [Collection("schedule forms")]
+    [Collection("forms")]
     public class F12TWNDTests
     {
-        private readonly ScheduleFormFixture f;
-
-        public F12TWNDTests(ScheduleFormFixture f)
-        {
-            this.f = f;
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            f.Open<F12TWND>(12, w =>
+            Open<F12TWND>(12, w =>
             {
                 Input(w);
                 Set(w, "imMask0", "R.06/03");
@@ -29,7 +22,7 @@ namespace AccOpt8Main.Tests
                 Close(w);
             });
             string[] line = null;
-            f.Open<F12TWND>(12, w =>
+            Open<F12TWND>(12, w =>
             {
                 line = FirstLine(w, 1);
                 Close(w);
@@ -42,7 +35,7 @@ namespace AccOpt8Main.Tests
         public void MonthOutsideTheYearIsRefused()
         {
             int nLines = 0;
-            f.Open<F12TWND>(12, w =>
+            Open<F12TWND>(12, w =>
             {
                 nLines = F12T_BLL.GetData(ADX8Dlg.nKDATNo, 12).Count;
                 Input(w);

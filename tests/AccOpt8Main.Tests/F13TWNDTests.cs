@@ -1,25 +1,18 @@
 using System.Windows.Forms;
 using AccOpt8BLL;
 using Xunit;
-using static AccOpt8Main.Tests.ScheduleFormFixture;
+using static AccOpt8Main.Tests.ScheduleForm;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>⑪ 借入金及び支払利子の内訳書, opened from the main dialog.</summary>
-    [Collection("schedule forms")]
+    [Collection("forms")]
     public class F13TWNDTests
     {
-        private readonly ScheduleFormFixture f;
-
-        public F13TWNDTests(ScheduleFormFixture f)
-        {
-            this.f = f;
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            f.Open<F13TWND>(13, w =>
+            Open<F13TWND>(13, w =>
             {
                 Input(w);
                 Set(w, "Combo0", "長期借入金");
@@ -30,7 +23,7 @@ namespace AccOpt8Main.Tests
                 Close(w);
             });
             string[] line = null;
-            f.Open<F13TWND>(13, w =>
+            Open<F13TWND>(13, w =>
             {
                 line = FirstLine(w, 2);
                 Close(w);
@@ -43,7 +36,7 @@ namespace AccOpt8Main.Tests
         public void InterestOfMoreThanElevenDigitsIsRefusedAndCleared()
         {
             int nLines = 0;
-            f.Open<F13TWND>(13, w =>
+            Open<F13TWND>(13, w =>
             {
                 nLines = F13T_BLL.GetData(ADX8Dlg.nKDATNo, 13).Count;
                 Input(w);

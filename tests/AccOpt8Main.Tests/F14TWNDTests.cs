@@ -1,25 +1,18 @@
 using System.Windows.Forms;
 using AccOpt8BLL;
 using Xunit;
-using static AccOpt8Main.Tests.ScheduleFormFixture;
+using static AccOpt8Main.Tests.ScheduleForm;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>⑫ 土地の売上高等の内訳書, opened from the main dialog.</summary>
-    [Collection("schedule forms")]
+    [Collection("forms")]
     public class F14TWNDTests
     {
-        private readonly ScheduleFormFixture f;
-
-        public F14TWNDTests(ScheduleFormFixture f)
-        {
-            this.f = f;
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            f.Open<F14TWND>(14, w =>
+            Open<F14TWND>(14, w =>
             {
                 Input(w);
                 Set(w, "Combo0", "土地");
@@ -31,7 +24,7 @@ namespace AccOpt8Main.Tests
                 Close(w);
             });
             string[] line = null;
-            f.Open<F14TWND>(14, w =>
+            Open<F14TWND>(14, w =>
             {
                 line = FirstLine(w, 2);
                 Close(w);
@@ -44,7 +37,7 @@ namespace AccOpt8Main.Tests
         public void SaleMonthOutsideTheYearIsRefused()
         {
             int nLines = 0;
-            f.Open<F14TWND>(14, w =>
+            Open<F14TWND>(14, w =>
             {
                 nLines = F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count;
                 Input(w);

@@ -1,25 +1,18 @@
 using System.Windows.Forms;
 using AccOpt8BLL;
 using Xunit;
-using static AccOpt8Main.Tests.ScheduleFormFixture;
+using static AccOpt8Main.Tests.ScheduleForm;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>⑬ 売上高等の事業所別内訳書, opened from the main dialog.</summary>
-    [Collection("schedule forms")]
+    [Collection("forms")]
     public class F15TWNDTests
     {
-        private readonly ScheduleFormFixture f;
-
-        public F15TWNDTests(ScheduleFormFixture f)
-        {
-            this.f = f;
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            f.Open<F15TWND>(15, w =>
+            Open<F15TWND>(15, w =>
             {
                 Input(w);
                 Set(w, "imText0", "事業所一");
@@ -30,7 +23,7 @@ namespace AccOpt8Main.Tests
                 Close(w);
             });
             string[] line = null;
-            f.Open<F15TWND>(15, w =>
+            Open<F15TWND>(15, w =>
             {
                 line = FirstLine(w, 2);
                 Close(w);
@@ -43,7 +36,7 @@ namespace AccOpt8Main.Tests
         public void WorkerCountOfMoreThanElevenDigitsIsRefused()
         {
             int nLines = 0;
-            f.Open<F15TWND>(15, w =>
+            Open<F15TWND>(15, w =>
             {
                 nLines = F15T_BLL.GetData(ADX8Dlg.nKDATNo, 15).Count;
                 Input(w);

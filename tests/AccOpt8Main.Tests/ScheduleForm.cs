@@ -1,51 +1,20 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using AccOpt8BLL;
-using MySqlConnector;
-using Xunit;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>
-    /// A database of these tests' own (accopt8_formstest, made afresh from the shipped schema and
-    /// master data, with the host stand-in's open data set in it), which the host stand-in's
-    /// settings beside the tests point the program at through ADXHOST_INI. Schedule forms are
-    /// opened from the buttons of the main dialog, started on the test's own thread.
+    /// Schedule forms as a user drives them, opened from the buttons of the main dialog (started on
+    /// the test's own thread, on the "forms" collection's database).
     /// </summary>
-    public class ScheduleFormFixture : IDisposable
+    public static class ScheduleForm
     {
-        public const string TestDB = "accopt8_formstest";
-        private readonly string strOldIni = Environment.GetEnvironmentVariable("ADXHOST_INI");
-
-        public ScheduleFormFixture()
-        {
-            string strIni = Path.Combine(Path.GetTempPath(), TestDB + ".ini");
-            File.WriteAllLines(strIni, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ADXHost.ini"))
-                .Select(l => l.StartsWith("Database=") ? "Database=" + TestDB : l));
-            Environment.SetEnvironmentVariable("ADXHOST_INI", strIni);
-            OPT8ADX_BLL adx = new OPT8ADX_BLL();
-            Assert.Equal(0, adx.ADXCreate());
-            Assert.Equal(0, adx.ADXLoad());
-            var csb = new MySqlConnectionStringBuilder { Server = adx.SQLServer, UserID = adx.User, Password = adx.PassWord };
-            using (var con = new MySqlConnection(csb.ConnectionString))
-            {
-                con.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + TestDB, con).ExecuteNonQuery();
-            }
-            OPT8DBIF_BLL db = new OPT8DBIF_BLL();
-            Assert.Equal(0, db.InitDB(ref adx));
-            long lUse = 0;
-            Assert.Equal(0, db.AddData(adx.DatDataIDStr, 0, 0, ref lUse));
-            Assert.Equal(0, db.AddTable(db.KDAT_No));
-        }
-
         /// <summary>
         /// Starts the main dialog, opens schedule nUtiwakeID from its button and runs act on the
         /// form while it is open; act closes it. A failure in act closes the form and is thrown here.
         /// </summary>
-        public void Open<T>(int nUtiwakeID, Action<T> act) where T : Form
+        public static void Open<T>(int nUtiwakeID, Action<T> act) where T : Form
         {
             Exception err = null;
             using (ADX8Dlg main = new ADX8Dlg())
@@ -119,18 +88,5 @@ namespace AccOpt8Main.Tests
             }
             Modal.Click(form, "btnF12Disp");
         }
-
-        public void Dispose()
-        {
-            // Forms the program leaves to the finalizer (N012Dlg) go while the test domain is up.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
-            Environment.SetEnvironmentVariable("ADXHOST_INI", strOldIni);
-        }
-    }
-
-    [CollectionDefinition("schedule forms")]
-    public class ScheduleFormCollection : ICollectionFixture<ScheduleFormFixture>
-    {
     }
 }
