@@ -1,54 +1,64 @@
 using System.Windows.Forms;
 using AccOpt8BLL;
 using Xunit;
-using static AccOpt8Main.Tests.ScheduleForm;
 
 namespace AccOpt8Main.Tests
 {
-    /// <summary>⑫ 土地の売上高等の内訳書, opened from the main dialog.</summary>
-    [Collection("forms")]
+    /// <summary>
+    /// ⑫ 土地の売上高等の内訳書 (F14TWND), opened from its button on the main dialog.
+    /// </summary>
     public class F14TWNDTests
     {
+        private static void Choose(Form f, string name, string item)
+        {
+            ComboBox cbx = Modal.Find<ComboBox>(f, name);
+            cbx.SelectedIndex = cbx.FindStringExact(item);
+        }
+
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            Open<F14TWND>(14, w =>
+            MainDialog.Run(dlg =>
             {
-                Input(w);
-                Set(w, "Combo0", "土地");
-                Set(w, "imText0", "所在地一");
-                Set(w, "imMask0", "R.06/02");
-                Set(w, "imText2", "売上先一");
-                Set(w, "cTxtMoney", "30000000");
-                Modal.Click(w, "btnF12Input");
-                Close(w);
+                MainDialog.Open<F14TWND>(dlg, 14, f =>
+                {
+                    MainDialog.NewEntry(f);
+                    Choose(f, "Combo0", "土地");
+                    Modal.Find<TextBox>(f, "imText0").Text = "所在地一";
+                    Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.06/02";
+                    Modal.Find<TextBox>(f, "imText2").Text = "売上先一";
+                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "30000000";
+                    Modal.Click(f, "btnF12Input");
+                    MainDialog.CloseWithoutSaving(f);
+                });
+                // The schedule's row count comes back to the main dialog.
+                Assert.Equal(1, ADX8Dlg.lstKUIT[14 - 1].KUIT_RecordNo);
+                MainDialog.Open<F14TWND>(dlg, 14, f =>
+                {
+                    foreach (string text in new[] { "土地", "所在地一", "R.06/02", "売上先一", "30,000,000" })
+                    {
+                        Assert.True(MainDialog.GridShows(f, text), text);
+                    }
+                    f.Close();
+                });
             });
-            string[] line = null;
-            Open<F14TWND>(14, w =>
-            {
-                line = FirstLine(w, 2);
-                Close(w);
-            });
-            Assert.Equal(new[] { "土地", "所在地一", "R.06/02", "売上先一", "30,000,000" }, new[] { line[0], line[1], line[4], line[6], line[9] });
-            Assert.Equal(1, ADX8Dlg.lstKUIT[14 - 1].KUIT_RecordNo);
         }
 
         [Fact]
         public void SaleMonthOutsideTheYearIsRefused()
         {
-            int nLines = 0;
-            Open<F14TWND>(14, w =>
+            MainDialog.Run(dlg => MainDialog.Open<F14TWND>(dlg, 14, f =>
             {
-                nLines = F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count;
-                Input(w);
-                Set(w, "imText0", "所在地二");
-                Set(w, "imMask0", "R.06/13");
+                int nRows = F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count;
+                MainDialog.NewEntry(f);
+                Modal.Find<TextBox>(f, "imText0").Text = "所在地二";
+                Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.06/13";
                 Modal.Answer(DialogResult.OK);
-                Modal.Click(w, "btnF12Input");
-                Close(w);
-            });
-            Assert.Contains("日付の入力が間違っています", Modal.LastMessage);
-            Assert.Equal(nLines, F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count);
+                Modal.Click(f, "btnF12Input");
+                Assert.Contains("日付の入力が間違っています", Modal.LastMessage);
+                Assert.Equal(nRows, F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count);
+                MainDialog.CloseWithoutSaving(f);
+            }));
         }
     }
 }

@@ -14,11 +14,13 @@ namespace AccOpt8Main.ControlHelper
     private const int WM_PASTE = 0x0302;
     private const int WM_DELETE = 0x0303;
 
-    // The text stays when the mask is set again or after it, as the forms expect (Mono's
-    // MaskedTextBox clears it).
+    /// <summary>
+    /// The mask; the date already in the box stays when the mask is set again or after the date
+    /// (Mono's MaskedTextBox would clear it).
+    /// </summary>
     public new string Mask {
       get { return base.Mask; }
-      set { if (value != base.Mask) { string strText = this.Text; base.Mask = value; this.Text = strText; } }
+      set { if (base.Mask != value) { string strText = this.Text; base.Mask = value; this.Text = strText; } }
     }
     protected override void OnTextChanged(System.EventArgs e) {
       base.OnTextChanged(e);
