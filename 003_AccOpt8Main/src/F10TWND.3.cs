@@ -321,13 +321,13 @@ namespace AccOpt8Main
             {
                 DataGridViewImageCell cellImage = new DataGridViewImageCell();
                 cellImage.Value = Properties.Resources.check;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellImage;
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, cellImage);
             }
             else
             {
                 DataGridViewTextBoxCell cellTextBox = new DataGridViewTextBoxCell();
                 cellTextBox.Value = null;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellTextBox;
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, cellTextBox);
             }
           
             grdTWND.Rows[nCurRow].Cells[1].Value = objF10T.F10T_Kind;
@@ -384,13 +384,13 @@ namespace AccOpt8Main
             {
                 DataGridViewImageCell cellImage = new DataGridViewImageCell();
                 cellImage.Value = Properties.Resources.check;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellImage;
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, cellImage);
             }
             else
             {
                 DataGridViewTextBoxCell cellTextBox = new DataGridViewTextBoxCell();
                 cellTextBox.Value = string.Empty;
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = cellTextBox;
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, cellTextBox);
             }
             grdTWND.Rows[nSelCurRowIdx].Cells[1].Value = objF10T.F10T_Kind;
             grdTWND.Rows[nSelCurRowIdx].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;

@@ -672,9 +672,12 @@ namespace AccOpt8Main
                 F15T_BLL.DeleteByLineNo(lstData[nCurIdx].F15T_KDAT_No, lstData[nCurIdx].F15T_KUIT_UtiwakeID, lstData[nCurIdx].F15T_LineNo);
 
             // Two RemoveAt calls at the same index remove both rows of the entry, because the
-            // second row moves up after the first is removed.
+            // second row moves up after the first is removed. Mono deselects rows before it removes
+            // them, and the SelectionChanged handler would select them again; it is off meanwhile.
+            grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             for (int i = 0; i < 2; i++)
                 grdTWND.Rows.RemoveAt(nCurIdx * 2);
+            grdTWND.SelectionChanged += grdTWND_SelectionChanged;
         }
 
         /// <summary>入力コントロールに選択行のデータを設定する</summary>

@@ -15,12 +15,12 @@ namespace AccOpt8Main.ControlHelper
     private const int WM_DELETE = 0x0303;
 
     /// <summary>
-    /// The mask; setting the same mask again keeps the date already in the box (Mono's
-    /// MaskedTextBox would clear it).
+    /// The mask; the date already in the box stays when the mask is set again or after the date
+    /// (Mono's MaskedTextBox would clear it).
     /// </summary>
     public new string Mask {
       get { return base.Mask; }
-      set { if (base.Mask != value) base.Mask = value; }
+      set { if (base.Mask != value) { string strText = this.Text; base.Mask = value; this.Text = strText; } }
     }
     protected override void OnTextChanged(System.EventArgs e) {
       base.OnTextChanged(e);
