@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using AccOpt8BLL;
+using AccOpt8DAL;
 using AccOpt8Main.ADXControl;
 using AccOpt8Main.Define;
 
@@ -21,7 +22,10 @@ namespace AccOpt8Main
         {
             foreach (DataGridViewRow row in grdPrint.Rows)
             {
-                KUIT_BLL.UpdateKUIT(lstKUIT[(int)row.Tag]);
+                if (row.Tag != objHyosi)
+                {
+                    KUIT_BLL.UpdateKUIT((KUIT)row.Tag);
+                }
             }
         }
 
@@ -62,10 +66,11 @@ namespace AccOpt8Main
         {
             opt8Prt = new OPT8PRT();
             opt8Prt.SetUtiwake(ADX8Dlg_Define.UTIWAKEID_HYOSI);
+            opt8Prt.SetHyosi(objHyosi.KUIT_Print);
             foreach (DataGridViewRow row in grdPrint.Rows)
             {
-                int nIndex = (int)row.Tag;
-                if (lstKUIT[nIndex].KUIT_Print)
+                int nIndex = lstKUIT.IndexOf((KUIT)row.Tag);
+                if (nIndex >= 0 && lstKUIT[nIndex].KUIT_Print)
                 {
                     opt8Prt.AddUtiwake(nIndex + 1);
                     opt8Prt.AddEditID(lstKUIT[nIndex].KUIT_EditID);

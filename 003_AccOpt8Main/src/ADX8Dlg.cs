@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
@@ -442,19 +443,21 @@ namespace AccOpt8Main
         private static readonly string[] strSameLineOPT = { ADX8Dlg_Define.STR_SAMELINEOPT_NONE, ADX8Dlg_Define.STR_SAMELINEOPT_SAME, ADX8Dlg_Define.STR_SAMELINEOPT_TEN };
 
         /// <summary>
-        /// 登録済みの内訳書を１行ずつ表示する（行の Tag は lstKUIT の位置）
+        /// 表紙の行（印刷するかだけを選ぶ。内訳書情報には登録しない）
+        /// </summary>
+        private readonly KUIT objHyosi = new KUIT { KUIT_UtiwakeID = ADX8Dlg_Define.UTIWAKEID_HYOSI, KUIT_ZeiFormDisp = ADX8Dlg_Define.STR_HYOSI, KUIT_PrintTitle = ADX8Dlg_Define.STR_HYOSI };
+
+        /// <summary>
+        /// 表紙と登録済みの内訳書を１行ずつ表示する（行の Tag はその KUIT）
         /// </summary>
         private void SetPrintGrid()
         {
             grdPrint.Rows.Clear();
-            for (int i = 0; i < lstKUIT.Count; i++)
+            foreach (KUIT objKUIT in new[] { objHyosi }.Concat(lstKUIT.Where(k => k.KUIT_UtiwakeID != 0)))
             {
-                if (lstKUIT[i].KUIT_UtiwakeID != 0)
-                {
-                    DataGridViewRow row = grdPrint.Rows[grdPrint.Rows.Add()];
-                    row.Tag = i;
-                    SetPrintRow(row);
-                }
+                DataGridViewRow row = grdPrint.Rows[grdPrint.Rows.Add()];
+                row.Tag = objKUIT;
+                SetPrintRow(row);
             }
             CmnButton2_3.Text = lstKUIT.Exists(k => k.KUIT_UtiwakeID != 0 && !k.KUIT_Print) ? ADX8Dlg_Define.TAB2_CMNBUTTON3SET : ADX8Dlg_Define.TAB2_CMNBUTTON3RESET;
         }
@@ -464,11 +467,16 @@ namespace AccOpt8Main
         /// </summary>
         private void SetPrintRow(DataGridViewRow row)
         {
-            KUIT objKUIT = lstKUIT[(int)row.Tag];
+            KUIT objKUIT = (KUIT)row.Tag;
             row.Cells[ADX8Dlg_Define.PCol_Print].Value = objKUIT.KUIT_Print;
             row.Cells[ADX8Dlg_Define.PCol_No].Value = row.Index + 1;
             row.Cells[ADX8Dlg_Define.PCol_ZeiformDisp].Value = objKUIT.KUIT_ZeiFormDisp;
             row.Cells[ADX8Dlg_Define.PCol_PrintTitle].Value = objKUIT.KUIT_PrintTitle;
+            if (objKUIT == objHyosi)
+            {
+                row.Cells[ADX8Dlg_Define.PCol_PrintTitle].ReadOnly = true;
+                return;
+            }
             row.Cells[ADX8Dlg_Define.PCol_MiniTotalOPT].Value = objKUIT.KUIT_MiniTotalOPT ? ADX8Dlg_Define.STR_ARI : ADX8Dlg_Define.STR_NONE;
             row.Cells[ADX8Dlg_Define.PCol_CrlfOPT].Value = strCrlfOPT[objKUIT.KUIT_CrlfOPT % strCrlfOPT.Length];
             row.Cells[ADX8Dlg_Define.PCol_AllTotalOPT].Value = objKUIT.KUIT_AllTotalOPT ? ADX8Dlg_Define.STR_ARI : ADX8Dlg_Define.STR_NONE;
@@ -485,7 +493,11 @@ namespace AccOpt8Main
             {
                 return;
             }
-            KUIT objKUIT = lstKUIT[(int)grdPrint.Rows[nRow].Tag];
+            KUIT objKUIT = (KUIT)grdPrint.Rows[nRow].Tag;
+            if (objKUIT == objHyosi && nCol != ADX8Dlg_Define.PCol_Print)
+            {
+                return;
+            }
             switch (nCol)
             {
                 case ADX8Dlg_Define.PCol_Print:
@@ -536,7 +548,7 @@ namespace AccOpt8Main
         {
             if (e.ColumnIndex == ADX8Dlg_Define.PCol_PrintTitle)
             {
-                lstKUIT[(int)grdPrint.Rows[e.RowIndex].Tag].KUIT_PrintTitle = Convert.ToString(grdPrint[e.ColumnIndex, e.RowIndex].Value);
+                ((KUIT)grdPrint.Rows[e.RowIndex].Tag).KUIT_PrintTitle = Convert.ToString(grdPrint[e.ColumnIndex, e.RowIndex].Value);
             }
         }
 
@@ -548,7 +560,7 @@ namespace AccOpt8Main
             bool bPrint = CmnButton2_3.Text == ADX8Dlg_Define.TAB2_CMNBUTTON3SET;
             foreach (DataGridViewRow row in grdPrint.Rows)
             {
-                lstKUIT[(int)row.Tag].KUIT_Print = bPrint;
+                ((KUIT)row.Tag).KUIT_Print = bPrint;
                 SetPrintRow(row);
             }
             CmnButton2_3.Text = bPrint ? ADX8Dlg_Define.TAB2_CMNBUTTON3RESET : ADX8Dlg_Define.TAB2_CMNBUTTON3SET;

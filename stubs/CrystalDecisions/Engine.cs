@@ -160,6 +160,11 @@ namespace CrystalDecisions.CrystalReports.Engine
                 {
                     pages.Add(new List<string>());
                 }
+                if (report == this && this.rows.Count == 0 && this.Subreports.Count > 0)
+                {
+                    // A shown cover (a report whose detail holds sub-reports) takes its own page.
+                    pages[pages.Count - 1].Add(String.Empty);
+                }
                 foreach (string row in report.rows)
                 {
                     List<string> wrapped = Wrap(row, columns).ToList();

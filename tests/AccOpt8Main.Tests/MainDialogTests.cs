@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
@@ -126,8 +127,21 @@ namespace AccOpt8Main.Tests
                 Assert.Equal("① 預貯金等の内訳書", Modal.Find<Button>(dlg, "SelectButton_0").Text);
                 // The print grid shows each registered schedule's options.
                 DataGridView grdPrint = Modal.Find<DataGridView>(dlg, "grdPrint");
-                Assert.Equal(22, grdPrint.Rows.Count);
-                Assert.Equal("預貯金等の内訳書", grdPrint[3, 0].Value);
+                Assert.Equal(23, grdPrint.Rows.Count);
+                Assert.Equal("表紙", grdPrint[3, 0].Value);
+                Assert.Equal("預貯金等の内訳書", grdPrint[3, 1].Value);
+                // The cover (表紙) row ticked gives the tab's preview a cover page of its own.
+                TabControl tabMain = Modal.Find<TabControl>(dlg, "tabMain");
+                tabMain.SelectedIndex = 1;
+                Modal.When<PelteTo.PrintPreview>(p => p.Close());
+                Modal.Click(dlg, "CmnButton2_1");
+                int nPages = ADX8Dlg.objPrtOption.MaxPage;
+                Modal.When<PelteTo.PrintPreview>(p => p.Close());
+                dlg.GetType().GetMethod("TogglePrintOption", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { 0, 0 });
+                Assert.Equal(true, grdPrint[0, 0].Value);
+                Modal.Click(dlg, "CmnButton2_1");
+                Assert.Equal(nPages + 1, ADX8Dlg.objPrtOption.MaxPage);
+                tabMain.SelectedIndex = 0;
 
                 // F5 タイトル変更: rename schedule 1, and its print title too (Yes).
                 Modal.When<N031Dlg>(n031 =>
