@@ -366,13 +366,13 @@ namespace AccOpt8Main
                     cell.Value = AccOpt8Main.Properties.Resources.check;
                     // Replacing the cell type lets column 0 show a check image for the flagged
                     // entry and stay blank for the others.
-                    grdTWND.Rows[i * 2].Cells[0] = cell;
+                    Common.SetGridCell(grdTWND.Rows[i * 2], 0, cell);
                 }
                 else
                 {
                     DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
                     cell.Value = null;
-                    grdTWND.Rows[i * 2].Cells[0] = cell;
+                    Common.SetGridCell(grdTWND.Rows[i * 2], 0, cell);
                 }
                 // 種類
                 grdTWND.Rows[i * 2].Cells[1].Value = lstData[i].F05T_Kind;
@@ -523,7 +523,7 @@ namespace AccOpt8Main
             DataGridViewTextBoxCell cell = new DataGridViewTextBoxCell();
             cell.Value = null;
             // A fresh text cell replaces any check image left in column 0 from an earlier entry.
-            grdTWND.Rows[nRowIdx * 2].Cells[0] = cell;
+            Common.SetGridCell(grdTWND.Rows[nRowIdx * 2], 0, cell);
             grdTWND.Rows[nRowIdx * 2].Cells[1].Value = null;
             grdTWND.Rows[nRowIdx * 2].Cells[1].Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
             if (bR60301Format)

@@ -128,11 +128,11 @@ namespace AccOpt8Main
                 // Column 0 holds an image cell when the closing mark is set and a text cell when
                 // it is not. The whole cell object is replaced because a cell's type cannot change
                 // in place.
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell() { Value = global::AccOpt8Main.Properties.Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell() { Value = global::AccOpt8Main.Properties.Resources.check });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell() { Value = string.Empty };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell() { Value = string.Empty });
             }
             /*区分*/
             grdTWND.Rows[nGrdRowIdx].Cells[1].Value = objF05T.F05T_Kind;
@@ -323,13 +323,13 @@ namespace AccOpt8Main
             /*締*/
             if (objF05T.F05T_LastIndex)
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell() { Value = global::AccOpt8Main.Properties.Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell() { Value = global::AccOpt8Main.Properties.Resources.check });
             }
             else
             {
                 // This branch uses null where the update path uses an empty string. Either value
                 // leaves the closing column blank.
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell() { Value = null};
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell() { Value = null});
             }
             /*区分*/
             grdTWND.Rows[nGrdRowIdx].Cells[1].Value = objF05T.F05T_Kind;

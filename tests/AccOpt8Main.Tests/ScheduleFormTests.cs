@@ -164,6 +164,35 @@ namespace AccOpt8Main.Tests
             });
         }
 
+        [Theory]
+        [InlineData(5, typeof(F05TWND))]
+        public void RowMarkedOtherKeepsItsCellsWhenSortedAndRestored(int n, Type formType)
+        {
+            // その他行 puts an image cell in column 0, replaced again when the row is saved, sorted
+            // and put back in order (through Common.SetGridCell: Mono inserts a cell set by index).
+            string strName = "Other" + formType.Name;
+            Action<Form> act = f =>
+            {
+                DataGridView grd = Modal.Find<DataGridView>(f, "grdTWND");
+                Action cellsInColumns = () => Assert.All(grd.Rows.Cast<DataGridViewRow>(), r => Assert.Equal(grd.ColumnCount, r.Cells.Count));
+                MainDialog.NewEntry(f);
+                Modal.Find<TextBox>(f, "imText0").Text = strName;
+                Modal.Click(f, "btnF3Input");
+                Modal.Click(f, "btnF12Input");
+                cellsInColumns();
+                Modal.Click(f, "btnF11Input");
+                Modal.When<N040Dlg>(d => Modal.Click(d, "CmdButton_0"));
+                Modal.Click(f, "btnF11Disp");
+                Modal.When<N041Dlg>(d => Modal.Click(d, "CmdButton_0"));
+                Modal.Click(f, "btnF11Disp");
+                cellsInColumns();
+                Assert.True(MainDialog.GridShows(f, strName));
+                f.Close();
+            };
+            MainDialog.Run(dlg => typeof(MainDialog).GetMethod(nameof(MainDialog.Open)).MakeGenericMethod(formType)
+                .Invoke(null, new object[] { dlg, n, act }));
+        }
+
         [Fact]
         public void StaffCostBreakdownIsSavedWithItsTotalRow()
         {
