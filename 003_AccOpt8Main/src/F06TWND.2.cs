@@ -258,11 +258,11 @@ namespace AccOpt8Main
             {
                 // Column 0 is swapped between an image cell and a text cell because a single cell
                 // type cannot show both the check mark and an empty value.
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Properties.Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Properties.Resources.check });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = null });
             }
 
             grdTWND.Rows[nCurRow].Cells[1].Value = objF06T.F06T_Kind;
@@ -312,11 +312,11 @@ namespace AccOpt8Main
 
             if (objF06T.F06T_LastIndex)
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Properties.Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Properties.Resources.check });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = string.Empty };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = string.Empty });
             }
 
             grdTWND.Rows[nCurRow].Cells[1].Value = objF06T.F06T_Kind;

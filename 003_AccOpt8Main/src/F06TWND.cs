@@ -861,11 +861,11 @@ namespace AccOpt8Main
                 // otherwise.
                 if (lstData[i].F06T_LastIndex)
                 {
-                    grdTWND.Rows[i].Cells[0] = new DataGridViewImageCell { Value = Resources.check};
+                    Common.SetGridCell(grdTWND.Rows[i], 0, new DataGridViewImageCell { Value = Resources.check});
                 }
                 else
                 {
-                    grdTWND.Rows[i].Cells[0] = new DataGridViewTextBoxCell {Value = null};
+                    Common.SetGridCell(grdTWND.Rows[i], 0, new DataGridViewTextBoxCell {Value = null});
                 }
                 grdTWND.Rows[i].Cells[1].Value = lstData[i].F06T_Kind;
                 grdTWND.Rows[i].Cells[2].Value = lstData[i].F06T_Item;
