@@ -664,9 +664,9 @@ namespace AccOpt8Main
                 // The cell is replaced, not just given a new value, because an image cell and a
                 // text cell are different cell types.
                 if (lstData[nRowIdx].F09T_LastIndex == true)
-                { grdTWND.Rows[nRowIdx * 2].Cells[0] = new DataGridViewImageCell { Value = Properties.Resources.check }; }
+                { Common.SetGridCell(grdTWND.Rows[nRowIdx * 2], 0, new DataGridViewImageCell { Value = Properties.Resources.check }); }
                 else
-                { grdTWND.Rows[nRowIdx * 2].Cells[0] = new DataGridViewTextBoxCell { Value = null }; }
+                { Common.SetGridCell(grdTWND.Rows[nRowIdx * 2], 0, new DataGridViewTextBoxCell { Value = null }); }
 
 
                 // The two formats use different layouts. The R60301 format has an extra number
@@ -838,7 +838,7 @@ namespace AccOpt8Main
             #region グリッドセル値の初期化
             // Column 0 is replaced with a plain text cell so that no check image carries over from
             // an entry that used to sit at this position.
-            grdTWND.Rows[nRowIdx * 2].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+            Common.SetGridCell(grdTWND.Rows[nRowIdx * 2], 0, new DataGridViewTextBoxCell { Value = null });
 
             // The blank row uses the same column layout and spans as DataToView for the active
             // format. Otherwise typing in the blank row would not line up with the entry rows.

@@ -578,13 +578,13 @@ namespace AccOpt8Main
             // 「他行」
             //データグリットビュー値
             //「他行」＜＝当該データの最後の行であることを示すフラグ
-            grdTWND.Rows[nGrdRowIdx].Cells[0] = objF09T.F09T_LastIndex ? (DataGridViewCell)(new DataGridViewImageCell
+            Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, objF09T.F09T_LastIndex ? (DataGridViewCell)(new DataGridViewImageCell
             {
                 Value = Resources.check
             }) : (new DataGridViewTextBoxCell
             {
                 Value = string.Empty
-            });
+            }));
 
             // In this layout the drawer spans columns 3 and 4, and the memo spans columns 4 to 6
             // on the second row.
@@ -813,13 +813,13 @@ namespace AccOpt8Main
             grdTWND.BeginInit();            
 
             // 「他行」
-            grdTWND.Rows[nGrdRowIdx].Cells[0] = objF09T.F09T_LastIndex ? (DataGridViewCell)(new DataGridViewImageCell
+            Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, objF09T.F09T_LastIndex ? (DataGridViewCell)(new DataGridViewImageCell
             {
                 Value = Resources.check
             }) : (new DataGridViewTextBoxCell
             {
                 Value = null
-            });
+            }));
 
             // The same two layouts and column spans as UpdateGridCurRowData are used here, so the
             // two methods must be kept in step.
