@@ -1007,17 +1007,17 @@ namespace AccOpt8Main
 
 				if (lstData[nRow].F20T_LastIndex)
 				{
-					grdTWND.Rows[nRow].Cells[0] = new DataGridViewImageCell
+					Common.SetGridCell(grdTWND.Rows[nRow], 0, new DataGridViewImageCell
 					{
 						Value = Resources.check
-					};
+					});
 				}
 				else
 				{
-					grdTWND.Rows[nRow].Cells[0] = new DataGridViewTextBoxCell
+					Common.SetGridCell(grdTWND.Rows[nRow], 0, new DataGridViewTextBoxCell
 					{
 						Value = null
-					};
+					});
 				}
 
 				if(bR60301Format)

@@ -364,11 +364,11 @@ namespace AccOpt8Main
             {
                 // The cell type is swapped between image and text depending on whether the line is
                 // flagged, so column 0 holds mixed cell types.
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell() { Value = Properties.Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell() { Value = Properties.Resources.check });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell() { Value = null };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell() { Value = null });
             }
 
             // 適格請求書発行業者登録対応
@@ -449,11 +449,11 @@ namespace AccOpt8Main
             int nRow = nGrdRowIdx;
             if (objF20T.F20T_LastIndex)
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell() { Value = Properties.Resources.check };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell() { Value = Properties.Resources.check });
             }
             else
             {
-                grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell() { Value = string.Empty };
+                Common.SetGridCell(grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell() { Value = string.Empty });
             }
 
             // 適格請求書発行業者登録対応

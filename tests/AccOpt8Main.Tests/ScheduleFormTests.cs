@@ -168,6 +168,7 @@ namespace AccOpt8Main.Tests
         [InlineData(5, typeof(F05TWND))]
         [InlineData(6, typeof(F06TWND))]
         [InlineData(9, typeof(F09TWND))]
+        [InlineData(20, typeof(F20TWND))]
         public void RowMarkedOtherKeepsItsCellsWhenSortedAndRestored(int n, Type formType)
         {
             // その他行 puts an image cell in column 0, replaced again when the row is saved, sorted
