@@ -909,11 +909,11 @@ namespace AccOpt8Main
                 {
                     // Column 0 is replaced per row with an image cell or a text cell, so the check
                     // mark shows only for F21T_LastIndex rows.
-                    grdTWND.Rows[i].Cells[0] = new DataGridViewImageCell { Value = Resources.check };
+                    Common.SetGridCell(grdTWND.Rows[i], 0, new DataGridViewImageCell { Value = Resources.check });
                 }
                 else
                 {
-                    grdTWND.Rows[i].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                    Common.SetGridCell(grdTWND.Rows[i], 0, new DataGridViewTextBoxCell { Value = null });
                 }
                 if (bR60301Format)
                 {

@@ -369,11 +369,11 @@ namespace AccOpt8Main
             // cannot show both a check image and empty text.
             if (objF21T.F21T_LastIndex == true)
             {
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Properties.Resources.check };
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Properties.Resources.check });
             }
             else
             {
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = null };
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = null });
             }
 
             // The R60301 layout has an extra registration number column at 3, so name, address and
@@ -458,11 +458,11 @@ namespace AccOpt8Main
             int nRowIdx = nGrdRowIdx;
             if (objF21T.F21T_LastIndex == true)
             {
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewImageCell { Value = Properties.Resources.check };
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewImageCell { Value = Properties.Resources.check });
             }
             else
             {
-                this.grdTWND.Rows[nGrdRowIdx].Cells[0] = new DataGridViewTextBoxCell { Value = string.Empty };
+                Common.SetGridCell(this.grdTWND.Rows[nGrdRowIdx], 0, new DataGridViewTextBoxCell { Value = string.Empty });
             }
 
             if (bR60301Format == true)

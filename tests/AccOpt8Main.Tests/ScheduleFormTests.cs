@@ -169,6 +169,7 @@ namespace AccOpt8Main.Tests
         [InlineData(6, typeof(F06TWND))]
         [InlineData(9, typeof(F09TWND))]
         [InlineData(20, typeof(F20TWND))]
+        [InlineData(21, typeof(F21TWND))]
         public void RowMarkedOtherKeepsItsCellsWhenSortedAndRestored(int n, Type formType)
         {
             // その他行 puts an image cell in column 0, replaced again when the row is saved, sorted
