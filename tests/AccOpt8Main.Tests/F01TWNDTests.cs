@@ -13,26 +13,12 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.RowSavedIsShownAgain(1, typeof(F01TWND), f =>
             {
-                MainDialog.Open<F01TWND>(dlg, 1, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Modal.Find<ComboBox>(f, "Combo2").SelectedIndex = 1;
-                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "150000";
-                    Modal.Find<TextBox>(f, "imText1").Text = "F01 saved";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                // The schedule's row count comes back to the main dialog.
-                Assert.Equal(1, ADX8Dlg.lstKUIT[0].KUIT_RecordNo);
-                MainDialog.Open<F01TWND>(dlg, 1, f =>
-                {
-                    Assert.True(MainDialog.GridShows(f, "F01 saved"));
-                    Assert.True(MainDialog.GridShows(f, "150,000"));
-                    f.Close();
-                });
-            });
+                Modal.Find<ComboBox>(f, "Combo2").SelectedIndex = 1;
+                Modal.Find<TextBox>(f, "cTxtMoney").Text = "150000";
+                Modal.Find<TextBox>(f, "imText1").Text = "F01 saved";
+            }, "F01 saved", "150,000");
             var row = F01T_BLL.GetData(ADX8Dlg.nKDATNo, 1).Single(r => r.F01T_Tekiyo == "F01 saved");
             Assert.Equal("普通預金", row.F01T_Kind);
             Assert.Equal(150000m, row.F01T_Money);
@@ -41,25 +27,22 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void ItemEditAddsABankToTheListAndTheCombo()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.Open<F01TWND>(1, f =>
             {
-                MainDialog.Open<F01TWND>(dlg, 1, f =>
+                MainDialog.NewEntry(f);
+                ComboBox cbxBank = Modal.Find<ComboBox>(f, "Combo0");
+                cbxBank.Focus();
+                // F2 項目編集 on the bank combo: N020Dlg edits the bank list (CBIT).
+                Modal.When<N020Dlg>(d =>
                 {
-                    MainDialog.NewEntry(f);
-                    ComboBox cbxBank = Modal.Find<ComboBox>(f, "Combo0");
-                    cbxBank.Focus();
-                    // F2 項目編集 on the bank combo: N020Dlg edits the bank list (CBIT).
-                    Modal.When<N020Dlg>(d =>
-                    {
-                        Modal.Find<TextBox>(d, "txtEditValue").Text = "Aozora";
-                        Modal.Click(d, "btnEnd");
-                    });
-                    Button btnF2 = Modal.Find<Button>(f, "btnF2Input");
-                    btnF2.Focus();
-                    btnF2.PerformClick();
-                    Assert.Contains("Aozora", cbxBank.Items.Cast<AccOpt8DAL.CBIT>().Select(c => c.CBIT_ListName));
-                    MainDialog.CloseWithoutSaving(f);
+                    Modal.Find<TextBox>(d, "txtEditValue").Text = "Aozora";
+                    Modal.Click(d, "btnEnd");
                 });
+                Button btnF2 = Modal.Find<Button>(f, "btnF2Input");
+                btnF2.Focus();
+                btnF2.PerformClick();
+                Assert.Contains("Aozora", cbxBank.Items.Cast<AccOpt8DAL.CBIT>().Select(c => c.CBIT_ListName));
+                MainDialog.CloseWithoutSaving(f);
             });
             byte nBankID = IFMT_BLL.GetComboIDByColumnIdx(1, 1);
             Assert.Contains("Aozora", CBIT_BLL.GetComboData(ADX8Dlg.nKDATNo, nBankID).Select(c => c.CBIT_ListName));

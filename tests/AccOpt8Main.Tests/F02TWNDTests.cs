@@ -15,17 +15,14 @@ namespace AccOpt8Main.Tests
         {
             MainDialog.Run(dlg =>
             {
-                MainDialog.Open<F02TWND>(dlg, 2, f =>
+                MainDialog.AddRow(dlg, 2, typeof(F02TWND), f =>
                 {
-                    MainDialog.NewEntry(f);
                     Modal.Find<ComboBox>(f, "Combo0").SelectedIndex = 1;
                     Modal.Find<TextBox>(f, "imText4").Text = "7000012050002";
                     Modal.Find<TextBox>(f, "imText0").Text = "F02 drawer";
                     Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.05/04/15";
                     Modal.Find<MaskedTextBox>(f, "imMask1").Text = "R.05/07/15";
                     Modal.Find<TextBox>(f, "cTxtMoney").Text = "500000";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
                 });
                 MainDialog.Open<F02TWND>(dlg, 2, f =>
                 {
@@ -57,18 +54,15 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void ImpossibleDateIsRefused()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.Open<F02TWND>(2, f =>
             {
-                MainDialog.Open<F02TWND>(dlg, 2, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Modal.Find<TextBox>(f, "imText0").Text = "F02 Feb 31";
-                    Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.05/02/31";
-                    Modal.Answer(DialogResult.OK);
-                    Modal.Click(f, "btnF12Input");
-                    Assert.True(Modal.Find<Panel>(f, "pnInputFrame").Visible);
-                    MainDialog.CloseWithoutSaving(f);
-                });
+                MainDialog.NewEntry(f);
+                Modal.Find<TextBox>(f, "imText0").Text = "F02 Feb 31";
+                Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.05/02/31";
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(f, "btnF12Input");
+                Assert.True(Modal.Find<Panel>(f, "pnInputFrame").Visible);
+                MainDialog.CloseWithoutSaving(f);
             });
             Assert.DoesNotContain(F02T_BLL.GetData(ADX8Dlg.nKDATNo, 2), r => r.F02T_Drawer == "F02 Feb 31");
         }

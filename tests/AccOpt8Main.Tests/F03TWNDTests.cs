@@ -13,25 +13,13 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.RowSavedIsShownAgain(3, typeof(F03TWND), f =>
             {
-                MainDialog.Open<F03TWND>(dlg, 3, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Modal.Find<ComboBox>(f, "Combo0").SelectedIndex = 1;
-                    Modal.Find<TextBox>(f, "imText3").Text = "7000012050002";
-                    Modal.Find<TextBox>(f, "imText0").Text = "F03 customer";
-                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "330000";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                MainDialog.Open<F03TWND>(dlg, 3, f =>
-                {
-                    Assert.True(MainDialog.GridShows(f, "F03 customer"));
-                    Assert.True(MainDialog.GridShows(f, "330,000"));
-                    f.Close();
-                });
-            });
+                Modal.Find<ComboBox>(f, "Combo0").SelectedIndex = 1;
+                Modal.Find<TextBox>(f, "imText3").Text = "7000012050002";
+                Modal.Find<TextBox>(f, "imText0").Text = "F03 customer";
+                Modal.Find<TextBox>(f, "cTxtMoney").Text = "330000";
+            }, "F03 customer", "330,000");
             var row = F03T_BLL.GetData(ADX8Dlg.nKDATNo, 3).Single(r => r.F03T_Name == "F03 customer");
             Assert.Equal("売掛金", row.F03T_Kind);
             Assert.Equal("7000012050002", row.F03T_Number);
@@ -41,19 +29,16 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void CorporateNumberWithAWrongCheckDigitIsRefused()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.Open<F03TWND>(3, f =>
             {
-                MainDialog.Open<F03TWND>(dlg, 3, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    // 7000012050002 is valid; its check digit (the first) changed to 8.
-                    Modal.Find<TextBox>(f, "imText3").Text = "8000012050002";
-                    Modal.Find<TextBox>(f, "imText0").Text = "F03 wrong number";
-                    Modal.Answer(DialogResult.OK);
-                    Modal.Click(f, "btnF12Input");
-                    Assert.True(Modal.Find<Panel>(f, "pnInputFrame").Visible);
-                    MainDialog.CloseWithoutSaving(f);
-                });
+                MainDialog.NewEntry(f);
+                // 7000012050002 is valid; its check digit (the first) changed to 8.
+                Modal.Find<TextBox>(f, "imText3").Text = "8000012050002";
+                Modal.Find<TextBox>(f, "imText0").Text = "F03 wrong number";
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(f, "btnF12Input");
+                Assert.True(Modal.Find<Panel>(f, "pnInputFrame").Visible);
+                MainDialog.CloseWithoutSaving(f);
             });
             Assert.DoesNotContain(F03T_BLL.GetData(ADX8Dlg.nKDATNo, 3), r => r.F03T_Name == "F03 wrong number");
         }

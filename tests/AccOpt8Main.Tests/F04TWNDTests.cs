@@ -13,25 +13,13 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.RowSavedIsShownAgain(4, typeof(F04TWND), f =>
             {
-                MainDialog.Open<F04TWND>(dlg, 4, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Modal.Find<ComboBox>(f, "Combo0").SelectedIndex = 1;
-                    Modal.Find<TextBox>(f, "imText3").Text = "T7000012050002";
-                    Modal.Find<TextBox>(f, "imText0").Text = "F04 payee";
-                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "44000";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                MainDialog.Open<F04TWND>(dlg, 4, f =>
-                {
-                    Assert.True(MainDialog.GridShows(f, "F04 payee"));
-                    Assert.True(MainDialog.GridShows(f, "44,000"));
-                    f.Close();
-                });
-            });
+                Modal.Find<ComboBox>(f, "Combo0").SelectedIndex = 1;
+                Modal.Find<TextBox>(f, "imText3").Text = "T7000012050002";
+                Modal.Find<TextBox>(f, "imText0").Text = "F04 payee";
+                Modal.Find<TextBox>(f, "cTxtMoney").Text = "44000";
+            }, "F04 payee", "44,000");
             var row = F04T_BLL.GetData(ADX8Dlg.nKDATNo, 4).Single(r => r.F04T_Name == "F04 payee");
             Assert.Equal("仮払金", row.F04T_Kind);
             Assert.Equal("T7000012050002", row.F04T_Number);
@@ -41,19 +29,16 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void AmountOfTwelveDigitsIsRefusedAndCleared()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.Open<F04TWND>(4, f =>
             {
-                MainDialog.Open<F04TWND>(dlg, 4, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Modal.Find<TextBox>(f, "imText0").Text = "F04 too much";
-                    TextBox txtMoney = Modal.Find<TextBox>(f, "cTxtMoney");
-                    txtMoney.Text = "123456789012";
-                    Modal.Answer(DialogResult.OK);
-                    Modal.Click(f, "btnF12Input");
-                    Assert.Equal("0", txtMoney.Text);
-                    MainDialog.CloseWithoutSaving(f);
-                });
+                MainDialog.NewEntry(f);
+                Modal.Find<TextBox>(f, "imText0").Text = "F04 too much";
+                TextBox txtMoney = Modal.Find<TextBox>(f, "cTxtMoney");
+                txtMoney.Text = "123456789012";
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(f, "btnF12Input");
+                Assert.Equal("0", txtMoney.Text);
+                MainDialog.CloseWithoutSaving(f);
             });
             Assert.DoesNotContain(F04T_BLL.GetData(ADX8Dlg.nKDATNo, 4), r => r.F04T_Name == "F04 too much");
         }

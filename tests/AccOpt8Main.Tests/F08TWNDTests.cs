@@ -15,17 +15,14 @@ namespace AccOpt8Main.Tests
         {
             MainDialog.Run(dlg =>
             {
-                MainDialog.Open<F08TWND>(dlg, 8, f =>
+                MainDialog.AddRow(dlg, 8, typeof(F08TWND), f =>
                 {
-                    MainDialog.NewEntry(f);
                     Modal.Find<ComboBox>(f, "Combo0").SelectedIndex = 1;
                     Modal.Find<TextBox>(f, "imText0").Text = "F08 office";
                     Modal.Find<TextBox>(f, "fTxtArea").Text = "123.45";
                     Modal.Find<TextBox>(f, "cTxtMoney").Text = "8000000";
                     Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.05/06/01";
                     Modal.Find<MaskedTextBox>(f, "imMask1").Text = "R.05/04";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
                 });
                 MainDialog.Open<F08TWND>(dlg, 8, f =>
                 {
@@ -54,19 +51,16 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void AreaOverTheRangeIsRefused()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.Open<F08TWND>(8, f =>
             {
-                MainDialog.Open<F08TWND>(dlg, 8, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Modal.Find<TextBox>(f, "imText0").Text = "F08 too large";
-                    // Nine digits before the point fit; ten do not.
-                    Modal.Find<TextBox>(f, "fTxtArea").Text = "1234567890.12";
-                    Modal.Answer(DialogResult.OK);
-                    Modal.Click(f, "btnF12Input");
-                    Assert.True(Modal.Find<Panel>(f, "pnInputFrame").Visible);
-                    MainDialog.CloseWithoutSaving(f);
-                });
+                MainDialog.NewEntry(f);
+                Modal.Find<TextBox>(f, "imText0").Text = "F08 too large";
+                // Nine digits before the point fit; ten do not.
+                Modal.Find<TextBox>(f, "fTxtArea").Text = "1234567890.12";
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(f, "btnF12Input");
+                Assert.True(Modal.Find<Panel>(f, "pnInputFrame").Visible);
+                MainDialog.CloseWithoutSaving(f);
             });
             Assert.DoesNotContain(F08T_BLL.GetData(ADX8Dlg.nKDATNo, 8), r => r.F08T_Use == "F08 too large");
         }

@@ -12,30 +12,13 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.RowSavedIsShownAgain(10, typeof(F10TWND), f =>
             {
-                MainDialog.Open<F10TWND>(dlg, 10, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    ComboBox cbx = Modal.Find<ComboBox>(f, "Combo0");
-                    cbx.SelectedIndex = cbx.FindStringExact("未払金");
-                    Modal.Find<TextBox>(f, "imText3").Text = "T7000012050002";
-                    Modal.Find<TextBox>(f, "imText0").Text = "相手先一";
-                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "150000";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                // The schedule's row count comes back to the main dialog.
-                Assert.Equal(1, ADX8Dlg.lstKUIT[9].KUIT_RecordNo);
-                MainDialog.Open<F10TWND>(dlg, 10, f =>
-                {
-                    foreach (string text in new[] { "未払金", "T7000012050002", "相手先一", "150,000" })
-                    {
-                        Assert.True(MainDialog.GridShows(f, text), text);
-                    }
-                    f.Close();
-                });
-            });
+                Modal.Choose(f, "Combo0", "未払金");
+                Modal.Find<TextBox>(f, "imText3").Text = "T7000012050002";
+                Modal.Find<TextBox>(f, "imText0").Text = "相手先一";
+                Modal.Find<TextBox>(f, "cTxtMoney").Text = "150000";
+            }, "未払金", "T7000012050002", "相手先一", "150,000");
         }
 
         [Fact]
@@ -46,7 +29,7 @@ namespace AccOpt8Main.Tests
             string[] texts = null;
             string strMessage = null;
             bool bStayed = false;
-            MainDialog.Run(dlg => MainDialog.Open<F10TWND>(dlg, 10, f =>
+            MainDialog.Open<F10TWND>(10, f =>
             {
                 Modal.When<N012Dlg>(d =>
                 {
@@ -73,7 +56,7 @@ namespace AccOpt8Main.Tests
                 });
                 Modal.Click(f, "CmdBnName_F81T");
                 MainDialog.CloseWithoutSaving(f);
-            }));
+            });
             Assert.Contains("日付の入力が間違っています", strMessage);
             Assert.True(bStayed);
             Assert.Equal(new[] { "R.06/03/31", "500,000", "R.06/12/01", "20,000" }, texts);

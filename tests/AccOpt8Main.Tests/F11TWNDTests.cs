@@ -9,44 +9,22 @@ namespace AccOpt8Main.Tests
     /// </summary>
     public class F11TWNDTests
     {
-        private static void Choose(Form f, string name, string item)
-        {
-            ComboBox cbx = Modal.Find<ComboBox>(f, name);
-            cbx.SelectedIndex = cbx.FindStringExact(item);
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.RowSavedIsShownAgain(11, typeof(F11TWND), f =>
             {
-                MainDialog.Open<F11TWND>(dlg, 11, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Choose(f, "Combo0", "前受金");
-                    Modal.Find<TextBox>(f, "imText0").Text = "預り先一";
-                    Choose(f, "Combo1", "役員");
-                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "70000";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                // The schedule's row count comes back to the main dialog.
-                Assert.Equal(1, ADX8Dlg.lstKUIT[11 - 1].KUIT_RecordNo);
-                MainDialog.Open<F11TWND>(dlg, 11, f =>
-                {
-                    foreach (string text in new[] { "前受金", "預り先一", "役員", "70,000" })
-                    {
-                        Assert.True(MainDialog.GridShows(f, text), text);
-                    }
-                    f.Close();
-                });
-            });
+                Modal.Choose(f, "Combo0", "前受金");
+                Modal.Find<TextBox>(f, "imText0").Text = "預り先一";
+                Modal.Choose(f, "Combo1", "役員");
+                Modal.Find<TextBox>(f, "cTxtMoney").Text = "70000";
+            }, "前受金", "預り先一", "役員", "70,000");
         }
 
         [Fact]
         public void RegistrationNumberWithAWrongCheckDigitIsRefused()
         {
-            MainDialog.Run(dlg => MainDialog.Open<F11TWND>(dlg, 11, f =>
+            MainDialog.Open<F11TWND>(11, f =>
             {
                 int nRows = F11T_BLL.GetData(ADX8Dlg.nKDATNo, 11).Count;
                 MainDialog.NewEntry(f);
@@ -58,7 +36,7 @@ namespace AccOpt8Main.Tests
                 Assert.Contains("登録番号(法人番号)が正しくありません", Modal.LastMessage);
                 Assert.Equal(nRows, F11T_BLL.GetData(ADX8Dlg.nKDATNo, 11).Count);
                 MainDialog.CloseWithoutSaving(f);
-            }));
+            });
         }
     }
 }

@@ -9,44 +9,22 @@ namespace AccOpt8Main.Tests
     /// </summary>
     public class F13TWNDTests
     {
-        private static void Choose(Form f, string name, string item)
-        {
-            ComboBox cbx = Modal.Find<ComboBox>(f, name);
-            cbx.SelectedIndex = cbx.FindStringExact(item);
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.RowSavedIsShownAgain(13, typeof(F13TWND), f =>
             {
-                MainDialog.Open<F13TWND>(dlg, 13, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Choose(f, "Combo0", "長期借入金");
-                    Modal.Find<TextBox>(f, "imText0").Text = "借入先一";
-                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "1000000";
-                    Modal.Find<TextBox>(f, "cTxtInterest").Text = "25000";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                // The schedule's row count comes back to the main dialog.
-                Assert.Equal(1, ADX8Dlg.lstKUIT[13 - 1].KUIT_RecordNo);
-                MainDialog.Open<F13TWND>(dlg, 13, f =>
-                {
-                    foreach (string text in new[] { "長期借入金", "借入先一", "1,000,000", "25,000" })
-                    {
-                        Assert.True(MainDialog.GridShows(f, text), text);
-                    }
-                    f.Close();
-                });
-            });
+                Modal.Choose(f, "Combo0", "長期借入金");
+                Modal.Find<TextBox>(f, "imText0").Text = "借入先一";
+                Modal.Find<TextBox>(f, "cTxtMoney").Text = "1000000";
+                Modal.Find<TextBox>(f, "cTxtInterest").Text = "25000";
+            }, "長期借入金", "借入先一", "1,000,000", "25,000");
         }
 
         [Fact]
         public void InterestOfMoreThanElevenDigitsIsRefused()
         {
-            MainDialog.Run(dlg => MainDialog.Open<F13TWND>(dlg, 13, f =>
+            MainDialog.Open<F13TWND>(13, f =>
             {
                 int nRows = F13T_BLL.GetData(ADX8Dlg.nKDATNo, 13).Count;
                 MainDialog.NewEntry(f);
@@ -57,7 +35,7 @@ namespace AccOpt8Main.Tests
                 Assert.Contains("金額が入力範囲を超えています", Modal.LastMessage);
                 Assert.Equal(nRows, F13T_BLL.GetData(ADX8Dlg.nKDATNo, 13).Count);
                 MainDialog.CloseWithoutSaving(f);
-            }));
+            });
         }
     }
 }

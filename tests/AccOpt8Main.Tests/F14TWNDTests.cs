@@ -9,45 +9,23 @@ namespace AccOpt8Main.Tests
     /// </summary>
     public class F14TWNDTests
     {
-        private static void Choose(Form f, string name, string item)
-        {
-            ComboBox cbx = Modal.Find<ComboBox>(f, name);
-            cbx.SelectedIndex = cbx.FindStringExact(item);
-        }
-
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
+            MainDialog.RowSavedIsShownAgain(14, typeof(F14TWND), f =>
             {
-                MainDialog.Open<F14TWND>(dlg, 14, f =>
-                {
-                    MainDialog.NewEntry(f);
-                    Choose(f, "Combo0", "土地");
-                    Modal.Find<TextBox>(f, "imText0").Text = "所在地一";
-                    Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.06/02";
-                    Modal.Find<TextBox>(f, "imText2").Text = "売上先一";
-                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "30000000";
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                // The schedule's row count comes back to the main dialog.
-                Assert.Equal(1, ADX8Dlg.lstKUIT[14 - 1].KUIT_RecordNo);
-                MainDialog.Open<F14TWND>(dlg, 14, f =>
-                {
-                    foreach (string text in new[] { "土地", "所在地一", "R.06/02", "売上先一", "30,000,000" })
-                    {
-                        Assert.True(MainDialog.GridShows(f, text), text);
-                    }
-                    f.Close();
-                });
-            });
+                Modal.Choose(f, "Combo0", "土地");
+                Modal.Find<TextBox>(f, "imText0").Text = "所在地一";
+                Modal.Find<MaskedTextBox>(f, "imMask0").Text = "R.06/02";
+                Modal.Find<TextBox>(f, "imText2").Text = "売上先一";
+                Modal.Find<TextBox>(f, "cTxtMoney").Text = "30000000";
+            }, "土地", "所在地一", "R.06/02", "売上先一", "30,000,000");
         }
 
         [Fact]
         public void SaleMonthOutsideTheYearIsRefused()
         {
-            MainDialog.Run(dlg => MainDialog.Open<F14TWND>(dlg, 14, f =>
+            MainDialog.Open<F14TWND>(14, f =>
             {
                 int nRows = F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count;
                 MainDialog.NewEntry(f);
@@ -58,7 +36,7 @@ namespace AccOpt8Main.Tests
                 Assert.Contains("日付の入力が間違っています", Modal.LastMessage);
                 Assert.Equal(nRows, F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count);
                 MainDialog.CloseWithoutSaving(f);
-            }));
+            });
         }
     }
 }

@@ -23,23 +23,7 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
-            {
-                MainDialog.Open<F17TWND>(dlg, 17, f =>
-                {
-                    Enter(f, 2, "F17 店舗", "大家商事", "240000");
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                // The schedule's row count comes back to the main dialog.
-                Assert.Equal(1, ADX8Dlg.lstKUIT[16].KUIT_RecordNo);
-                MainDialog.Open<F17TWND>(dlg, 17, f =>
-                {
-                    Assert.True(MainDialog.GridShows(f, "F17 店舗"));
-                    Assert.True(MainDialog.GridShows(f, "240,000"));
-                    f.Close();
-                });
-            });
+            MainDialog.RowSavedIsShownAgain(17, typeof(F17TWND), f => Enter(f, 2, "F17 店舗", "大家商事", "240000"), "F17 店舗", "240,000");
             var row = F17T_BLL.GetData(ADX8Dlg.nKDATNo, 17).Single(r => r.F17T_Use == "F17 店舗");
             Assert.Equal(new object[] { "家賃", "大家商事", 240000m }, new object[] { row.F17T_Kind, row.F17T_Name, row.F17T_Money });
         }
@@ -47,7 +31,7 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void RegistrationNumberIsSavedOnlyWithItsDigitsAndCheckDigitRight()
         {
-            MainDialog.Run(dlg => MainDialog.Open<F17TWND>(dlg, 17, f =>
+            MainDialog.Open<F17TWND>(17, f =>
             {
                 TextBox number = Modal.Find<TextBox>(f, "imText5");
                 foreach (string strWrong in new[] { "123", "1000012050002", "T700001205000" })
@@ -63,7 +47,7 @@ namespace AccOpt8Main.Tests
                 number.Text = "T7000012050002";
                 Modal.Click(f, "btnF12Input");
                 MainDialog.CloseWithoutSaving(f);
-            }));
+            });
             Assert.Equal("T7000012050002", F17T_BLL.GetData(ADX8Dlg.nKDATNo, 17).Single(r => r.F17T_Use == "F17 駐車場").F17T_Number);
         }
     }

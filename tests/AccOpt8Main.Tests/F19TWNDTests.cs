@@ -22,22 +22,7 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void RowSavedIsThereWhenTheFormOpensAgain()
         {
-            MainDialog.Run(dlg =>
-            {
-                MainDialog.Open<F19TWND>(dlg, 19, f =>
-                {
-                    Enter(f, 4, "F19 商標の使用先", "150000");
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
-                });
-                Assert.Equal(1, ADX8Dlg.lstKUIT[18].KUIT_RecordNo);
-                MainDialog.Open<F19TWND>(dlg, 19, f =>
-                {
-                    Assert.True(MainDialog.GridShows(f, "F19 商標の使用先"));
-                    Assert.True(MainDialog.GridShows(f, "150,000"));
-                    f.Close();
-                });
-            });
+            MainDialog.RowSavedIsShownAgain(19, typeof(F19TWND), f => Enter(f, 4, "F19 商標の使用先", "150000"), "F19 商標の使用先", "150,000");
             var row = F19T_BLL.GetData(ADX8Dlg.nKDATNo, 19).Single(r => r.F19T_Name == "F19 商標の使用先");
             Assert.Equal("商標権", row.F19T_Kind);
             Assert.Equal(150000m, row.F19T_Money);
@@ -46,7 +31,7 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void PeriodIsAYearAndAnExistingMonth()
         {
-            MainDialog.Run(dlg => MainDialog.Open<F19TWND>(dlg, 19, f =>
+            MainDialog.Open<F19TWND>(19, f =>
             {
                 Enter(f, 1, "F19 特許の使用先", "1000");
                 MaskedTextBox start = Modal.Find<MaskedTextBox>(f, "imMask2");
@@ -58,7 +43,7 @@ namespace AccOpt8Main.Tests
                 start.Text = "R.05/12";
                 Modal.Click(f, "btnF12Input");
                 MainDialog.CloseWithoutSaving(f);
-            }));
+            });
             Assert.Equal(20231201, F19T_BLL.GetData(ADX8Dlg.nKDATNo, 19).Single(r => r.F19T_Name == "F19 特許の使用先").F19T_P_Start);
         }
     }

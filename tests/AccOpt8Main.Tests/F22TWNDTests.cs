@@ -18,7 +18,6 @@ namespace AccOpt8Main.Tests
         /// </summary>
         private static void Enter(Form f, string strItem, string strMoney)
         {
-            MainDialog.NewEntry(f);
             Modal.Find<ComboBox>(f, "Combo0").SelectedIndex = 1;
             Modal.Find<TextBox>(f, "imText0").Text = strItem;
             Modal.Find<TextBox>(f, "cTxtMoney").Text = strMoney;
@@ -30,13 +29,11 @@ namespace AccOpt8Main.Tests
             MainDialog.Run(dlg =>
             {
                 CBIT_BLL.UpdateComboData(ADX8Dlg.nKDATNo, 27, 1, "雑収入");
-                MainDialog.Open<F22TWND>(dlg, 22, f =>
+                MainDialog.AddRow(dlg, 22, typeof(F22TWND), f =>
                 {
                     Enter(f, "F22 作業くず売却", "12000");
                     // F3 その他行 marks the row, shown as a picture in the first column.
                     Modal.Click(f, "btnF3Input");
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
                 });
                 MainDialog.Open<F22TWND>(dlg, 22, f =>
                 {
@@ -68,12 +65,10 @@ namespace AccOpt8Main.Tests
                     Modal.Find<ListBox>(d, "lbForm").SelectedIndex = 0;
                     Modal.Click(d, "btnOk");
                 });
-                MainDialog.Open<F22TWND>(dlg, nFree, f =>
+                MainDialog.AddRow(dlg, nFree, typeof(F22TWND), f =>
                 {
                     Assert.Equal("F22 雑益（自由）", f.Text);
                     Enter(f, "F22 自由の行", "700");
-                    Modal.Click(f, "btnF12Input");
-                    MainDialog.CloseWithoutSaving(f);
                 });
                 // Chosen once: the button now opens the form straight away, with its own rows.
                 MainDialog.Open<F22TWND>(dlg, nFree, f =>

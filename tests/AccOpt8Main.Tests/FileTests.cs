@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8Main.ADXFile;
 using AccOpt8Main.OBDELIXFile;
-using MySqlConnector;
 using Xunit;
 
 namespace AccOpt8Main.Tests
@@ -20,23 +19,13 @@ namespace AccOpt8Main.Tests
     /// </summary>
     public class FileFixture
     {
-        public readonly OPT8ADX_BLL ADX = new OPT8ADX_BLL();
+        public readonly OPT8ADX_BLL ADX;
         public readonly OPT8ENV_BLL ENV = new OPT8ENV_BLL();
         public readonly OPT8DBIF_BLL DB = new OPT8DBIF_BLL();
 
         public FileFixture()
         {
-            Assert.Equal(0, ADX.ADXCreate());
-            Assert.Equal(0, ADX.ADXLoad());
-            ADX.BASENAME = "accopt8_filetest";
-            var csb = new MySqlConnectionStringBuilder { Server = ADX.SQLServer, UserID = ADX.User, Password = ADX.PassWord };
-            using (var con = new MySqlConnection(csb.ConnectionString))
-            {
-                con.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS accopt8_filetest", con).ExecuteNonQuery();
-            }
-            OPT8ADX_BLL adx = ADX;
-            Assert.Equal(0, DB.InitDB(ref adx));
+            ADX = MainDialog.MakeDatabase("accopt8_filetest", DB);
             ENV.PRGNAME = "勘定科目内訳書";
             ENV.PRGWORKDIR = Path.Combine(Path.GetTempPath(), "accopt8_filetest") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(ENV.PRGWORKDIR);

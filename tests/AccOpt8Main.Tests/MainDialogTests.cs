@@ -1,121 +1,21 @@
-using System;
-using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
-using MySqlConnector;
 using Xunit;
 
 namespace AccOpt8Main.Tests
 {
     /// <summary>
-    /// Starts AccOpt8Main's main dialog as the program does: on the host stand-in's settings
-    /// (ADXHost.ini beside the tests, pointed at a database of these tests' own) and MariaDB, with
-    /// N090Dlg answered "新規にデータを作成する" when the open data set is not registered yet.
-    /// Other tests can use it to get ADX8Dlg's statics (nKDATNo, lstKUIT, ...) set up for real.
-    /// </summary>
-    public class MainDialogFixture
-    {
-        public const string TestDB = "accopt8_maincore_test";
-
-        /// <summary>Writes the settings file for data set strCurrentData of the host's list and points the host stand-in at it.</summary>
-        public void UseHostData(string strCurrentData = "2")
-        {
-            string strDir = Path.GetDirectoryName(typeof(MainDialogFixture).Assembly.Location);
-            string strIni = Path.Combine(Path.GetTempPath(), TestDB + ".ini");
-            File.WriteAllLines(strIni, File.ReadAllLines(Path.Combine(strDir, "ADXHost.ini"))
-                .Select(s => s.StartsWith("Database=") ? "Database=" + TestDB : s.StartsWith("CurrentData=") ? "CurrentData=" + strCurrentData : s));
-            Environment.SetEnvironmentVariable("ADXHOST_INI", strIni);
-        }
-
-        /// <summary>Makes the tests' database afresh from the shipped schema and master data.</summary>
-        public void DropDatabase()
-        {
-            UseHostData();
-            OPT8ADX_BLL adx = new OPT8ADX_BLL();
-            adx.ADXCreate();
-            adx.ADXLoad();
-            var csb = new MySqlConnectionStringBuilder { Server = adx.SQLServer, UserID = adx.User, Password = adx.PassWord };
-            using (var con = new MySqlConnection(csb.ConnectionString))
-            {
-                con.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + TestDB, con).ExecuteNonQuery();
-            }
-            // Made again at once from the shipped files, as a start would: the data layer of this
-            // process keeps its connection to this database, and no data set is registered in it.
-            OPT8DBIF_BLL db = new OPT8DBIF_BLL { PRGDIR = Path.GetDirectoryName(typeof(MainDialogFixture).Assembly.Location) };
-            Assert.Equal(0, db.InitDB(ref adx));
-        }
-
-        /// <summary>
-        /// Starts the main dialog on the host's data set strCurrentData, runs act in it once it
-        /// shows, then closes it. When the data set is not registered N090Dlg asks, and n090 answers
-        /// (by default 新規にデータを作成する). Returns false when the start ended before the dialog showed.
-        /// </summary>
-        public bool Start(Action<ADX8Dlg> act, string strCurrentData = "2", Action<N090Dlg> n090 = null)
-        {
-            UseHostData(strCurrentData);
-            Exception error = null;
-            bool bShown = false;
-            using (Modal.When(n090 ?? (dlg => Modal.Click(dlg, "SelectButton_0"))))
-            using (ADX8Dlg dlgMain = new ADX8Dlg())
-            {
-                // Shown comes after Load's start-up (a timer would already see the dialog while
-                // N090Dlg is open inside Load). Only a start that got through sets the company name;
-                // a failed one closes the dialog by itself.
-                ADX8Dlg.strKAISHANAME = null;
-                dlgMain.Shown += (s, e) =>
-                {
-                    if (ADX8Dlg.strKAISHANAME == null)
-                    {
-                        return;
-                    }
-                    bShown = true;
-                    try
-                    {
-                        act(dlgMain);
-                    }
-                    catch (Exception ex)
-                    {
-                        error = ex;
-                    }
-                    dlgMain.Close();
-                };
-                dlgMain.ShowDialog();
-            }
-            if (error != null)
-            {
-                throw new Exception("in the main dialog", error);
-            }
-            return bShown;
-        }
-    }
-
-    [CollectionDefinition("main dialog")]
-    public class MainDialogCollection : ICollectionFixture<MainDialogFixture>
-    {
-    }
-
-    /// <summary>
     /// The start path through ADX8Dlg, its title change, and N040Dlg's sort condition, on MariaDB.
     /// </summary>
-    [Collection("main dialog")]
     public class MainDialogTests
     {
-        private readonly MainDialogFixture f;
-
-        public MainDialogTests(MainDialogFixture f)
-        {
-            this.f = f;
-        }
-
         [Fact]
         public void FreshStartCreatesTheDataAndATitleChangeIsKept()
         {
-            f.DropDatabase();
-            Assert.True(f.Start(dlg =>
+            MainDialog.NewDatabase();
+            MainDialog.Run(dlg =>
             {
                 // N090Dlg made the data set; the schedules come from its KUIT rows, in their slots.
                 Assert.True(ADX8Dlg.nKDATNo > 0);
@@ -152,25 +52,25 @@ namespace AccOpt8Main.Tests
                 });
                 Modal.Click(dlg, "CmnButton1_0");
                 Assert.Contains("預貯金等の内訳書が預金の内訳に変更されています。", Modal.LastMessage);
-            }));
+            });
             KUIT objKUIT = KUIT_BLL.GetAllKUITInfo(ADX8Dlg.nKDATNo)[0];
             Assert.Equal("預金の内訳", objKUIT.KUIT_UtiwakeName);
             Assert.Equal("預金の内訳", objKUIT.KUIT_PrintTitle);
 
             // After a restart the data set is found without N090Dlg, and the new title is on its button.
             string strText = null;
-            Assert.True(f.Start(dlg => strText = Modal.Find<Button>(dlg, "SelectButton_0").Text));
+            MainDialog.Run(dlg => strText = Modal.Find<Button>(dlg, "SelectButton_0").Text);
             Assert.Equal("① 預金の内訳", strText);
         }
 
         [Fact]
         public void CancelInN090EndsWithItsMessageAndMakesNoData()
         {
-            Assert.True(f.Start(dlg => { }));
+            MainDialog.Run(dlg => { });
             long lBefore = 0;
             ADX8Dlg.DB.GetDataCount(ref lBefore);
             // Period 11 of the host's list is not registered: N090Dlg asks, and キャンセル ends.
-            Assert.False(f.Start(dlg => { }, "1", n090 =>
+            Assert.False(MainDialog.Start(dlg => { }, "1", n090 =>
             {
                 Modal.Answer(DialogResult.OK);
                 Modal.Click(n090, "SelectButton_4");
@@ -184,7 +84,7 @@ namespace AccOpt8Main.Tests
         [Fact]
         public void SortConditionIsWrittenToTheSchedulesKUIT()
         {
-            Assert.True(f.Start(dlg =>
+            MainDialog.Run(dlg =>
             {
                 // As F01TWND's F11 並べ替え: the schedule is current, N040Dlg gets its edit ID.
                 ADX8Dlg.nUtiwakeID = 1;
@@ -199,7 +99,7 @@ namespace AccOpt8Main.Tests
                 });
                 dlgN040.ShowDialog();
                 Assert.Equal(DialogResult.OK, dlgN040.dlgResult);
-            }));
+            });
             KUIT objKUIT = KUIT_BLL.GetAllKUITInfo(ADX8Dlg.nKDATNo)[0];
             Assert.Equal(3, objKUIT.KUIT_STMT_No);
             Assert.True(objKUIT.KUIT_MoneySort);

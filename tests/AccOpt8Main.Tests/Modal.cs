@@ -19,10 +19,13 @@ namespace AccOpt8Main.Tests
             return When(f => f is T, f => act((T)f));
         }
 
-        /// <summary>Answers the next message box with result; its text is kept in LastMessage.</summary>
-        public static void Answer(DialogResult result)
+        /// <summary>
+        /// Answers the next message box with result; its text is kept in LastMessage. Dispose the
+        /// returned timer to give up waiting when the box may not come.
+        /// </summary>
+        public static IDisposable Answer(DialogResult result)
         {
-            When(f => f.GetType().Name == "MessageBoxForm", f =>
+            return When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 // Mono's message box draws its text itself: it is read from the form's string fields.
                 LastMessage = string.Join("\n", f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -34,7 +37,8 @@ namespace AccOpt8Main.Tests
         /// <summary>The texts of the last message box answered.</summary>
         public static string LastMessage = string.Empty;
 
-        private static IDisposable When(Func<Form, bool> match, Action<Form> act)
+        /// <summary>Runs act on the next open, visible form that match accepts.</summary>
+        public static IDisposable When(Func<Form, bool> match, Action<Form> act)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -54,6 +58,13 @@ namespace AccOpt8Main.Tests
         public static void Click(Control form, string name)
         {
             Find<Button>(form, name).PerformClick();
+        }
+
+        /// <summary>Selects the item of the combo box named name whose text is item.</summary>
+        public static void Choose(Control form, string name, string item)
+        {
+            ComboBox cbx = Find<ComboBox>(form, name);
+            cbx.SelectedIndex = cbx.FindStringExact(item);
         }
 
         /// <summary>The control of type T in form with this name or text.</summary>

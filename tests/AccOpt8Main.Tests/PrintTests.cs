@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
 using AccOpt8Main.ADXControl;
-using MySqlConnector;
 using Xunit;
 
 namespace AccOpt8Main.Tests
@@ -23,18 +22,8 @@ namespace AccOpt8Main.Tests
     {
         public PrintFixture()
         {
-            OPT8ADX_BLL adx = new OPT8ADX_BLL();
-            Assert.Equal(0, adx.ADXCreate());
-            Assert.Equal(0, adx.ADXLoad());
-            adx.BASENAME = "accopt8_prttest";
-            var csb = new MySqlConnectionStringBuilder { Server = adx.SQLServer, UserID = adx.User, Password = adx.PassWord };
-            using (var con = new MySqlConnection(csb.ConnectionString))
-            {
-                con.Open();
-                new MySqlCommand("DROP DATABASE IF EXISTS " + adx.BASENAME, con).ExecuteNonQuery();
-            }
             ADX8Dlg.DB = new OPT8DBIF_BLL();
-            Assert.Equal(0, ADX8Dlg.DB.InitDB(ref adx));
+            OPT8ADX_BLL adx = MainDialog.MakeDatabase("accopt8_prttest", ADX8Dlg.DB);
             long use = 0;
             Assert.Equal(0, ADX8Dlg.DB.AddData(adx.DatDataIDStr, 0, 0, ref use));
             ADX8Dlg.nKDATNo = (int)ADX8Dlg.DB.KDAT_No;
