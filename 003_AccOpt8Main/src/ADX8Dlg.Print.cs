@@ -76,25 +76,7 @@ namespace AccOpt8Main
                     opt8Prt.AddEditID(lstKUIT[nIndex].KUIT_EditID);
                 }
             }
-            opt8Prt.SetCallback(PreviewCallback);
-        }
-
-        /// <summary>
-        /// プレビューのボタン（Excel出力・印刷）からの呼出し
-        /// </summary>
-        private void PreviewCallback(string strDlgName)
-        {
-            switch (strDlgName)
-            {
-                case "P020Dlg":
-                    opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
-                    new P020Dlg(opt8Prt).ShowDialog();
-                    opt8Prt.SetType(OPT8PRT.ETypePrint.ETypePreview);
-                    break;
-                case "P030Dlg":
-                    opt8Prt.PrintDialogReport();
-                    break;
-            }
+            opt8Prt.SetCallback(opt8Prt.PreviewCallback);
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AccOpt8Main.ADXControl;
 
 namespace AccOpt8Main
 {
@@ -32,7 +31,7 @@ namespace AccOpt8Main
             opt8Prt.AddUtiwake(ADX8Dlg.nUtiwakeID);
             opt8Prt.AddEditID(ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_EditID);
             opt8Prt.SetParam(ADX8Dlg.nUtiwakeID);
-            opt8Prt.SetCallback(PreviewCallback);
+            opt8Prt.SetCallback(opt8Prt.PreviewCallback);
         }
 
         /// <summary>
@@ -67,24 +66,6 @@ namespace AccOpt8Main
         private void btnF1_Click(object sender, EventArgs e)
         {
             Common.LoadHelpFile(this, Common.N061_HELP);
-        }
-
-        /// <summary>
-        /// プレビューのボタン（Excel出力・印刷）からの呼出し
-        /// </summary>
-        private void PreviewCallback(string strDlgName)
-        {
-            switch (strDlgName)
-            {
-                case "P020Dlg":
-                    opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
-                    new P020Dlg(opt8Prt).ShowDialog();
-                    opt8Prt.SetType(OPT8PRT.ETypePrint.ETypePreview);
-                    break;
-                case "P030Dlg":
-                    opt8Prt.PrintDialogReport();
-                    break;
-            }
         }
 
         /// <summary>

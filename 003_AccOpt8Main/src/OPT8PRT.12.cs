@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using AccOpt8BLL;
 using AccOpt8DAL;
+using AccOpt8Main.ADXControl;
 using PelteTo;
 
 namespace AccOpt8Main
@@ -112,6 +113,26 @@ namespace AccOpt8Main
             {
                 Common.SetPrintInf(false);
                 PrintReport(ADX8Dlg.printDialog.PrinterSettings, true);
+            }
+        }
+        #endregion
+
+        #region PreviewCallback()
+        /// <summary>
+        /// プレビューのボタン（Excel出力・印刷）からの呼出し
+        /// </summary>
+        public void PreviewCallback(string strDlgName)
+        {
+            switch (strDlgName)
+            {
+                case "P020Dlg":
+                    SetType(ETypePrint.ETypeExcel);
+                    new P020Dlg(this).ShowDialog();
+                    SetType(ETypePrint.ETypePreview);
+                    break;
+                case "P030Dlg":
+                    PrintDialogReport();
+                    break;
             }
         }
         #endregion
