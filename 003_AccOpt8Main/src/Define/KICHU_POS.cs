@@ -5,6 +5,6 @@ namespace AccOpt8Main.Define
 	/// </summary>
 	public enum KICHU_POS
 	{
-		FCODE = 16//科目
+		FCODE = N020inputRectType.AccSubject//科目
 	}
 }

@@ -80,8 +80,8 @@ namespace AccOpt8Main.Define
 		/// </summary>
 		public enum PositionType
 		{
-			Upper = 0,
-			Lower = 1
+			Upper = (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE,
+			Lower = (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT
 		}
 
 		/// <summary>
