@@ -15,8 +15,7 @@ namespace CrystalDecisions.Windows.Forms
     public enum ToolPanelViewType
     {
         None,
-        GroupTree,
-        ParameterPanel
+        GroupTree
     }
 
     public class CrystalReportViewer : UserControl
@@ -45,23 +44,15 @@ namespace CrystalDecisions.Windows.Forms
                     this.pageView.Page.Zoom = percent / 100f;
                 });
             }
-            this.pageBox.KeyDown += (sender, e) =>
-            {
-                int page;
-                if (e.KeyCode == Keys.Enter && Int32.TryParse(this.pageBox.Text, out page))
-                {
-                    this.ShowNthPage(page);
-                }
-            };
             this.toolStrip.Items.AddRange(new ToolStripItem[]
             {
                 Button("Export Report", "X", null),
                 Button("Print Report", "P", null),
                 new ToolStripSeparator(),
-                Button("Go to First Page", "|◀", (sender, e) => this.ShowNthPage(1)),
-                Button("Go to Previous Page", "◀", (sender, e) => this.ShowPreviousPage()),
-                Button("Go to Next Page", "▶", (sender, e) => this.ShowNextPage()),
-                Button("Go to Last Page", "▶|", (sender, e) => this.ShowNthPage(Int32.MaxValue)),
+                Button("Go to First Page", "|◀", null),
+                Button("Go to Previous Page", "◀", null),
+                Button("Go to Next Page", "▶", null),
+                Button("Go to Last Page", "▶|", null),
                 this.pageBox,
                 this.pageLabel,
                 new ToolStripSeparator(),

@@ -7,7 +7,6 @@ namespace calcshohizei.DataAccess
 {
     public partial class SZeiCondInfo : ICloneable
     {
-
         /// <summary>
         /// Month 13 marks the settlement (closing) month, set apart from calendar month 12, which
         /// has its own constant.

@@ -20,7 +20,6 @@ namespace calcshohizei.SZEI2004
         private const int KAZ_URI_HEN_ZEI = 5;
         private const int KAZ_URI_HEN_KOMI = 6;
 
-
         public SZeiShinkoku() { }
 
         /// <summary>

@@ -8,7 +8,6 @@ namespace calcshohizei.SZEI2310
 	/// </summary>
 	public partial class SZeiShinkoku : SZeiShinkokuBase
 	{
-
 		/// <summary>
 		/// 簡易課税5％、３％判定
 		/// </summary>
