@@ -33,7 +33,7 @@ namespace AccOpt8DAL
         /// <param name="bR60301Format">R6.3.1以降の書式</param>
         public T GetValueByIFMTNo<T>(int nIFMTNo, bool bR60301Format = false)
         {
-            return UtiwakeData_DAL.GetValueByIFMTNo<T>(this, "F06T", bR60301Format ? 6 : 6, nIFMTNo);
+            return UtiwakeData_DAL.GetValueByIFMTNo<T>(this, "F06T", 6, nIFMTNo);
         }
     }
 

@@ -47,7 +47,7 @@ namespace AccOpt8DAL
         /// <param name="bR60301Format">R6.3.1以降の書式</param>
         public T GetValueByIFMTNo<T>(int nIFMTNo, bool bR60301Format = false)
         {
-            return UtiwakeData_DAL.GetValueByIFMTNo<T>(this, "F16T", bR60301Format ? 16 : 16, nIFMTNo);
+            return UtiwakeData_DAL.GetValueByIFMTNo<T>(this, "F16T", 16, nIFMTNo);
         }
     }
 

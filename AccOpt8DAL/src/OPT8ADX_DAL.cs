@@ -72,14 +72,12 @@ namespace AccOpt8DAL
         #region"メンバー変数"
         /// <summary>ADXとの接続</summary>
         private ADX _ADX;
-        /// <summary>元号表</summary>
-        private Era[] _Gengo;
 
         /// <summary>プログラムフォルダ</summary>
         public string PRGDIR;
         /// <summary>作業フォルダ</summary>
         public string PRGWORKDIR;
-        /// <summary>データNo（勘定科目内訳書のデータNo、未登録・未接続は0）</summary>
+        /// <summary>データNo（勘定科目内訳書のデータNo、未登録は0）</summary>
         public int DatNo;
         /// <summary>データID（GUID）</summary>
         public string DatDataIDStr = string.Empty;
@@ -169,13 +167,11 @@ namespace AccOpt8DAL
             ADXWinColorKisugyo = _ADX.GetInt("ColorKisugyo");
             ADXWinColorGusuGyo = _ADX.GetInt("ColorGusuGyo");
             ADXGengoHyoji = _ADX.GetInt("GengoHyoji");
-            ADXLANINFO();
             HostData cur = _ADX.DataList.Find(d => d.No == _ADX.GetInt("CurrentData"));
             if (cur == null)
             {
                 return -1;
             }
-            DatNo = OPT8DBIF_DAL.GetKDATNoByGUID(cur.DataID);
             DatDataIDStr = cur.DataID;
             DatSaishinName = cur.SaishinName;
             DatkaishaName = cur.KaishaName;
@@ -203,22 +199,20 @@ namespace AccOpt8DAL
         }
 
         /// <summary>
-        /// 元号表の取得
+        /// 元号表の取得（元号表はホストが持ち、GetADXComGengo がその都度読む）
         /// </summary>
         /// <returns>0:正常</returns>
         public int ADXGetGengoCreate()
         {
-            _Gengo = Host.Eras;
             return 0;
         }
 
         /// <summary>
-        /// 元号表の解放
+        /// 元号表の解放（ホストが持つので解放するものはない）
         /// </summary>
         /// <returns>0:正常</returns>
         public int ADXGetGengoRelease()
         {
-            _Gengo = null;
             return 0;
         }
 
@@ -244,7 +238,7 @@ namespace AccOpt8DAL
         /// <returns>0:正常 -1:異常</returns>
         public long GetADXComGengo(int nMode, ref long lDate, ref string strDate)
         {
-            Era[] gengo = _Gengo ?? Host.Eras;
+            Era[] gengo = Host.Eras;
             if (nMode == 1)
             {
                 string[] parts = (strDate ?? string.Empty).Split('.', '/');

@@ -32,7 +32,7 @@ namespace AccOpt8DAL
         /// <summary>R6.3.1以降の書式を持つ編集No（R6.3.1以降は 2200＋100×編集No）</summary>
         private const string R6_EDITIDS = "2,3,4,5,8,9,10,11,14,17,18,19,20,21";
         /// <summary>R6.3.1以降の書式の判定日</summary>
-        private const long R60301 = 20240301;
+        internal const long R60301 = 20240301;
         #endregion
 
         /// <summary>プログラムフォルダ（DB作成用ファイル sql\ の場所）</summary>

@@ -121,7 +121,7 @@ namespace AccOpt8DAL
         /// </summary>
         internal static SqlParameter P(string strName, object value)
         {
-            return new SqlParameter(strName, value ?? DBNull.Value);
+            return new SqlParameter(strName, value);
         }
     }
 }

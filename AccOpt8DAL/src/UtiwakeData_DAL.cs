@@ -93,21 +93,18 @@ namespace AccOpt8DAL
         /// </summary>
         internal static List<string> GetColumns(string strTableName)
         {
-            lock (dicColumns)
+            List<string> lstColumns;
+            if (!dicColumns.TryGetValue(strTableName, out lstColumns))
             {
-                List<string> lstColumns;
-                if (!dicColumns.TryGetValue(strTableName, out lstColumns))
+                lstColumns = new List<string>();
+                foreach (DataRow row in Select("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = DATABASE() "
+                    + "AND TABLE_NAME = @TableName ORDER BY ORDINAL_POSITION", P("@TableName", strTableName)).Rows)
                 {
-                    lstColumns = new List<string>();
-                    foreach (DataRow row in Select("SELECT COLUMN_NAME FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_SCHEMA = DATABASE() "
-                        + "AND TABLE_NAME = @TableName ORDER BY ORDINAL_POSITION", P("@TableName", strTableName)).Rows)
-                    {
-                        lstColumns.Add(Convert.ToString(row[0]));
-                    }
-                    dicColumns[strTableName] = lstColumns;
+                    lstColumns.Add(Convert.ToString(row[0]));
                 }
-                return lstColumns;
+                dicColumns[strTableName] = lstColumns;
             }
+            return lstColumns;
         }
 
         /// <summary>
@@ -115,11 +112,8 @@ namespace AccOpt8DAL
         /// </summary>
         internal static void ClearCache()
         {
-            lock (dicColumns)
-            {
-                dicColumns.Clear();
-                dicDBFieldNo.Clear();
-            }
+            dicColumns.Clear();
+            dicDBFieldNo.Clear();
         }
 
         /// <summary>
@@ -173,14 +167,11 @@ namespace AccOpt8DAL
         {
             int nDBFieldNo;
             string strKey = nEditID + "," + nIFMTNo;
-            lock (dicColumns)
+            if (!dicDBFieldNo.TryGetValue(strKey, out nDBFieldNo))
             {
-                if (!dicDBFieldNo.TryGetValue(strKey, out nDBFieldNo))
-                {
-                    DataTable dtbl = IFMT_DAL.GetIFMTInfoByEditIDByNo(nEditID, nIFMTNo);
-                    nDBFieldNo = dtbl.Rows.Count == 0 ? -1 : Convert.ToInt32(dtbl.Rows[0]["IFMT_DBFieldNo"]);
-                    dicDBFieldNo[strKey] = nDBFieldNo;
-                }
+                DataTable dtbl = IFMT_DAL.GetIFMTInfoByEditIDByNo(nEditID, nIFMTNo);
+                nDBFieldNo = dtbl.Rows.Count == 0 ? -1 : Convert.ToInt32(dtbl.Rows[0]["IFMT_DBFieldNo"]);
+                dicDBFieldNo[strKey] = nDBFieldNo;
             }
             string strColumn = GetColumnNameByTableNameWithDBFieldNo(strTableName, nDBFieldNo);
             object value = strColumn == string.Empty ? null : objData.GetType().GetProperty(strColumn).GetValue(objData, null);
@@ -192,7 +183,7 @@ namespace AccOpt8DAL
         /// </summary>
         internal static List<string> GetListData(object objData, string strTableName, int nEditID, int nR6EditID, int nSkip)
         {
-            bool bR60301Format = nR6EditID != 0 && KDATDB.KDAT_DATT_DatAtEnd >= 20240301;
+            bool bR60301Format = nR6EditID != 0 && KDATDB.KDAT_DATT_DatAtEnd >= OPT8DBIF_DAL.R60301;
             DataTable dtbl = IFMT_DAL.GetIFMTInfoByEditID(bR60301Format ? nR6EditID : nEditID);
             List<string> lst = new List<string>();
             for (int i = bR60301Format ? 0 : nSkip; i < dtbl.Rows.Count; i++)

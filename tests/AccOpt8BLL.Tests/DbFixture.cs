@@ -1,4 +1,3 @@
-using AccOpt8BLL;
 using MySqlConnector;
 using Xunit;
 
