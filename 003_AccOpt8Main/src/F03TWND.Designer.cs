@@ -763,7 +763,7 @@ namespace AccOpt8Main
             this.txtMaxByteLengthSubTextBox.TabIndex = 1;
             this.txtMaxByteLengthSubTextBox.Visible = false;
             this.txtMaxByteLengthSubTextBox.WordWrap = false;
-            this.txtMaxByteLengthSubTextBox.Leave += new System.EventHandler(this.txtMaxByteLengthSubTextBox_Leave);
+            this.txtMaxByteLengthSubTextBox.Leave += new EventHandler(this.txtMaxByteLengthSubTextBox_Leave);
             this.txtMaxByteLengthSubTextBox.MouseUp += new MouseEventHandler(this.txtMaxByteLengthTextBox_MouseUp);
             // 
             // grdTWND

@@ -22,10 +22,10 @@ namespace AccOpt8Main
             OTHER_MARK,
             /// <summary>区分</summary>
             KIND,
-            /// <summary>貸付先名称</summary>
-            CLIENT_NAME,
             /// <summary>登録番号（法人番号）</summary>
             CORP_NO,
+            /// <summary>貸付先名称</summary>
+            CLIENT_NAME,
             /// <summary>期末現在高</summary>
             BALANCE,
             /// <summary>期中の受取利息額</summary>

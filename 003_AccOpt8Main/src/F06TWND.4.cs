@@ -304,8 +304,6 @@ namespace AccOpt8Main
             DataGridViewCellStyle CellHeaderStyle = grdTWND.RowHeadersDefaultCellStyle;
             CellHeaderStyle.BackColor = Color.Gray;
             grdTWND.Rows[0].HeaderCell.Style = CellHeaderStyle;
-
-            Common.SetGridBackground(grdTWND, 1);
         }
 
         /// <summary>

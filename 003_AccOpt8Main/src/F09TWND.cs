@@ -20,7 +20,8 @@ namespace AccOpt8Main
         /// columns.
         /// </summary>
         private const byte GRIDCOLNO = 11;
-        private const byte MAX_BYTE_16 = 16;   // コンボボックス項目の最大バイト数
+        /// <summary>コンボボックス項目の最大バイト数</summary>
+        private const byte MAX_BYTE_16 = 16;
         #endregion
 
         // 他ウィンドウからのメッセージID

@@ -643,11 +643,11 @@ namespace AccOpt8Main
         /// <param name="disposing"></param>
         protected override void Dispose(bool disposing)
         {
-            // components is disposed only on an explicit dispose and only when it exists. The base
-            // class always runs.
             // Mono's DataGridView clears its rows while disposing, and this handler would select
             // the removed rows again; it is taken off first.
             grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
+            // components is disposed only on an explicit dispose and only when it exists. The base
+            // class always runs.
             if (disposing && components != null)
             {
                 components.Dispose();

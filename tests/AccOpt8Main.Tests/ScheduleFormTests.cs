@@ -13,17 +13,17 @@ namespace AccOpt8Main.Tests
     public class ScheduleFormTests
     {
         [Theory]
-        [InlineData(4, typeof(F05TWND))]
-        [InlineData(5, typeof(F06TWND))]
-        [InlineData(6, typeof(F07TWND))]
-        [InlineData(8, typeof(F09TWND))]
-        [InlineData(15, typeof(F16TWND))]
-        [InlineData(19, typeof(F20TWND))]
-        [InlineData(20, typeof(F21TWND))]
-        public void RowEnteredAndSavedIsThereWhenTheFormOpensAgain(int nIdx, Type formType)
+        [InlineData(5, typeof(F05TWND))]
+        [InlineData(6, typeof(F06TWND))]
+        [InlineData(7, typeof(F07TWND))]
+        [InlineData(9, typeof(F09TWND))]
+        [InlineData(16, typeof(F16TWND))]
+        [InlineData(20, typeof(F20TWND))]
+        [InlineData(21, typeof(F21TWND))]
+        public void RowEnteredAndSavedIsThereWhenTheFormOpensAgain(int n, Type formType)
         {
             string strName = "Row" + formType.Name;
-            MainDialog.RowSavedIsShownAgain(nIdx + 1, formType, f => Modal.Find<TextBox>(f, "imText0").Text = strName, strName);
+            MainDialog.RowSavedIsShownAgain(n, formType, f => Modal.Find<TextBox>(f, "imText0").Text = strName, strName);
         }
 
         [Theory]
