@@ -10,7 +10,6 @@ namespace Evnevo.EV1
     /// </summary>
     public class CEV1Ini
     {
-        private const string C_SECTION = "[EV1]";
         private static readonly CEV1Ini _instance = new CEV1Ini();
         private string _file;
 
@@ -81,7 +80,7 @@ namespace Evnevo.EV1
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(_file));
-                File.WriteAllLines(_file, new[] { C_SECTION }.Concat(_values.Select(kv => kv.Key + "=" + kv.Value)));
+                File.WriteAllLines(_file, _values.Select(kv => kv.Key + "=" + kv.Value));
             }
             catch (Exception ex)
             {

@@ -484,7 +484,7 @@ namespace Evnevo.EV1
                                         //仕訳行に表示対象の証憑UUIDが見つからない場合は、仕訳行の証憑UUIDを解除する
                                         foreach (DT_NOTICE_CUR_SWK_ITEM item in items_l)
                                         {
-                                            // Unlike the NOTICE_SWK path, every NONE or LINK_TEMP
+                                            // Unlike the NOTICE_SWK path, every NONE or KARI_DECIDE
                                             // key gets its own cancel request.
                                             if (item.ShohyoStatus == (int)E_SYOHYO_STATUS.NONE
                                                 || item.ShohyoStatus == (int)E_SYOHYO_STATUS.KARI_DECIDE)

@@ -199,7 +199,7 @@ namespace Evnevo.VM1EX
                 Marshal.StructureToPtr(cds, pMemory, false);
                 // SendMessage is synchronous, so freeing pData and pMemory in finally is done only
                 // after the receiver has handled the copy.
-                ret = SendMessage(hwnd, CData.WM_COPYDATA, CData.Instance.HandleViewer, pMemory);
+                ret = SendMessage(hwnd, WM.WM_COPYDATA, CData.Instance.HandleViewer, pMemory);
             }
             catch (Exception e)
             {
@@ -900,9 +900,7 @@ namespace Evnevo.VM1EX
                 image = img.GetThumbnailImage(CComDef.C_THUMB_SIZE.Width, CComDef.C_THUMB_SIZE.Height,
                        new System.Drawing.Image.GetThumbnailImageAbort(() => { return false; }),
                        IntPtr.Zero);
-                // Saved as PNG content (the name keeps its extension): Mono's GDI+ cannot draw the
-                // 24-bit JPEG a thumbnail would otherwise be.
-                image.Save(thumbFile, System.Drawing.Imaging.ImageFormat.Png);
+                image.Save(thumbFile, System.Drawing.Imaging.ImageFormat.Jpeg);
                 return;
             }
             catch (Exception e)

@@ -14,47 +14,47 @@ namespace Evnevo.VM1EX
 
         #region 通信メッセージID (MA1⇔証憑ビューワー)
         /// <summary>キー入力要求</summary>
-        public const int ID_SEND_KEYS = 100;
+        public const int ID_SEND_KEYS = MSGID.ID_SEND_KEYS;
         /// <summary>証憑ビューワーステータス問合要求</summary>
-        public const int ID_REQ_STATUS = 110;
+        public const int ID_REQ_STATUS = MSGID.ID_REQ_STATUS;
         /// <summary>証憑ビューワーステータス応答</summary>
-        public const int ID_NOTICE_STATUS = 111;
+        public const int ID_NOTICE_STATUS = MSGID.ID_NOTICE_STATUS;
         /// <summary>リンク情報問合要求</summary>
-        public const int ID_REQ_LINK_INFO = 112;
+        public const int ID_REQ_LINK_INFO = MSGID.ID_REQ_LINK_INFO;
         /// <summary>リンク情報問合応答</summary>
-        public const int ID_NOTICE_LINK_INFO = 113;
+        public const int ID_NOTICE_LINK_INFO = MSGID.ID_NOTICE_LINK_INFO;
         /// <summary>証憑ビューワー終了判定要求</summary>
-        public const int ID_REQ_END_JUDGE = 114;
+        public const int ID_REQ_END_JUDGE = MSGID.ID_REQ_END_JUDGE;
         /// <summary>証憑ビューワー終了判定応答</summary>
-        public const int ID_NOTICE_END_JUDGE = 115;
+        public const int ID_NOTICE_END_JUDGE = MSGID.ID_NOTICE_END_JUDGE;
         /// <summary>証憑ビューワー終了要求</summary>
-        public const int ID_REQ_END = 116;
+        public const int ID_REQ_END = MSGID.ID_REQ_END;
         /// <summary>証憑ビューワー終了通知</summary>
-        public const int ID_NOTICE_VIEW_END = 117;
+        public const int ID_NOTICE_VIEW_END = MSGID.ID_NOTICE_VIEW_END;
         /// <summary>仕訳データ 証憑リンク仮保留更新通知</summary>
-        public const int ID_NOTICE_LINK_TEMP = 119;
+        public const int ID_NOTICE_LINK_TEMP = MSGID.ID_NOTICE_LINK_TEMP;
         /// <summary>仕訳データ 証憑リンク仮保留解除更新通知</summary>
-        public const int ID_NOTICE_LINK_CAN_TEMP = 121;
+        public const int ID_NOTICE_LINK_CAN_TEMP = MSGID.ID_NOTICE_LINK_CAN_TEMP;
         /// <summary>GW情報取得要求</summary>
-        public const int ID_REQ_PROXY_INFO = 124;
+        public const int ID_REQ_PROXY_INFO = MSGID.ID_REQ_PROXY_INFO;
         /// <summary>GW情報通知</summary>
-        public const int ID_NOTICE_PROXY_INFO = 125;
+        public const int ID_NOTICE_PROXY_INFO = MSGID.ID_NOTICE_PROXY_INFO;
         /// <summary>証明書情報取得要求</summary>
-        public const int ID_REQ_KC_CERT = 126;
+        public const int ID_REQ_KC_CERT = MSGID.ID_REQ_KC_CERT;
         /// <summary>証明書情報通知</summary>
-        public const int ID_NOTICE_KC_CERT = 127;
+        public const int ID_NOTICE_KC_CERT = MSGID.ID_NOTICE_KC_CERT;
         /// <summary>仕訳選択通知</summary>
-        public const int ID_NOTICE_SWK = 128;
+        public const int ID_NOTICE_SWK = MSGID.ID_NOTICE_SWK;
         /// <summary>仕訳絞り込み要求</summary>
-        public const int ID_REQ_SWK_NARROW = 136;
+        public const int ID_REQ_SWK_NARROW = MSGID.ID_REQ_SWK_NARROW;
         /// <summary>仕訳絞り込み完了通知</summary>
-        public const int ID_NOTICE_SWK_NARROW = 137;
+        public const int ID_NOTICE_SWK_NARROW = MSGID.ID_NOTICE_SWK_NARROW;
         /// <summary>仕訳自動連携送信要求</summary>
-        public const int ID_REQ_SEND_AUTO_SWK = 143;
+        public const int ID_REQ_SEND_AUTO_SWK = MSGID.ID_REQ_SEND_AUTO_SWK;
         /// <summary>仕訳自動連携結果通知</summary>
-        public const int ID_NOTICE_SEND_AUTO_SWK = 144;
+        public const int ID_NOTICE_SEND_AUTO_SWK = MSGID.ID_NOTICE_SEND_AUTO_SWK;
         /// <summary>フィードバック仕訳通知</summary>
-        public const int ID_NOTICE_FEEDBACK = 151;
+        public const int ID_NOTICE_FEEDBACK = MSGID.ID_NOTICE_FEEDBACK;
         #endregion
 
         #region ダウンロード

@@ -10,18 +10,17 @@ namespace Evnevo.VM1EX
     /// </summary>
     public class CData
     {
-        /// <summary>WM_COPYDATA</summary>
-        public const int WM_COPYDATA = 0x004A;
-
         private static readonly CData _instance = new CData();
 
         /// <summary>インスタンス</summary>
-        public static CData Instance => _instance;
+        public static CData Instance
+        {
+            get { return _instance; }
+        }
 
         private CData()
         {
             DsSyohyo = new DsSyohyo();
-            dicThumbImage = new Dictionary<string, UcImage>();
         }
 
         #region 起動情報

@@ -15,7 +15,10 @@ namespace Evnevo.VM1EX
         private static readonly CEV1Ini _instance = new CEV1Ini();
 
         /// <summary>インスタンス</summary>
-        public static CEV1Ini Instance => _instance;
+        public static CEV1Ini Instance
+        {
+            get { return _instance; }
+        }
 
         private string _fileName = null;
 

@@ -14,7 +14,10 @@ namespace Evnevo.VM1EX
         private static readonly object _lockObj = new object();
 
         /// <summary>インスタンス</summary>
-        public static CLog Instance => _instance;
+        public static CLog Instance
+        {
+            get { return _instance; }
+        }
 
         /// <summary>通信メッセージウィンドウ</summary>
         public FMsg FMsg { get; set; }
@@ -48,7 +51,7 @@ namespace Evnevo.VM1EX
             }
             if (FMsg != null)
             {
-                FMsg.AddLine(line);
+                FMsg.AddLog(line);
             }
         }
 
@@ -59,7 +62,7 @@ namespace Evnevo.VM1EX
         /// <param name="e">例外</param>
         public void OutErrorMsg(string method, Exception e)
         {
-            Out(string.Format("★[ERR]{0}:{1}\n{2}", method, e.Message, e.StackTrace));
+            Out(string.Format("★[ERR]{0}: {1}", method, e));
         }
 
         /// <summary>
@@ -71,13 +74,13 @@ namespace Evnevo.VM1EX
         public void OutSendMsg(IntPtr hwnd, int id, object data)
         {
             StringBuilder buf = new StringBuilder();
-            buf.AppendFormat("[SEND]{0} hWnd={1}", CCom.GetMsgIDName(id), hwnd);
+            buf.AppendFormat("[SEND]{0}({1}) hwnd={2}", CCom.GetMsgIDName(id), id, hwnd);
             // 送信データの項目を出力する
             if (data != null && !(data is IntPtr))
             {
                 foreach (FieldInfo fi in data.GetType().GetFields())
                 {
-                    buf.AppendFormat(", {0}={1}", fi.Name, fi.GetValue(data));
+                    buf.AppendFormat(" {0}={1}", fi.Name, fi.GetValue(data));
                 }
             }
             Out(buf.ToString());

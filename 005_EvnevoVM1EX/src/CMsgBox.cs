@@ -12,15 +12,10 @@ namespace Evnevo.VM1EX
         /// </summary>
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            Control ctl = owner as Control;
             // 別スレッドからの表示はオーナー画面のスレッドに切り替える
-            if (ctl != null && !ctl.IsDisposed && ctl.IsHandleCreated && ctl.InvokeRequired)
+            if (owner is Control ctl && ctl.InvokeRequired)
             {
                 return (DialogResult)ctl.Invoke(new System.Func<DialogResult>(() => MessageBox.Show(owner, text, caption, buttons, icon)));
-            }
-            if (ctl != null && (ctl.IsDisposed || !ctl.IsHandleCreated))
-            {
-                owner = null;
             }
             return MessageBox.Show(owner, text, caption, buttons, icon);
         }

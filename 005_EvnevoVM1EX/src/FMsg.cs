@@ -10,9 +10,6 @@ namespace Evnevo.VM1EX
     /// </summary>
     public class FMsg : Form
     {
-        /// <summary>表示する行数の上限</summary>
-        private const int C_MAX_LINES = 1000;
-
         private CData _data;
         private ListBox lstLog;
 
@@ -36,19 +33,15 @@ namespace Evnevo.VM1EX
         /// <summary>
         /// ログを1行追加
         /// </summary>
-        public void AddLine(string line)
+        public void AddLog(string line)
         {
             if (IsDisposed || !IsHandleCreated) return;
             if (InvokeRequired)
             {
-                BeginInvoke(new Action<string>(AddLine), line);
+                BeginInvoke(new Action<string>(AddLog), line);
                 return;
             }
             lstLog.Items.Add(line);
-            if (lstLog.Items.Count > C_MAX_LINES)
-            {
-                lstLog.Items.RemoveAt(0);
-            }
             lstLog.TopIndex = lstLog.Items.Count - 1;
         }
 
@@ -57,7 +50,7 @@ namespace Evnevo.VM1EX
         /// </summary>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == CData.WM_COPYDATA)
+            if (m.Msg == WM.WM_COPYDATA)
             {
                 // 受信データを複写してタスクのキューに積む（解放はタスク側）
                 MSG msg = CCom.GetMessage(m);
@@ -69,24 +62,10 @@ namespace Evnevo.VM1EX
                 {
                     CCom.FreeMemory(msg.data);
                 }
-                m.Result = (IntPtr)1;
+                m.Result = (IntPtr)RESULT.OK;
                 return;
             }
             base.WndProc(ref m);
-        }
-
-        /// <summary>
-        /// 閉じるボタンでは隠すだけにする
-        /// </summary>
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
-                return;
-            }
-            base.OnFormClosing(e);
         }
     }
 }

@@ -48,7 +48,7 @@ namespace Evnevo.VCAM.ComInterface
         /// <summary>
         /// Each evidence gets the journals shiwake.tsv predicts for it.
         /// </summary>
-        partial void AddShiwakes(long uniKCode, EvidenceImageEx[] images)
+        private void AddShiwakes(long uniKCode, EvidenceImageEx[] images)
         {
             if (images == null) return;
             foreach (Dictionary<string, string> r in Table(Path.Combine(Ledger(uniKCode), "shiwake.tsv")))

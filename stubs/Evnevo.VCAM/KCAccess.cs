@@ -138,8 +138,6 @@ namespace Evnevo.VCAM.ComInterface
             return ret;
         }
 
-        partial void AddShiwakes(long uniKCode, EvidenceImageEx[] images);
-
         /// <summary>
         /// Store state of a ledger as "status,yyyyMMddHHmmss" (require 0). Require 1 notifies
         /// that the stored data was taken back, which resets the status to 0.
@@ -216,18 +214,7 @@ namespace Evnevo.VCAM.ComInterface
         /// <summary>
         /// evidence.tsv's lines as field name to value.
         /// </summary>
-        private List<Dictionary<string, string>> Rows(long uniKCode)
-        {
-            string file = Path.Combine(Ledger(uniKCode), "evidence.tsv");
-            if (!File.Exists(file))
-            {
-                return new List<Dictionary<string, string>>();
-            }
-            string[] lines = File.ReadAllLines(file).Where(l => l.Trim() != "").ToArray();
-            string[] names = lines[0].Split('\t');
-            return lines.Skip(1).Select(l => l.Split('\t'))
-                .Select(v => names.Select((n, i) => new { n, v = i < v.Length ? v[i] : "" }).ToDictionary(x => x.n, x => x.v)).ToList();
-        }
+        private List<Dictionary<string, string>> Rows(long uniKCode) => Table(Path.Combine(Ledger(uniKCode), "evidence.tsv"));
 
         /// <summary>
         /// The ledger's evidence in uuids, and with notAttached those not yet linked (Edited 0),

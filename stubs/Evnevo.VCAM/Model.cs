@@ -7,7 +7,7 @@ namespace Evnevo.VCAM.Model
     /// <summary>
     /// One evidence file on the service.
     /// </summary>
-    public partial class EvidenceImage
+    public class EvidenceImage
     {
         public string Uuid;
         public int Kind;
@@ -27,7 +27,7 @@ namespace Evnevo.VCAM.Model
     /// <summary>
     /// An evidence file with the journals the service predicts for it.
     /// </summary>
-    public partial class EvidenceImageEx : EvidenceImage
+    public class EvidenceImageEx : EvidenceImage
     {
         public List<ShiwakePresume> Shiwakes = new List<ShiwakePresume>();
     }
@@ -35,7 +35,7 @@ namespace Evnevo.VCAM.Model
     /// <summary>
     /// A predicted journal line.
     /// </summary>
-    public partial class ShiwakePresume
+    public class ShiwakePresume
     {
         public int dent_no;
         public int gyo_no;

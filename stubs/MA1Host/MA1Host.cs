@@ -3,9 +3,10 @@
 // The real MA1 is a Windows program that starts a viewer (EV1.exe, VM1EX.exe) and talks to it with
 // WM_COPYDATA window messages. This stand-in runs the viewer in its own process: it loads the
 // viewer's exe and runs its Main on the main thread, with the command line a script gives and the
-// handle of this host's hidden window on /H; that window receives on the sender's thread. SendMessage between the two goes through the user32
-// stand-in (stubs/user32). Everything the viewer sends is answered (1 unless the script says
-// otherwise) and printed, one line a message; the script names the messages to send.
+// handle of this host's hidden window on /H; that window receives on the sender's thread.
+// SendMessage between the two goes through the user32 stand-in (stubs/user32). Everything the
+// viewer sends is answered (1 unless the script says otherwise) and printed, one line a message;
+// the script names the messages to send.
 //
 //   mono MA1Host.exe script.txt
 //

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -12,31 +11,16 @@ namespace EV1.Tests
     /// Each test starts EV1 through the host stand-in with a script, on its own copy of the sample
     /// service and its own home folder, and checks what the host received.
     /// </summary>
-    public class EV1Tests : IDisposable
+    public class EV1Tests : HostRunTests.HostRun
     {
-        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
-        static string Key(int n) => "3f2b6a10c4d84e0f9a51e0d6b7c8000" + n;
-
         // Ctrl+Space, Ctrl+Right, Ctrl+Left, Ctrl+Down, Ctrl+F3, Ctrl+F8 as Keys values
         const int Space = 131104, Right = 131111, Left = 131109, Last = 131112, F3 = 131186, F8 = 131191;
 
-        readonly string dir = Path.Combine(Path.GetTempPath(), "ev1test-" + Guid.NewGuid().ToString("N"));
-        string Home => Path.Combine(dir, "home");
-        string Service => Path.Combine(dir, "service");
         string Ledger => Path.Combine(Home, "EV1_8.0", "1001");
 
-        public EV1Tests()
+        public EV1Tests() : base("ev1test-")
         {
-            Directory.CreateDirectory(Home);
-            foreach (string f in Directory.GetFiles(Path.Combine(Root, "stubs/Evnevo.VCAM/sample"), "*", SearchOption.AllDirectories))
-            {
-                string to = Path.Combine(Service, f.Substring(Path.Combine(Root, "stubs/Evnevo.VCAM/sample").Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(f, to);
-            }
         }
-
-        public void Dispose() => Directory.Delete(dir, true);
 
         /// <summary>
         /// Start-up answers and the start line; mode is "" (viewer) or a switch.
@@ -54,44 +38,7 @@ namespace EV1.Tests
         static string Viewer(string mode = "") =>
             $"on 138 send 139 SwkSerNo=7 Result=0 denno=12 ShohyoKeyCount=0\n" + Start(mode) + "wait 130\nsleep 1500\n";
 
-        static string Keys(params int[] keys) => string.Concat(keys.Select(k => $"send 100 keys={k}\nsleep 700\n"));
-
         const string End = "send 116\nwait 117\n";
-
-        /// <summary>
-        /// Runs the host with the script; returns its output lines.
-        /// </summary>
-        List<string> Run(string script)
-        {
-            string file = Path.Combine(dir, "script.txt");
-            File.WriteAllText(file, script);
-            var psi = new ProcessStartInfo("mono", $"\"{Root}/stubs/MA1Host/bin/Release/net48/MA1Host.exe\" \"{file}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            psi.EnvironmentVariables["HOME"] = Home;
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            psi.EnvironmentVariables["EVNEVO_VCAM_FOLDER"] = Service;
-            var lines = new List<string>();
-            using (Process p = Process.Start(psi))
-            {
-                p.OutputDataReceived += (s, e) => { if (e.Data != null) lines.Add(e.Data); };
-                p.BeginOutputReadLine();
-                if (!p.WaitForExit(120000))
-                {
-                    p.Kill();
-                }
-                p.WaitForExit();
-            }
-            Assert.DoesNotContain(lines, l => l.StartsWith("timeout") || l.StartsWith("exception"));
-            return lines;
-        }
-
-        static string Received(List<string> lines, int id) => lines.FirstOrDefault(l => l.StartsWith($"recv {id} "));
-
-        static List<string> Statuses(List<string> lines) =>
-            lines.Where(l => l.StartsWith("recv 111 ")).Select(l => l.Split(new[] { "nStatus=" }, StringSplitOptions.None)[1].Split(' ')[0]).ToList();
 
         /// <summary>
         /// The links the viewer saved when it closed: (journal, voucher key, status).

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -13,32 +12,16 @@ namespace VM1EX.Tests
     /// Each test starts VM1EX through the host stand-in with a script, on its own copy of the
     /// sample service and its own home folder, and checks what the host and the service received.
     /// </summary>
-    public class VM1EXTests : IDisposable
+    public class VM1EXTests : HostRunTests.HostRun
     {
-        static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../.."));
-        static string Key(int n) => "3f2b6a10c4d84e0f9a51e0d6b7c8000" + n;
-
         // Ctrl+B (zoom in), Ctrl+M (rotate), Ctrl+Right (next evidence) as Keys values
         const int ZoomIn = 131138, Rotate = 131149, Right = 131111;
 
-        readonly string dir = Path.Combine(Path.GetTempPath(), "vm1extest-" + Guid.NewGuid().ToString("N"));
-        string Home => Path.Combine(dir, "home");
-        string Service => Path.Combine(dir, "service");
         string Ledger => Path.Combine(Home, "Evnevo.VM1EX.8.0", "1001");
 
-        public VM1EXTests()
+        public VM1EXTests() : base("vm1extest-")
         {
-            Directory.CreateDirectory(Home);
-            string sample = Path.Combine(Root, "stubs/Evnevo.VCAM/sample");
-            foreach (string f in Directory.GetFiles(sample, "*", SearchOption.AllDirectories))
-            {
-                string to = Path.Combine(Service, f.Substring(sample.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(to));
-                File.Copy(f, to);
-            }
         }
-
-        public void Dispose() => Directory.Delete(dir, true);
 
         /// <summary>
         /// Start-up answers and the start line, until the evidence is shown.
@@ -53,56 +36,9 @@ namespace VM1EX.Tests
 
         static string Shown => Start() + "wait 143\nsleep 2000\n";
 
-        static string Keys(params int[] keys) => string.Concat(keys.Select(k => $"send 100 keys={k}\nsleep 700\n"));
-
         static string Select(int n) => $"send 128 SwkSerNo={n} Result=0 isEdit=0 denno={n} ShohyoKeyCount=1 ShohyoKey={Key(n)}\nsleep 1500\n";
 
         const string End = "send 116\nwait 117\n";
-
-        /// <summary>
-        /// Runs the host with the script; at each output line starting with a key of clicks, the
-        /// mouse clicks the window at that point. Returns the host's output lines.
-        /// </summary>
-        List<string> Run(string script, Dictionary<string, (int x, int y)> clicks = null)
-        {
-            string file = Path.Combine(dir, "script.txt");
-            File.WriteAllText(file, script);
-            var psi = new ProcessStartInfo("mono", $"\"{Root}/stubs/MA1Host/bin/Release/net48/MA1Host.exe\" \"{file}\"")
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            psi.EnvironmentVariables["HOME"] = Home;
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            psi.EnvironmentVariables["EVNEVO_VCAM_FOLDER"] = Service;
-            var lines = new List<string>();
-            using (Process p = Process.Start(psi))
-            {
-                p.OutputDataReceived += (s, e) =>
-                {
-                    if (e.Data == null) return;
-                    lock (lines) lines.Add(e.Data);
-                    foreach (var c in (clicks ?? new Dictionary<string, (int, int)>()).Where(c => e.Data.StartsWith(c.Key)))
-                    {
-                        System.Threading.Thread.Sleep(1500);
-                        Process.Start("xdotool", $"mousemove {c.Value.x} {c.Value.y} click 1").WaitForExit();
-                    }
-                };
-                p.BeginOutputReadLine();
-                if (!p.WaitForExit(120000))
-                {
-                    p.Kill();
-                }
-                p.WaitForExit();
-            }
-            Assert.DoesNotContain(lines, l => l.StartsWith("timeout") || l.StartsWith("exception"));
-            return lines;
-        }
-
-        static string Received(List<string> lines, int id) => lines.FirstOrDefault(l => l.StartsWith($"recv {id} "));
-
-        static List<string> Statuses(List<string> lines) =>
-            lines.Where(l => l.StartsWith("recv 111 ")).Select(l => l.Split(new[] { "nStatus=" }, StringSplitOptions.None)[1].Split(' ')[0]).ToList();
 
         /// <summary>
         /// The evidence rows the viewer saved when it closed: EviNo to imageRoll.
@@ -163,7 +99,7 @@ namespace VM1EX.Tests
         public void NextPageButton_PagesThroughAJoinedPdf()
         {
             // E0005 is page 1 of a joined PDF: its ▶ button shows page 2 (E0006), which is rotated
-            List<string> lines = Run(Shown + Select(5) + "sleep 4000\n" + Keys(Rotate) + End,
+            Run(Shown + Select(5) + "sleep 4000\n" + Keys(Rotate) + End,
                 new Dictionary<string, (int, int)> { ["sent 128 "] = (760, 193) });
             Assert.Equal(1, SavedRolls()["E0006"]);
             Assert.Equal(0, SavedRolls()["E0005"]);

@@ -90,8 +90,8 @@ namespace Evnevo.EV1.SyohyoData
                     "tekiyo", typeof(string),
                     "hojo_tekiyo", typeof(string),
                     "memo", typeof(string),
-                "fusen1", typeof(int),
-                "fusen2", typeof(int),
+                    "fusen1", typeof(int),
+                    "fusen2", typeof(int),
                     "dent_shubetsu", typeof(int),
                     "predict_id", typeof(string),
                     "transaction_no", typeof(string));

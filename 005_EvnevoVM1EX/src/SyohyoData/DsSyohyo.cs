@@ -21,9 +21,9 @@ namespace Evnevo.VM1EX.SyohyoData
             Tables.Add(_tableDaLink);
         }
 
-        public DaImageDataTable DaImage => _tableDaImage;
+        public DaImageDataTable DaImage { get { return _tableDaImage; } }
 
-        public DaLinkDataTable DaLink => _tableDaLink;
+        public DaLinkDataTable DaLink { get { return _tableDaLink; } }
 
         /// <summary>
         /// 列を追加（未設定時の値を初期値とする）
@@ -60,16 +60,31 @@ namespace Evnevo.VM1EX.SyohyoData
                 AddColumn(this, "FileNameThumb", typeof(string), "");
             }
 
-            public DaImageRow NewDaImageRow() => (DaImageRow)NewRow();
+            public DaImageRow NewDaImageRow()
+            {
+                return (DaImageRow)NewRow();
+            }
 
             /// <summary>条件に合う行を並び順で取得</summary>
-            public new DaImageRow[] Select(string filterExpression, string sort) => (DaImageRow[])base.Select(filterExpression, sort);
+            public new DaImageRow[] Select(string filterExpression, string sort)
+            {
+                return (DaImageRow[])base.Select(filterExpression, sort);
+            }
 
-            protected override DataTable CreateInstance() => new DaImageDataTable();
+            protected override DataTable CreateInstance()
+            {
+                return new DaImageDataTable();
+            }
 
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new DaImageRow(builder);
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new DaImageRow(builder);
+            }
 
-            protected override Type GetRowType() => typeof(DaImageRow);
+            protected override Type GetRowType()
+            {
+                return typeof(DaImageRow);
+            }
         }
 
         /// <summary>証憑画像行</summary>
@@ -79,22 +94,22 @@ namespace Evnevo.VM1EX.SyohyoData
             {
             }
 
-            public long UniKCd { get => (long)this["UniKCd"]; set => this["UniKCd"] = value; }
-            public string Uuid { get => (string)this["Uuid"]; set => this["Uuid"] = value; }
-            public int Kind { get => (int)this["Kind"]; set => this["Kind"] = value; }
-            public string EviNo { get => (string)this["EviNo"]; set => this["EviNo"] = value; }
-            public int Edited { get => (int)this["Edited"]; set => this["Edited"] = value; }
-            public short status { get => (short)this["status"]; set => this["status"] = value; }
-            public short imageRoll { get => (short)this["imageRoll"]; set => this["imageRoll"] = value; }
-            public long GroupNo { get => (long)this["GroupNo"]; set => this["GroupNo"] = value; }
-            public long RelationNo { get => (long)this["RelationNo"]; set => this["RelationNo"] = value; }
-            public int JunNo { get => (int)this["JunNo"]; set => this["JunNo"] = value; }
-            public string UserMemo { get => (string)this["UserMemo"]; set => this["UserMemo"] = value ?? ""; }
-            public string JoinInfo { get => (string)this["JoinInfo"]; set => this["JoinInfo"] = value ?? ""; }
-            public string LeadJoin { get => (string)this["LeadJoin"]; set => this["LeadJoin"] = value ?? ""; }
-            public bool expand { get => (bool)this["expand"]; set => this["expand"] = value; }
-            public string FileName { get => (string)this["FileName"]; set => this["FileName"] = value ?? ""; }
-            public string FileNameThumb { get => (string)this["FileNameThumb"]; set => this["FileNameThumb"] = value ?? ""; }
+            public long UniKCd { get { return (long)this["UniKCd"]; } set { this["UniKCd"] = value; } }
+            public string Uuid { get { return (string)this["Uuid"]; } set { this["Uuid"] = value; } }
+            public int Kind { get { return (int)this["Kind"]; } set { this["Kind"] = value; } }
+            public string EviNo { get { return (string)this["EviNo"]; } set { this["EviNo"] = value; } }
+            public int Edited { get { return (int)this["Edited"]; } set { this["Edited"] = value; } }
+            public short status { get { return (short)this["status"]; } set { this["status"] = value; } }
+            public short imageRoll { get { return (short)this["imageRoll"]; } set { this["imageRoll"] = value; } }
+            public long GroupNo { get { return (long)this["GroupNo"]; } set { this["GroupNo"] = value; } }
+            public long RelationNo { get { return (long)this["RelationNo"]; } set { this["RelationNo"] = value; } }
+            public int JunNo { get { return (int)this["JunNo"]; } set { this["JunNo"] = value; } }
+            public string UserMemo { get { return (string)this["UserMemo"]; } set { this["UserMemo"] = value ?? ""; } }
+            public string JoinInfo { get { return (string)this["JoinInfo"]; } set { this["JoinInfo"] = value ?? ""; } }
+            public string LeadJoin { get { return (string)this["LeadJoin"]; } set { this["LeadJoin"] = value ?? ""; } }
+            public bool expand { get { return (bool)this["expand"]; } set { this["expand"] = value; } }
+            public string FileName { get { return (string)this["FileName"]; } set { this["FileName"] = value ?? ""; } }
+            public string FileNameThumb { get { return (string)this["FileNameThumb"]; } set { this["FileNameThumb"] = value ?? ""; } }
         }
 
         /// <summary>仕訳と証憑のリンクテーブル</summary>
@@ -110,13 +125,25 @@ namespace Evnevo.VM1EX.SyohyoData
                 AddColumn(this, "status", typeof(short), (short)-1);
             }
 
-            public DaLinkRow NewDaLinkRow() => (DaLinkRow)NewRow();
+            public DaLinkRow NewDaLinkRow()
+            {
+                return (DaLinkRow)NewRow();
+            }
 
-            protected override DataTable CreateInstance() => new DaLinkDataTable();
+            protected override DataTable CreateInstance()
+            {
+                return new DaLinkDataTable();
+            }
 
-            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new DaLinkRow(builder);
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder)
+            {
+                return new DaLinkRow(builder);
+            }
 
-            protected override Type GetRowType() => typeof(DaLinkRow);
+            protected override Type GetRowType()
+            {
+                return typeof(DaLinkRow);
+            }
         }
 
         /// <summary>仕訳と証憑のリンク行</summary>
@@ -126,11 +153,11 @@ namespace Evnevo.VM1EX.SyohyoData
             {
             }
 
-            public string Uuid { get => (string)this["Uuid"]; set => this["Uuid"] = value; }
-            public int SwkSerNo { get => (int)this["SwkSerNo"]; set => this["SwkSerNo"] = value; }
-            public int denno { get => (int)this["denno"]; set => this["denno"] = value; }
-            public long UniKCd { get => (long)this["UniKCd"]; set => this["UniKCd"] = value; }
-            public short status { get => (short)this["status"]; set => this["status"] = value; }
+            public string Uuid { get { return (string)this["Uuid"]; } set { this["Uuid"] = value; } }
+            public int SwkSerNo { get { return (int)this["SwkSerNo"]; } set { this["SwkSerNo"] = value; } }
+            public int denno { get { return (int)this["denno"]; } set { this["denno"] = value; } }
+            public long UniKCd { get { return (long)this["UniKCd"]; } set { this["UniKCd"] = value; } }
+            public short status { get { return (short)this["status"]; } set { this["status"] = value; } }
         }
     }
 }
