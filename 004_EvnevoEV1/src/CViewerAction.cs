@@ -337,7 +337,7 @@ namespace Evnevo.EV1
                                                 return;
                                             }
                                         }
-                                        // Reached only when no item was NONE or LINK_TEMP; the
+                                        // Reached only when no item was NONE or KARI_DECIDE; the
                                         // view is then pinned so it stays put.
                                         data.Pin = true;
                                         _viewer.DoAction(E_ACTION.SYOHYO_PIN);
