@@ -88,6 +88,8 @@ namespace AccOpt8BLL.Tests
             Assert.Equal(new[] { 5, 6 }, UchiwakeData_BLL.GetListIndexMoney(5));
             Assert.Equal("444121", UchiwakeData_BLL.GetFieldInfo(1));
             Assert.Equal(new[] { "科目", "相手先名称（氏名）", "相手先所在地（住所）", "法人・代表者との関係", "期末現在高", "取引の内容" }, UchiwakeData_BLL.GetTitlePrint(4));
+            // ⑯(1)/⑯(2) from R6.3.1: the headings in the order of the form and the CSV rows (登録番号 third).
+            Assert.All(new[] { 4200, 4300 }, nEditID => Assert.Equal(new[] { "科目", "取引の内容", "登録番号（法人番号）", "相手先名称（氏名）", "相手先所在地（住所）", "金額" }, UchiwakeData_BLL.GetTitlePrint(nEditID)));
         }
 
         [Fact]
