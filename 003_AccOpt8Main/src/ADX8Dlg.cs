@@ -530,11 +530,11 @@ namespace AccOpt8Main
         }
 
         /// <summary>
-        /// Space キーでトグル操作する
+        /// Space キーでトグル操作する（印刷のチェックボックスは Space でグリッド自身が CellClick を起こすので除く）
         /// </summary>
         private void grdPrint_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Space && grdPrint.CurrentCell != null)
+            if (e.KeyCode == Keys.Space && grdPrint.CurrentCell != null && grdPrint.CurrentCell.ColumnIndex != ADX8Dlg_Define.PCol_Print)
             {
                 TogglePrintOption(grdPrint.CurrentCell.RowIndex, grdPrint.CurrentCell.ColumnIndex);
                 e.Handled = true;
