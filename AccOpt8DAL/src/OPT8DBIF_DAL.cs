@@ -360,6 +360,11 @@ namespace AccOpt8DAL
             k.KUIT_MaxLineCnt = Convert.ToInt16(row["KUIT_MaxLineCnt"]);
             k.KUIT_TotalLine = Convert.ToBoolean(row["KUIT_TotalLine"]);
             k.KUIT_JiveFormName = Convert.ToString(row["KUIT_JiveFormName"]);
+            // 帳票様式は選択中データの書式に合わせる（ConvertKUITJFName と同じ C0A～→C0B～）
+            if (KDATDB.KDAT_DATT_DatAtEnd >= R60301 && k.KUIT_JiveFormName.StartsWith("C0A"))
+            {
+                k.KUIT_JiveFormName = "C0B" + k.KUIT_JiveFormName.Substring(3);
+            }
             return 0;
         }
 

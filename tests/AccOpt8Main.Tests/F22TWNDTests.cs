@@ -79,7 +79,8 @@ namespace AccOpt8Main.Tests
                 });
             });
             KUIT kuit = KUIT_BLL.GetAllKUITInfo(ADX8Dlg.nKDATNo).Single(k => k.KUIT_UtiwakeID == nFree);
-            Assert.Equal(new object[] { "F22 雑益（自由）", "F22T", 22 }, new object[] { kuit.KUIT_UtiwakeName, kuit.KUIT_TableName, kuit.KUIT_EditID });
+            // The data set ends after 2024-03-01: the report form of its own その他 (C0B), not data 0's (C0A).
+            Assert.Equal(new object[] { "F22 雑益（自由）", "F22T", 22, "C0BH04P" }, new object[] { kuit.KUIT_UtiwakeName, kuit.KUIT_TableName, kuit.KUIT_EditID, kuit.KUIT_JiveFormName });
             Assert.Equal(700m, F22T_BLL.GetData(ADX8Dlg.nKDATNo, nFree).Single().F22T_Money);
         }
     }
