@@ -12,10 +12,13 @@ namespace Evnevo.VM1EX
         /// </summary>
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
-            // 別スレッドからの表示はオーナー画面のスレッドに切り替える
+            // 別スレッドからの表示はオーナー画面のスレッドに依頼し、待たずに戻る（DialogResult.None）。
+            // 呼び出し元はメッセージ処理のロック中で、オーナー画面のスレッド（画像取得タイマー）も
+            // 同じロックを待つことがあるため、同期の Invoke では互いに止まる
             if (owner is Control ctl && ctl.InvokeRequired)
             {
-                return (DialogResult)ctl.Invoke(new System.Func<DialogResult>(() => MessageBox.Show(owner, text, caption, buttons, icon)));
+                ctl.BeginInvoke(new System.Func<DialogResult>(() => MessageBox.Show(owner, text, caption, buttons, icon)));
+                return DialogResult.None;
             }
             return MessageBox.Show(owner, text, caption, buttons, icon);
         }

@@ -76,6 +76,17 @@ namespace EV1.Tests
         }
 
         [Fact]
+        public void RefusedLink_ShowsTheReasonAndTheViewerGoesOn()
+        {
+            // the host refuses the link (reason 5): the box's OK is clicked, then E0002 is linked
+            List<string> lines = Run(Viewer() + Keys(Space) + "wait 118\n" +
+                $"send 119 Result=-1 SwkSerNo=7 denno=12 ShohyoKey={Key(1)} RiyuCode=5\nsleep 3000\n" + Keys(Right, Space) + "wait 118\n" + End,
+                new Dictionary<string, (int, int)> { ["sent 119 "] = (640, 523) });
+            Assert.Contains("ShohyoKey=" + Key(2), lines.Last(l => l.StartsWith("recv 118 ")));
+            Assert.Equal("exit", lines.Last());
+        }
+
+        [Fact]
         public void CtrlArrows_MoveBetweenVouchers()
         {
             List<string> lines = Run(Viewer() + Keys(Right, Space) + "wait 118\n" + Keys(Left, Space) + "wait 118\n" + End);

@@ -132,6 +132,16 @@ namespace VM1EX.Tests
         }
 
         [Fact]
+        public void RefusedLink_ShowsTheReasonAndTheViewerGoesOn()
+        {
+            // the host refuses the link (reason 2): the box's OK is clicked, then Ctrl+Right moves to E0002
+            List<string> lines = Run(Shown + $"send 119 Result=-1 SwkSerNo=9 denno=9 ShohyoKey={Key(2)} RiyuCode=2\nsleep 3000\n" +
+                Keys(Right) + "wait 136\n" + End, new Dictionary<string, (int, int)> { ["sent 119 "] = (640, 523) });
+            Assert.Contains(Key(2), Received(lines, 136));
+            Assert.Equal("exit", lines.Last());
+        }
+
+        [Fact]
         public void Feedback_ReachesTheService()
         {
             List<string> lines = Run(Shown +
