@@ -373,7 +373,7 @@ namespace Evnevo.VM1EX
             this.lblメモ.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lblメモ.Location = new System.Drawing.Point(6, 3);
             this.lblメモ.Name = "lblメモ";
-            this.lblメモ.Size = new System.Drawing.Size(488, 21);
+            this.lblメモ.Size = new System.Drawing.Size(488, 24);
             this.lblメモ.TabIndex = 10;
             this.lblメモ.Text = "メモ";
             // 
