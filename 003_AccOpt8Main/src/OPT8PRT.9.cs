@@ -376,9 +376,17 @@ namespace AccOpt8Main
             //ここまで処理してあるデータはCSVＯＫ
             if (nCSVIndex == 0)
             {
-                // The ProgID lookup returns null when Excel is not registered, so the user is
-                // stopped before any template copy is attempted.
-                Type officeType = Type.GetTypeFromProgID("Excel.Application");
+                // The ProgID lookup returns null when Excel is not registered (Mono, which has no
+                // COM registration, throws instead), so the user is stopped before any template
+                // copy is attempted.
+                Type officeType = null;
+                try
+                {
+                    officeType = Type.GetTypeFromProgID("Excel.Application");
+                }
+                catch (NotImplementedException)
+                {
+                }
                 if (officeType == null)
                 {
                     MessageBox.Show("システムにEXCELがインストールされていないので" +

@@ -174,6 +174,27 @@ namespace AccOpt8Main.Tests
         }
 
         [Fact]
+        public void ExcelFormatEndsWithTheNotInstalledMessage()
+        {
+            // As tab 2's EXCEL出力 (F11): P020Dlg, EXCEL形式, with no Excel registered here.
+            OPT8PRT opt8Prt = new OPT8PRT();
+            opt8Prt.SetUtiwake(99);
+            opt8Prt.AddUtiwake(1);
+            opt8Prt.AddEditID(1);
+            opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
+            Modal.When<P020Dlg>(d =>
+            {
+                Modal.Find<ComboBox>(d, "cmbForm").SelectedIndex = 0;
+                Modal.Find<TextBox>(d, "txtFilePath").Text = Path.Combine(Path.GetTempPath(), "prttest" + Guid.NewGuid().ToString("N") + ".xls");
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(d, "CmdButton_0");
+            });
+            new P020Dlg(opt8Prt).ShowDialog();
+
+            Assert.Contains("EXCELがインストールされていない", Modal.LastMessage);
+        }
+
+        [Fact]
         public void RepeatedNamesBecomeSameMarksButNotAfterASubtotal()
         {
             F01T[] rows = { Deposit(100, "東銀行", "本店", 10), Deposit(200, "東銀行", "本店", 20), Deposit(300, "東銀行", "支店", 30), Deposit(400, "西銀行", "支店", 40) };
