@@ -6,7 +6,11 @@
  *   SendMessage  - delivers the message to the Mono WinForms window with that handle, in this
  *                  process, on the window's own thread, and waits for its answer. Pointers such
  *                  as WM_COPYDATA's lParam stay valid because sender and receiver share one
- *                  address space.
+ *                  address space. WM_CLOSE sent from a modal form's (ShowDialog's) own thread
+ *                  sets its DialogResult to Cancel, which ends the dialog as WM_CLOSE does on
+ *                  Windows: Mono's form ignores WM_CLOSE while X has another modal form active,
+ *                  as X may still have right after ShowDialog (the window manager activates a
+ *                  shown form later, and without one the focus stays where it was).
  *   PostMessage  - queues the message for that window and returns at once.
  *   SystemParametersInfo - only SPI_SETKEYBOARDCUES is called; X11 has no such system setting.
  * The messages reach managed code through Mono's embedding API (found with dlsym in the running
@@ -41,6 +45,7 @@ static P (*m_method_get_object)(P, P, P);
 static P (*m_runtime_invoke)(P, P, void **, P *);
 static P (*m_value_box)(P, P, void *);
 static void *(*m_object_unbox)(P);
+static P (*m_object_isinst)(P, P);
 static P (*m_get_intptr_class)(void);
 static P (*m_get_object_class)(void);
 static P (*m_array_new)(P, P, uintptr_t);
@@ -52,6 +57,7 @@ static P (*m_gchandle_get_target)(uint32_t);
 static pthread_once_t once = PTHREAD_ONCE_INIT;
 static int ready;
 static P domain, msg_class, from_handle, control_invoke, xplat_post;
+static P form_class, form_modal, form_set_result, invoke_required;
 static uint32_t wndproc_delegate;   /* GC handle of a WndProcDelegate for NativeWindow.WndProc */
 static P wndproc;                   /* NativeWindow.WndProc(hwnd, msg, wParam, lParam) */
 
@@ -73,6 +79,7 @@ static void init(void)
     SYM(m_runtime_invoke, "mono_runtime_invoke");
     SYM(m_value_box, "mono_value_box");
     SYM(m_object_unbox, "mono_object_unbox");
+    SYM(m_object_isinst, "mono_object_isinst");
     SYM(m_get_intptr_class, "mono_get_intptr_class");
     SYM(m_get_object_class, "mono_get_object_class");
     SYM(m_array_new, "mono_array_new");
@@ -94,13 +101,18 @@ static void init(void)
     control_invoke = m_class_get_method_from_name(control, "Invoke", 2);
     xplat_post = m_class_get_method_from_name(xplat, "PostMessage", 4);
     wndproc = m_class_get_method_from_name(native_window, "WndProc", 4);
+    form_class = m_class_from_name(swf, "System.Windows.Forms", "Form");
+    form_modal = m_class_get_method_from_name(form_class, "get_Modal", 0);
+    form_set_result = m_class_get_method_from_name(form_class, "set_DialogResult", 1);
+    invoke_required = m_class_get_method_from_name(control, "get_InvokeRequired", 0);
 
     /* Delegate.CreateDelegate(typeof(XplatUIX11.WndProcDelegate), NativeWindow.WndProc) */
     P iter = NULL, k, delegate_class = NULL;
     while ((k = m_class_get_nested_types(x11, &iter)))
         if (!strcmp(m_class_get_name(k), "WndProcDelegate")) delegate_class = k;
     P create = m_class_get_method_from_name(m_class_from_name(m_get_corlib(), "System", "Delegate"), "CreateDelegate", 2);
-    if (!from_handle || !control_invoke || !xplat_post || !wndproc || !delegate_class || !create) {
+    if (!from_handle || !control_invoke || !xplat_post || !wndproc || !delegate_class || !create
+        || !form_modal || !form_set_result || !invoke_required) {
         fprintf(stderr, "user32: System.Windows.Forms members not found\n");
         return;
     }
@@ -153,6 +165,16 @@ static intptr_t call_direct(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_
     return result && !exc ? *(intptr_t *)m_object_unbox(result) : 0;
 }
 
+#define WM_CLOSE 0x10
+
+/* A bool property of obj, read on this thread. */
+static int is_true(P getter, P obj)
+{
+    P exc = NULL;
+    P result = m_runtime_invoke(getter, obj, NULL, &exc);
+    return result && !exc && *(uint8_t *)m_object_unbox(result);
+}
+
 /* Window handles and wParam fit in 32 bits (X11 window ids); callers that declare them as int
  * leave the upper half of the register undefined, so only the lower half is read. */
 intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
@@ -167,6 +189,13 @@ intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lpara
     void *a1[1] = { &hwnd };
     P control = m_runtime_invoke(from_handle, NULL, a1, &exc);
     if (!control || exc) return 0;   /* no window with that handle */
+    if (msg == WM_CLOSE && m_object_isinst(control, form_class) && is_true(form_modal, control)
+        && !is_true(invoke_required, control)) {
+        int32_t cancel = 2;   /* DialogResult.Cancel */
+        void *a[1] = { &cancel };
+        m_runtime_invoke(form_set_result, control, a, &exc);
+        return 0;
+    }
     void *a2[2] = { m_gchandle_get_target(wndproc_delegate), message_args(hwnd, msg, wparam, lparam) };
     P result = m_runtime_invoke(control_invoke, control, a2, &exc);
     if (!result || exc) return 0;
