@@ -372,6 +372,7 @@ namespace AccOpt8Main
             byte cbxType = 0;
 
             pnInputFrame.Top = pnMainFrame.Bottom - grbxTotalFrame.Height - pnInputFrame.Height - 10;
+            pnInputFrame.Width = grdTWND.Width;
             grdTWND.Left = 2;
 
             // Set font

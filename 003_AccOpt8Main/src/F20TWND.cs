@@ -422,6 +422,7 @@ namespace AccOpt8Main
             byte nComboID = 0;
 
             pnInputFrame.Top = pnMainFrame.Bottom - grbxTotalFrame.Height - pnInputFrame.Height - 10;
+            pnInputFrame.Width = grdTWND.Width;
             grdTWND.Left = 2;
             grdTWND.Enabled = false;
 

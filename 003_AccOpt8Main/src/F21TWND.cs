@@ -433,6 +433,7 @@ namespace AccOpt8Main
             // フレームのY座標
             pnInputFrame.Top = (pnMainFrame.Bottom - grbxTotalFrame.Height - pnInputFrame.Height - 10);
 
+            pnInputFrame.Width = grdTWND.Width;
             grdTWND.Left = 2;
             grdTWND.Enabled = false;
             grdInputControls.EnableHeadersVisualStyles = false;
