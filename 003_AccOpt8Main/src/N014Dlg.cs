@@ -114,6 +114,7 @@ namespace AccOpt8Main
         private void CmdButton_0_Click(object sender, EventArgs e)
         {
             nDialogResult = rdbPos_0.Checked ? (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE : (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT;
+            DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -122,6 +123,7 @@ namespace AccOpt8Main
         /// </summary>
         private void CmdButton_1_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.Cancel;
             Close();
         }
 

@@ -155,6 +155,7 @@ namespace AccOpt8Main
             objKUIT.KUIT_MoneySort = this.chkMoneySort.Checked;
             KUIT_BLL.UpdateKUIT(objKUIT);
             this.dlgResult = DialogResult.OK;
+            this.DialogResult = DialogResult.OK;
             this.Close();
         }
 
@@ -163,6 +164,7 @@ namespace AccOpt8Main
         /// </summary>
         private void CmdButton_1_Click(object sender, EventArgs e)
         {
+            this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
 

@@ -126,6 +126,7 @@ namespace AccOpt8Main
         private void CmdButton_0_Click(object sender, EventArgs e)
         {
             dlgResult = rdbPos_0.Checked ? DialogResult.Yes : (rdbPos_1.Checked ? DialogResult.No : DialogResult.Retry);
+            DialogResult = DialogResult.OK;
             Close();
         }
 
@@ -134,6 +135,7 @@ namespace AccOpt8Main
         /// </summary>
         private void CmdButton_1_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.Cancel;
             Close();
         }
 
