@@ -320,6 +320,11 @@ namespace AccOpt8Main
             Column4.Width = grdTWND.Width * 12 / 100;
             Column5.Width = grdTWND.Width * 14 / 100;
             Column6.Width = grdTWND.Width - Column0.Width - Column1.Width - Column2.Width - Column3.Width - Column4.Width - Column5.Width;
+            // A Fill column's width comes from its FillWeight (Mono does not carry a set Width into it).
+            foreach (DataGridViewColumn col in grdTWND.Columns)
+            {
+                col.FillWeight = Math.Max(col.Width, 1);
+            }
         }
 
         #endregion InitDataGridView()
