@@ -132,6 +132,17 @@ namespace AccOpt8Main.Tests
             Directory.Delete(strFolder, true);
         }
 
+        /// <summary>OPT8PRT as tab 2's EXCEL出力 (F11) hands it to P020Dlg, for ① alone.</summary>
+        private static OPT8PRT DepositsForExcel()
+        {
+            OPT8PRT opt8Prt = new OPT8PRT();
+            opt8Prt.SetUtiwake(99);
+            opt8Prt.AddUtiwake(1);
+            opt8Prt.AddEditID(1);
+            opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
+            return opt8Prt;
+        }
+
         [Fact]
         public void CsvOutputWritesTheRowsWithTheChosenDelimiterAndQuote()
         {
@@ -141,11 +152,7 @@ namespace AccOpt8Main.Tests
             string strFile = Path.Combine(Path.GetTempPath(), "prttest" + Guid.NewGuid().ToString("N") + ".chr");
 
             // As tab 2's EXCEL出力 (F11): P020Dlg, 文字区切値, with the characters chosen in P021Dlg.
-            OPT8PRT opt8Prt = new OPT8PRT();
-            opt8Prt.SetUtiwake(99);
-            opt8Prt.AddUtiwake(1);
-            opt8Prt.AddEditID(1);
-            opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
+            OPT8PRT opt8Prt = DepositsForExcel();
             Modal.When<P020Dlg>(d =>
             {
                 Modal.Find<ComboBox>(d, "cmbForm").SelectedIndex = 3;
@@ -177,11 +184,7 @@ namespace AccOpt8Main.Tests
         public void ExcelFormatEndsWithTheNotInstalledMessage()
         {
             // As tab 2's EXCEL出力 (F11): P020Dlg, EXCEL形式, with no Excel registered here.
-            OPT8PRT opt8Prt = new OPT8PRT();
-            opt8Prt.SetUtiwake(99);
-            opt8Prt.AddUtiwake(1);
-            opt8Prt.AddEditID(1);
-            opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
+            OPT8PRT opt8Prt = DepositsForExcel();
             Modal.When<P020Dlg>(d =>
             {
                 Modal.Find<ComboBox>(d, "cmbForm").SelectedIndex = 0;
