@@ -87,15 +87,7 @@ namespace EV1.Tests
         }
 
         [Fact]
-        public void RefusedAccount_ShowsTheErrorThenEndsAfterItsOk()
-        {
-            // the viewer ends (117, exit) only after the box's OK is clicked
-            List<string> lines = Run(Start(password: "wrong") + "wait 117\n",
-                new Dictionary<string, (int, int)> { ["sent 113 "] = (640, 523) });
-            Assert.Equal(new[] { "10", "-9" }, Statuses(lines));
-            Assert.NotNull(Received(lines, 117));
-            Assert.Equal("exit", lines.Last());
-        }
+        public void RefusedAccount_ShowsTheErrorThenEndsAfterItsOk() => EndsAfterTheErrorBoxsOk(Start(password: "wrong"));
 
         [Fact]
         public void CtrlArrows_MoveBetweenVouchers()

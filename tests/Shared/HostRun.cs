@@ -78,6 +78,18 @@ namespace HostRunTests
             return lines;
         }
 
+        /// <summary>
+        /// Runs the start-up script, whose account the service refuses: the viewer reports -9 and
+        /// ends (117, exit) only after the error box's OK is clicked.
+        /// </summary>
+        protected void EndsAfterTheErrorBoxsOk(string start)
+        {
+            List<string> lines = Run(start + "wait 117\n", new Dictionary<string, (int, int)> { ["sent 113 "] = (640, 523) });
+            Assert.Equal(new[] { "10", "-9" }, Statuses(lines));
+            Assert.NotNull(Received(lines, 117));
+            Assert.Equal("exit", lines.Last());
+        }
+
         protected static string Received(List<string> lines, int id) => lines.FirstOrDefault(l => l.StartsWith($"recv {id} "));
 
         protected static List<string> Statuses(List<string> lines) =>
