@@ -921,20 +921,24 @@ namespace Evnevo.EV1
 
             try
             {
-                foreach(DsSyohyo.DaLinkRow row in cd.DsSyohyo.DaLink)
+                var uuids = new List<string>();
+                foreach(DsSyohyo.DaLinkRow row in cd.DsSyohyo.DaLink.Select())
                 {
                     if(row.UniKCd == cd.Uni_c_code && row.SwkSerNo == SwkSerNo)
                     {
-                        // The status is taken before the row is deleted, so it still includes the
-                        // link being removed.
-                        var imgRow = GetViewDataByUuid(row.Uuid);
-                        if(imgRow != null)
-                            imgRow.status = GetImageStatus(row.Uuid);
+                        // Every link of this entry is removed; Select gives a snapshot, so the
+                        // loop is not affected by the deletes.
+                        uuids.Add(row.Uuid);
                         row.Delete();
-                        // Only the first link of this entry is removed per call, and the loop must
-                        // stop because the row collection has changed.
-                        break;
                     }
+                }
+                // The status is taken after the rows are deleted, so it no longer includes the
+                // removed links.
+                foreach(var uuid in uuids)
+                {
+                    var imgRow = GetViewDataByUuid(uuid);
+                    if(imgRow != null)
+                        imgRow.status = GetImageStatus(uuid);
                 }
                 cd.DsSyohyo.AcceptChanges();
             }
