@@ -649,12 +649,15 @@ namespace Evnevo.EV1
 				//ダウンロード処理
 				arrayImage = null;
 				EvidenceImageEx[] arrayTemp = null;
+				Exception workerEx = null;
 				// The download runs on a worker thread while this UI thread pumps messages with
 				// DoEvents, so the progress form stays responsive; ret, arrayTemp and
 				// _kcErrMessage are written by the worker and read here only after the thread
 				// ends.
 				Thread exec = new Thread(() =>
 				{
+					try
+					{
 					// Only PTN1 to PTN4 are handled here; any other pattern, PTN5 included,
 					// downloads nothing and returns NoErr with a null array.
 					switch (pattern)
@@ -711,6 +714,11 @@ namespace Evnevo.EV1
 					{
 						CLog.Instance.Out(string.Format("[DownloadNotattachImage]{0}", ret));
 					}
+					}
+					catch (Exception wex)
+					{
+						workerEx = wex;
+					}
 				}
 				);
 				exec.Start();
@@ -723,7 +731,15 @@ namespace Evnevo.EV1
 				}
 				// Copied back only after the worker has ended, so the caller never sees a partly
 				// filled array.
-				arrayImage = arrayTemp;
+				if (workerEx != null)
+				{
+					ret = KCAMErrCode.SystemErr;
+					CLog.Instance.OutErrorMsg(MethodBase.GetCurrentMethod().Name, workerEx);
+				}
+				else
+				{
+					arrayImage = arrayTemp;
+				}
 			}
 			catch (Exception ex)
 			{
