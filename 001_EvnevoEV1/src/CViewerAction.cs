@@ -193,6 +193,11 @@ namespace Evnevo.EV1
                                                         }
 
                                                         kcErrCode = dload.DoDownloadPattern( E_DOWN_PATTERN.PTN4, data.NendoGuid, uuids, null, 0, _viewer, out outInfos );
+                                                        if (kcErrCode == KCAMErrCode.ERR_NONE)
+                                                        {
+                                                            CCom.SendMsgReqShohyoIinkInfo( outInfos );
+                                                            outInfos = null;
+                                                        }
 
                                                     }
 
