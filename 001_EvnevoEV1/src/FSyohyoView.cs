@@ -817,7 +817,14 @@ namespace Evnevo.EV1
         private bool InitShow(int tabNo)
         {
             _actTab = tabNo;
+            // Per-entry tab buttons are dropped so that _tabButton matches the two fixed tabs.
+            for (int i = _tabButton.Count - 1; i >= 2; i--)
+            {
+                pnlタブ内部.Controls.Remove(_tabButton[i]);
+                _tabButton.RemoveAt(i);
+            }
             InitTabData();
+            RefreshTabPotision();
 
             SelectTab(0, 0);
             return true;
@@ -1355,9 +1362,9 @@ namespace Evnevo.EV1
                         newThumb.sentoEviNo = r.LeadJoin;
                         newThumb.docKbn = r.DocKbn;
                     }
-                    // _activeThumb must point into _thumbs here, which the Count check above
-                    // ensures.
-                    if (r.Uuid == _thumbs[_activeThumb].DrSyohyo.Uuid)
+                    // _activeThumb may be left over from a longer list, so it is checked against
+                    // _thumbs before use.
+                    if (_activeThumb < _thumbs.Count && r.Uuid == _thumbs[_activeThumb].DrSyohyo.Uuid)
                     {
                         cursor.sentoEviNo = r.LeadJoin;
                         cursor.docKbn = r.DocKbn;
