@@ -86,7 +86,8 @@ namespace Evnevo.EV1
             // ログ出力
             CLog.Instance.Out($"=========================================\n{Environment.CommandLine}");
             // 二重起動防止
-            if (!mutexViewer.WaitOne(0, false))
+            bool ownViewer = mutexViewer.WaitOne(0, false);
+            if (!ownViewer)
             {
                 // A second viewer or refer start is refused, but a background mode may go on even
                 // though another instance holds the viewer mutex.
@@ -108,9 +109,9 @@ namespace Evnevo.EV1
             {
                 // 他の起動状態終了する場合は、次の起動を待たせる
                 sw = Stopwatch.StartNew();
-                // Each WaitOne that succeeds takes that mutex even if a later one in the same test
-                // fails, so a mutex may already be held on the next round.
-                while (!mutexDelete.WaitOne(0, false) || !mutexStore.WaitOne(0, false) || !mutexGet.WaitOne(0, false))
+                // Each mutex is taken only to test it and released at once, so none is held on the
+                // next round or after the wait.
+                while (!IsAllFree(mutexDelete, mutexStore, mutexGet))
                 {
                     Thread.Sleep(100);
 
@@ -239,9 +240,12 @@ namespace Evnevo.EV1
                         break;
 
                     case E_START_MODE.STORE:
+                        // Another instance may hold the mutex; this mode still goes on, and
+                        // releases the mutex only if it took it.
+                        bool ownStore = false;
                         try
                         {
-                            mutexStore.WaitOne(0, false);
+                            ownStore = mutexStore.WaitOne(0, false);
 
                             // 起動状態設定
                             cd.RunStatus = E_RUN_STATUS.RUN_STORE;
@@ -264,15 +268,19 @@ namespace Evnevo.EV1
                         }
                         finally
                         {
-                            mutexStore.ReleaseMutex();
+                            if (ownStore)
+                                mutexStore.ReleaseMutex();
                         }
 
                         break;
 
                     case E_START_MODE.GET:
+                        // Another instance may hold the mutex; this mode still goes on, and
+                        // releases the mutex only if it took it.
+                        bool ownGet = false;
                         try
                         {
-                            mutexGet.WaitOne(0, false);
+                            ownGet = mutexGet.WaitOne(0, false);
 
                             // 起動状態設定
                             cd.RunStatus = E_RUN_STATUS.RUN_GET;
@@ -295,7 +303,8 @@ namespace Evnevo.EV1
                         }
                         finally
                         {
-                            mutexGet.ReleaseMutex();
+                            if (ownGet)
+                                mutexGet.ReleaseMutex();
                         }
 
                         break;
@@ -319,8 +328,23 @@ namespace Evnevo.EV1
                     cd.Task = null;
                 }
                 // ミューテックス開放
-                mutexViewer.ReleaseMutex();
+                if (ownViewer || cd.StartMode == E_START_MODE.DELETE)
+                    mutexViewer.ReleaseMutex();
             }
+        }
+
+        // 各ミューテックスが空いているかを確認する（取得したものはすぐに開放）
+        private static bool IsAllFree(params Mutex[] mutexes)
+        {
+            foreach (var m in mutexes)
+            {
+                if (!m.WaitOne(0, false))
+                {
+                    return false;
+                }
+                m.ReleaseMutex();
+            }
+            return true;
         }
 
         // この処理で cd.StartMode を セット
