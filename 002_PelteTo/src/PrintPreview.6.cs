@@ -175,7 +175,8 @@ namespace PelteTo {
                rptDoc.PrintToPrinter( copies, collated, startPage, endPage );
             }
          }
-         catch {   // do nothing
+         catch ( Exception ex ) {
+            MessageBox.Show( ex.ToString() );
          }
       }
       /// <summary>
@@ -203,7 +204,8 @@ namespace PelteTo {
                this.rptDoc.PrintToPrinter( printerSetting, printerSetting.DefaultPageSettings, false );
             }
          }
-         catch {   // do nothing
+         catch ( Exception ex ) {
+            MessageBox.Show( ex.ToString() );
          }
       }
 
