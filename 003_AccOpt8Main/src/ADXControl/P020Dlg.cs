@@ -411,7 +411,7 @@ namespace AccOpt8Main.ADXControl
                 else
                 {
                     // ***** 上書き確認 *****
-                    strWk = Path.GetFullPath(strIFileName);
+                    strWk = Path.GetFullPath(strFullPath);
                     if (File.Exists(strWk))
                     {
                         if (MessageBox.Show(this, strFullPath + "\n" + "このﾌｧｲﾙはすでに存在します。" + "\n\n"
