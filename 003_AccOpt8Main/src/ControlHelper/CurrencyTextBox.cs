@@ -314,8 +314,7 @@ namespace AccOpt8Main.ControlHelper
 			{
 				if (this.Text != "" & this.Text != "-")
 				{
-					this.Text = this.Text.Replace("-", "");
-					this.Text = this.Text.Insert(this.Text.Length, "-");
+					this.Text = this.Text.Replace("-", "") + "-";
 				}
 				else if (this.Text == "-")
 				{
