@@ -223,11 +223,13 @@ namespace AccOpt8Main.ControlHelper
       base.OnKeyPress(e);
     }
     protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e) {
+      base.OnKeyDown(e);
       switch (e.KeyCode) {
       case System.Windows.Forms.Keys.V:
         if (e.Control) {
           if (System.Windows.Forms.Clipboard.GetText().Length > 0) {
             this.OnPaste(new System.EventArgs());
+            e.SuppressKeyPress = true;
           }          
         }
         break;
