@@ -1089,7 +1089,7 @@ namespace AccOpt8Main.ControlHelper
                                 if (nSelectedText == 1)
                                 {
                                     e.Handled = true;
-                                    return;
+                                    break;
                                 }
                                 nSelectedText--;
                                 nSelectionStart++;
@@ -1189,6 +1189,7 @@ namespace AccOpt8Main.ControlHelper
                     break;
             }
             #endregion
+            base.OnKeyDown(e);
         }
         #endregion
     }
