@@ -344,7 +344,7 @@ namespace AccOpt8Main
                     {
                         if (strLastFocusButton == btnF7Disp.Name && pnFunctionBarInput.Visible)
                         {
-                            nNewLineNo = (lstData[lstData.Count - 1].F01T_LineNo + lstData[lstData.Count - 2].F01T_LineNo) / 2;
+                            nNewLineNo = lstData.Count == 1 ? lstData[0].F01T_LineNo / 2 : (lstData[lstData.Count - 1].F01T_LineNo + lstData[lstData.Count - 2].F01T_LineNo) / 2;
                         }
                         else
                         {
