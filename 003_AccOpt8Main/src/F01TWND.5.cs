@@ -55,6 +55,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
                     TWND_ReLoad();
@@ -93,6 +94,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
                         TWND_ReLoad();
@@ -511,7 +513,7 @@ namespace AccOpt8Main
                 }
             }
             // The caret moves to the end of the returned value.
-            if (bReturnValue)
+            if (bReturnValue && ActiveControl is TextBox)
             {
                 ((TextBox)ActiveControl).Select(((TextBox)ActiveControl).Text.Length, 0);
                 bReturnValue = false;
