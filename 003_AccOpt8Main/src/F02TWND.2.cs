@@ -241,6 +241,7 @@ namespace AccOpt8Main
                 imText4.Top = labelImText4.Top + (labelImText4.Height - imText4.Height) / 2;
                 imText4.Left = labelImText4.Left + 2;
                 imText4.Width = labelImText4.Width - 5;
+                imText4.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText4.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText4.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -252,6 +253,7 @@ namespace AccOpt8Main
                 imText0.Top = labelImText0.Top + (labelImText0.Height - imText0.Height) / 2;
                 imText0.Left = labelImText0.Left + 2;
                 imText0.Width = labelImText0.Width - 5;
+                imText0.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText0.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText0.GotFocus += new System.EventHandler(Combo_GotFocus);
             }
@@ -271,6 +273,7 @@ namespace AccOpt8Main
                 imText0.Top = labelImText0.Top + (labelImText0.Height - imText0.Height) / 2;
                 imText0.Left = labelImText0.Left + 2;
                 imText0.Width = labelImText0.Width - 5;
+                imText0.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText0.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText0.GotFocus += new System.EventHandler(Combo_GotFocus);
             }
@@ -344,6 +347,7 @@ namespace AccOpt8Main
             cTxtMoney.Left = Combo1.Right + 4;
             cTxtMoney.Top = labelcTxtMoney.Top + (labelcTxtMoney.Height - cTxtMoney.Height) / 2;
             cTxtMoney.Width = labelcTxtMoney.Width - 7 ;
+            cTxtMoney.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             cTxtMoney.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             cTxtMoney.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -355,6 +359,7 @@ namespace AccOpt8Main
             imText1.Left = labelImText1.Left + 2;
             imText1.Top = labelImText1.Top + (labelImText1.Height - imText1.Height) / 2;
             imText1.Width = labelImText1.Width - 3;
+            imText1.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             imText1.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             imText1.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -365,6 +370,7 @@ namespace AccOpt8Main
             imText2.Left = labelImText2.Left + 2;
             imText2.Top = labelImText2.Top + (labelImText2.Height - imText2.Height) / 2;
             imText2.Width = labelImText2.Width - 3;
+            imText2.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             imText2.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             imText2.GotFocus += new System.EventHandler(Combo_GotFocus);
 
