@@ -39,6 +39,7 @@ namespace AccOpt8Main
 			if (e.Alt && e.KeyCode == Keys.F4)
 			{
 				Close();
+				return;
 			}
 			if (e.Control && ActiveControl is MaskedTextBox && e.KeyCode == Keys.Z)
 			{
