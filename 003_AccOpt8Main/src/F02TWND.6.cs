@@ -974,6 +974,7 @@ namespace AccOpt8Main
 					// the bar is restored and the order is left as it is.
 					if (staNo == 0 && moneyS == false)
 					{
+						bSorting = false;
 						SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 						if (grdTWND.CurrentRow.Index >= lstData.Count * 2)
 						{
@@ -1028,6 +1029,7 @@ namespace AccOpt8Main
 
 						if (staNo == 0 && moneyS == false)
 						{
+							bSorting = false;
 							SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 							if (grdTWND.CurrentRow.Index >= lstData.Count * 2)
 							{
@@ -1088,8 +1090,8 @@ namespace AccOpt8Main
 				}
 			}
 
-			// Cleared on every path that does not return early, so later events are not treated as
-			// happening during a sort.
+			// Cleared here and before each early return, so later events are not treated as happening
+			// during a sort.
 			bSorting = false;
 			//ファンクションバー表示切替
 			SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
