@@ -295,7 +295,7 @@ namespace AccOpt8Main
 				case 1: //down
 					if (nCurLine >= lstData.Count - 1)
 					{
-						if (strLastFocusButton == btnF7Disp.Name && pnFunctionBarInput.Visible)
+						if (strLastFocusButton == btnF7Disp.Name && pnFunctionBarInput.Visible && lstData.Count > 1)
 						{
 							//直前にF7セットを行なった場合は、
 							//nCurLineが全データカウント数より大きくなってしまうためその上の２行から次の行番号を算出する
@@ -548,18 +548,21 @@ namespace AccOpt8Main
 			_timer.Start();
 			// When the timer fires, the count resets to 0, except that a count of 2 is raised to
 			// 3.
-			_timer.Tick += (s, t) =>
+			_timer.Tick -= MaskedTextBoxTimer_Tick;
+			_timer.Tick += MaskedTextBoxTimer_Tick;
+		}
+
+		private void MaskedTextBoxTimer_Tick(object s, EventArgs t)
+		{
+			_timer.Stop();
+			if (_clicks == 2)
 			{
-				_timer.Stop();
-				if (_clicks == 2)
-				{
-					_clicks++;
-				}
-				else
-				{
-					_clicks = 0;
-				}
-			};
+				_clicks++;
+			}
+			else
+			{
+				_clicks = 0;
+			}
 		}
 		#endregion
 		#region grdTWND_KeyDown
