@@ -237,11 +237,11 @@ namespace AccOpt8Main
                     if (nCurLine >= lstData.Count - 1)    // 最終行の場合は末尾（現在セットされているＮｏの最大値＋１００）を挿入対象の行Noとして返却
                     {
                         // While an F7 insert is open, the new line goes before the last row
-                        // instead of after it, e.g. 300 and 400 give 350. With a single row this
-                        // reads index -1.
+                        // instead of after it, e.g. 300 and 400 give 350. With a single row its
+                        // number is halved.
                         if (strLastFocusButton == btnF7Disp.Name && pnFunctionBarInput.Visible)
                         {
-                            nLineNo = (lstData[lstData.Count - 1].F03T_LineNo + lstData[lstData.Count - 2].F03T_LineNo) / 2;
+                            nLineNo = lstData.Count == 1 ? lstData[0].F03T_LineNo / 2 : (lstData[lstData.Count - 1].F03T_LineNo + lstData[lstData.Count - 2].F03T_LineNo) / 2;
                         }
                         else
                         {
