@@ -300,6 +300,10 @@ namespace AccOpt8Main
                             || nGrdRowIdx != 0 && lstData[nGrdRowIdx].F03T_LineNo == lstData[nGrdRowIdx - 1].F03T_LineNo
                             || InputData.F03T_LineNo == 0)
                         {
+                            if (InputData.F03T_LineNo != 0)
+                            {
+                                lstData.Insert(nGrdRowIdx, InputData);
+                            }
                             F03T_BLL.DeleteData("F03T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
                             for (int i = 0; i < lstData.Count; i++)
                             {
