@@ -588,7 +588,7 @@ namespace AccOpt8Main
                     break;
 
                 case 1:     //後行に挿入
-                    if (nCurLine >= lstData.Count - 1)
+                    if (nCurLine >= lstData.Count - 1 && lstData.Count != 1)
                     {
                         // After F7 with the input bar shown, the new line number is taken from the
                         // gap above the current row; otherwise it is taken from the gap below. At
