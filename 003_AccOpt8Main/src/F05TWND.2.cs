@@ -111,8 +111,9 @@ namespace AccOpt8Main
             Combo0.Left = ptbxHoka.Right + 1;
             Combo0.Top = grdInputControls.Bottom;
             Combo0.Width = InputColumn1.Width + 1;
-            // This method also runs on every resize, so each call adds these event handlers again
-            // and they fire once for each call made so far.
+            // This method also runs on every resize, so each event handler is removed before it is
+            // added again and fires only once.
+            Combo0.GotFocus -= Cbx_GotFocus;
             Combo0.GotFocus += Cbx_GotFocus;
             Combo0.FlatStyle = FlatStyle.Flat;
             ptbxHoka.Height = Combo0.Height;
@@ -130,7 +131,9 @@ namespace AccOpt8Main
                 imText3.Top = labelImText3.Top + (labelImText3.Height - imText3.Height) / 2;
                 imText3.Left = labelImText3.Left + 2;
                 imText3.Width = labelImText3.Width - 5;
+                imText3.KeyDown -= txt_KeyDown;
                 imText3.KeyDown += txt_KeyDown;
+                imText3.GotFocus -= Combo_GotFocus;
                 imText3.GotFocus += Combo_GotFocus;
 
 
@@ -144,13 +147,16 @@ namespace AccOpt8Main
                 imText0.Top = labelImText0.Top + (labelImText0.Height - imText0.Height) / 2;
                 imText0.Left = labelImText0.Left + 2;
                 imText0.Width = labelImText0.Width - 5;
+                imText0.KeyDown -= txt_KeyDown;
                 imText0.KeyDown += txt_KeyDown;
+                imText0.GotFocus -= Combo_GotFocus;
                 imText0.GotFocus += Combo_GotFocus;
 
                 Combo1.Left = labelImText0.Right;
                 Combo1.Top = grdInputControls.Bottom;
                 Combo1.Width = InputColumn6.Width;
                 Combo1.DropDownStyle = ComboBoxStyle.DropDownList;
+                Combo1.GotFocus -= Cbx_GotFocus;
                 Combo1.GotFocus += Cbx_GotFocus;
                 Combo1.FlatStyle = FlatStyle.Flat;
 
@@ -162,7 +168,9 @@ namespace AccOpt8Main
                 imText1.Top = labelImText1.Top + (labelImText1.Height - imText1.Height) / 2;
                 imText1.Left = labelImText1.Left + 2;
                 imText1.Width = labelImText1.Width - 5;
+                imText1.KeyDown -= txt_KeyDown;
                 imText1.KeyDown += txt_KeyDown;
+                imText1.GotFocus -= Combo_GotFocus;
                 imText1.GotFocus += Combo_GotFocus;
 
 
@@ -174,7 +182,9 @@ namespace AccOpt8Main
                 cTxtMoney.Left = labelcTxtMoney.Left + 2;
                 cTxtMoney.Top = labelcTxtMoney.Top + (labelcTxtMoney.Height - cTxtMoney.Height) / 2;
                 cTxtMoney.Width = labelcTxtMoney.Width - 5;
+                cTxtMoney.KeyDown -= txt_KeyDown;
                 cTxtMoney.KeyDown += txt_KeyDown;
+                cTxtMoney.GotFocus -= Combo_GotFocus;
                 cTxtMoney.GotFocus += Combo_GotFocus;
 
 
@@ -186,7 +196,9 @@ namespace AccOpt8Main
                 cTxtInterest.Left = labelTxtInterest.Left + 2;
                 cTxtInterest.Top = labelTxtInterest.Top + (labelTxtInterest.Height - cTxtInterest.Height) / 2;
                 cTxtInterest.Width = labelTxtInterest.Width - 5;
+                cTxtInterest.KeyDown -= txt_KeyDown;
                 cTxtInterest.KeyDown += txt_KeyDown;
+                cTxtInterest.GotFocus -= Combo_GotFocus;
                 cTxtInterest.GotFocus += Combo_GotFocus;
 
 
@@ -199,7 +211,9 @@ namespace AccOpt8Main
                 fTxtRate.Left = labelTxtRate.Left + 2;
                 fTxtRate.Top = labelTxtRate.Top + (labelTxtRate.Height - fTxtRate.Height) / 2;
                 fTxtRate.Width = labelTxtRate.Width - 5;
+                fTxtRate.KeyDown -= txt_KeyDown;
                 fTxtRate.KeyDown += txt_KeyDown;
+                fTxtRate.GotFocus -= Combo_GotFocus;
                 fTxtRate.GotFocus += Combo_GotFocus;
 
 
@@ -211,7 +225,9 @@ namespace AccOpt8Main
                 imText2.Left = labelImText2.Left + 2;
                 imText2.Top = labelImText2.Top + (labelImText2.Height - imText2.Height) / 2;
                 imText2.Width = labelImText2.Width - 5;
+                imText2.KeyDown -= txt_KeyDown;
                 imText2.KeyDown += txt_KeyDown;
+                imText2.GotFocus -= Combo_GotFocus;
                 imText2.GotFocus += Combo_GotFocus;
             }
             else
@@ -224,13 +240,16 @@ namespace AccOpt8Main
                 imText0.Top = labelImText0.Top + (labelImText0.Height - imText0.Height) / 2;
                 imText0.Left = labelImText0.Left + 2;
                 imText0.Width = labelImText0.Width - 5;
+                imText0.KeyDown -= txt_KeyDown;
                 imText0.KeyDown += txt_KeyDown;
+                imText0.GotFocus -= Combo_GotFocus;
                 imText0.GotFocus += Combo_GotFocus;
 
                 Combo1.Left = labelImText0.Right;
                 Combo1.Top = grdInputControls.Bottom;
                 Combo1.Width = InputColumn4.Width;
                 Combo1.DropDownStyle = ComboBoxStyle.DropDownList;
+                Combo1.GotFocus -= Cbx_GotFocus;
                 Combo1.GotFocus += Cbx_GotFocus;
                 Combo1.FlatStyle = FlatStyle.Flat;
 
@@ -242,7 +261,9 @@ namespace AccOpt8Main
                 imText1.Top = labelImText1.Top + (labelImText1.Height - imText1.Height) / 2;
                 imText1.Left = labelImText1.Left + 2;
                 imText1.Width = labelImText1.Width - 5;
+                imText1.KeyDown -= txt_KeyDown;
                 imText1.KeyDown += txt_KeyDown;
+                imText1.GotFocus -= Combo_GotFocus;
                 imText1.GotFocus += Combo_GotFocus;
 
 
@@ -255,7 +276,9 @@ namespace AccOpt8Main
                 cTxtMoney.Left = labelcTxtMoney.Left + 2;
                 cTxtMoney.Top = labelcTxtMoney.Top + (labelcTxtMoney.Height - cTxtMoney.Height) / 2;
                 cTxtMoney.Width = labelcTxtMoney.Width - 5;
+                cTxtMoney.KeyDown -= txt_KeyDown;
                 cTxtMoney.KeyDown += txt_KeyDown;
+                cTxtMoney.GotFocus -= Combo_GotFocus;
                 cTxtMoney.GotFocus += Combo_GotFocus;
 
                 labelTxtInterest.Top = ptbxHoka.Bottom;
@@ -266,7 +289,9 @@ namespace AccOpt8Main
                 cTxtInterest.Left = labelTxtInterest.Left + 2;
                 cTxtInterest.Top = labelTxtInterest.Top + (labelTxtInterest.Height - cTxtInterest.Height) / 2;
                 cTxtInterest.Width = labelTxtInterest.Width - 5;
+                cTxtInterest.KeyDown -= txt_KeyDown;
                 cTxtInterest.KeyDown += txt_KeyDown;
+                cTxtInterest.GotFocus -= Combo_GotFocus;
                 cTxtInterest.GotFocus += Combo_GotFocus;
 
 
@@ -279,7 +304,9 @@ namespace AccOpt8Main
                 fTxtRate.Left = labelTxtRate.Left + 2;
                 fTxtRate.Top = labelTxtRate.Top + (labelTxtRate.Height - fTxtRate.Height) / 2;
                 fTxtRate.Width = labelTxtRate.Width - 5;
+                fTxtRate.KeyDown -= txt_KeyDown;
                 fTxtRate.KeyDown += txt_KeyDown;
+                fTxtRate.GotFocus -= Combo_GotFocus;
                 fTxtRate.GotFocus += Combo_GotFocus;
 
 
@@ -291,7 +318,9 @@ namespace AccOpt8Main
                 imText2.Left = labelImText2.Left + 2;
                 imText2.Top = labelImText2.Top + (labelImText2.Height - imText2.Height) / 2;
                 imText2.Width = labelImText2.Width - 5;
+                imText2.KeyDown -= txt_KeyDown;
                 imText2.KeyDown += txt_KeyDown;
+                imText2.GotFocus -= Combo_GotFocus;
                 imText2.GotFocus += Combo_GotFocus;
             }
             // The input frame is anchored above the totals box and the function bar, counted up
