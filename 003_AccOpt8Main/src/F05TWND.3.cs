@@ -44,14 +44,14 @@ namespace AccOpt8Main
                             e.Cancel = true;
                             ADX8Dlg.bClosed = true;
                             // The screen returns to input mode only when the combo itself has
-                            // focus. Otherwise execution falls through to the input check below
-                            // with closing already cancelled.
+                            // focus. Otherwise the form stays open without saving.
                             if (Combo0.Focused)
                             {
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp,
                                     pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         else if (Combo1.SelectedIndex == Combo1.Items.Count - 1)
                         {
@@ -65,6 +65,7 @@ namespace AccOpt8Main
                                     pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         // Closing is cancelled when validation fails, so the typed values stay on
                         // screen for correction.
