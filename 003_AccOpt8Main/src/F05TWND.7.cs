@@ -18,6 +18,10 @@ namespace AccOpt8Main
             int nRowsSpace = Common.GetNumRowFullDisplay((grdTWND.Height - grdTWND.ColumnHeadersHeight), grdTWND.RowTemplate.Height * 2) - 1;
 
             //選択された行のindex取得
+            if (grdTWND.SelectedRows.Count == 0)
+            {
+                return;
+            }
             int nMoveRowIdx = grdTWND.SelectedRows[0].Index;
 
             //選択行+前画面分の行数が-1超えた値を算出し,nMaxIdxに代入
