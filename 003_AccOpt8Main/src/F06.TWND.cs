@@ -180,6 +180,7 @@ namespace AccOpt8Main
                         // All stored lines for this nKDATNo and nUtiwakeID are deleted and
                         // rewritten in list order, spaced by 100. For example, three lines become
                         // 100, 200 and 300, which leaves room for later inserts between them.
+                        if (tGridData.F06T_LineNo != 0) lstData.Insert(nGrdRowIdx, tGridData);
                         F06T_BLL.DeleteData("F06T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 
                         for (int i = 0; i < lstData.Count; i++)
