@@ -70,7 +70,7 @@ namespace AccOpt8Main
             // The limit scales with the number of decimal places. For "123.45", the stripped
             // length is 5 and the limit is 10 + 6 - 3 = 13, so 5 >= 13 is false and the value
             // passes.
-            if (strTmpInput.Length >= 10 + fTxtVolume.Text.Length - fTxtVolume.Text.IndexOf("."))
+            if (strTmpInput.Length >= 10 + fTxtVolume.Text.Length - (fTxtVolume.Text.Contains(".") ? fTxtVolume.Text.IndexOf(".") : fTxtVolume.Text.Length - 1))
             {
                 MessageBox.Show(this, "登録できません。\r\n数値が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 fTxtVolume.Text = null;
@@ -80,7 +80,7 @@ namespace AccOpt8Main
 
             strTmpInput = fTxtPrice.Text.Replace(".", string.Empty);
             // Same limit as for volume, applied to the unit price.
-            if (strTmpInput.Length >= 10 + fTxtPrice.Text.Length - fTxtPrice.Text.IndexOf("."))
+            if (strTmpInput.Length >= 10 + fTxtPrice.Text.Length - (fTxtPrice.Text.Contains(".") ? fTxtPrice.Text.IndexOf(".") : fTxtPrice.Text.Length - 1))
             {
                 MessageBox.Show(this, "登録できません。\r\n数値が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 fTxtPrice.Text = null;
@@ -200,7 +200,7 @@ namespace AccOpt8Main
                         // last one, not after it.
                         if (strLastFocusButton == btnF7Disp.Name && pnFunctionBarInput.Visible)
                         {
-                            nNewLineNo = (lstData[lstData.Count - 1].F06T_LineNo + lstData[lstData.Count - 2].F06T_LineNo) / 2;
+                            nNewLineNo = lstData.Count == 1 ? lstData[0].F06T_LineNo / 2 : (lstData[lstData.Count - 1].F06T_LineNo + lstData[lstData.Count - 2].F06T_LineNo) / 2;
                         }
                         else
                         {
@@ -220,7 +220,7 @@ namespace AccOpt8Main
                             {
                                 // In F7 input mode, "down" still takes the gap above the current
                                 // row.
-                                nNewLineNo = (lstData[nCurLine - 1].F06T_LineNo + lstData[nCurLine].F06T_LineNo) / 2;
+                                nNewLineNo = nCurLine == 0 ? lstData[0].F06T_LineNo / 2 : (lstData[nCurLine - 1].F06T_LineNo + lstData[nCurLine].F06T_LineNo) / 2;
                             }
                             else
                             {
