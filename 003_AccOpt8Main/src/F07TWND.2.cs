@@ -30,12 +30,14 @@ namespace AccOpt8Main
             Combo0.Top = grdInputControls.Bottom;
             Combo0.Width = grdInputControls.Columns[0].Width + 1;
             Combo0.FlatStyle = FlatStyle.Flat;
+            Combo0.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new System.EventHandler(Cbx_GotFocus);
             Combo0.Height = Combo0.Height;
             Combo1.Left = Combo0.Right + 1;
             Combo1.Top = Combo0.Top;
             Combo1.Width = grdInputControls.Columns[1].Width;
             Combo1.FlatStyle = FlatStyle.Flat;
+            Combo1.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo1.GotFocus += new System.EventHandler(Cbx_GotFocus);
             Combo0.Height = Combo1.Height;
 
@@ -54,7 +56,9 @@ namespace AccOpt8Main
             // Together with the 2-pixel left offset, this keeps the box inside the frame border on
             // both sides.
             imText0.Width = labelImText0.Width - 5;
+            imText0.KeyDown -= new KeyEventHandler(txt_KeyDown);
             imText0.KeyDown += new KeyEventHandler(txt_KeyDown);
+            imText0.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText0.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             //借方コードここまで
@@ -66,7 +70,9 @@ namespace AccOpt8Main
             ftxtVolume.Top = labelFTxtVolume.Top + (labelFTxtVolume.Height - ftxtVolume.Height) / 2;
             ftxtVolume.Left = labelFTxtVolume.Left + 2;
             ftxtVolume.Width = labelFTxtVolume.Width - 5;
+            ftxtVolume.KeyDown -= new KeyEventHandler(txt_KeyDown);
             ftxtVolume.KeyDown += new KeyEventHandler(txt_KeyDown);
+            ftxtVolume.GotFocus -= new System.EventHandler(Combo_GotFocus);
             ftxtVolume.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             //単価
@@ -79,7 +85,9 @@ namespace AccOpt8Main
             txtJikaMoney.Top = labelTxtJikaMoney.Top + (labelTxtJikaMoney.Height - txtJikaMoney.Height) / 2;
             txtJikaMoney.Left = labelTxtJikaMoney.Left + 2;
             txtJikaMoney.Width = labelTxtJikaMoney.Width - 5;
+            txtJikaMoney.KeyDown -= new KeyEventHandler(txt_KeyDown);
             txtJikaMoney.KeyDown += new KeyEventHandler(txt_KeyDown);
+            txtJikaMoney.GotFocus -= new System.EventHandler(Combo_GotFocus);
             txtJikaMoney.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             //金額
@@ -91,7 +99,9 @@ namespace AccOpt8Main
             cTxtMoney.Top = labelcTxtMoney.Top + (labelcTxtMoney.Height - cTxtMoney.Height) / 2;
             cTxtMoney.Left = labelcTxtMoney.Left + 2;
             cTxtMoney.Width = labelcTxtMoney.Width - 5;
+            cTxtMoney.KeyDown -= new KeyEventHandler(txt_KeyDown);
             cTxtMoney.KeyDown += new KeyEventHandler(txt_KeyDown);
+            cTxtMoney.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtMoney.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             //日付
@@ -102,7 +112,9 @@ namespace AccOpt8Main
             imMask0.Top = labelImMask0.Top + (labelImMask0.Height - imMask0.Height) / 2;
             imMask0.Left = labelImMask0.Left + 2;
             imMask0.Width = labelImMask0.Width - 5;
+            imMask0.KeyDown -= new KeyEventHandler(txt_KeyDown);
             imMask0.KeyDown += new KeyEventHandler(txt_KeyDown);
+            imMask0.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imMask0.GotFocus += new System.EventHandler(Combo_GotFocus);
             // The Japanese-era mask takes one era character plus a two-digit year, month and day;
             // the Western mask takes a four-digit year.
@@ -120,6 +132,7 @@ namespace AccOpt8Main
             Combo2.Top = Combo0.Bottom + 1;
             Combo2.Width = grdInputControls.Columns[0].Width + 1;
             Combo2.FlatStyle = FlatStyle.Flat;
+            Combo2.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo2.GotFocus += new System.EventHandler(Cbx_GotFocus);
 
             //振替数量
@@ -130,7 +143,9 @@ namespace AccOpt8Main
             fTxtMoveVolume.Top = labelFTxtMoveVolume.Top + (labelFTxtMoveVolume.Height - fTxtMoveVolume.Height) / 2;
             fTxtMoveVolume.Left = labelFTxtMoveVolume.Left + 2;
             fTxtMoveVolume.Width = labelFTxtMoveVolume.Width - 5;
+            fTxtMoveVolume.KeyDown -= new KeyEventHandler(txt_KeyDown);
             fTxtMoveVolume.KeyDown += new KeyEventHandler(txt_KeyDown);
+            fTxtMoveVolume.GotFocus -= new System.EventHandler(Combo_GotFocus);
             fTxtMoveVolume.GotFocus += new System.EventHandler(Combo_GotFocus);
 
 
@@ -142,7 +157,9 @@ namespace AccOpt8Main
             txtMoveMoney.Top = labelTxtMoveMoney.Top + (labelTxtMoveMoney.Height - txtMoveMoney.Height) / 2;
             txtMoveMoney.Left = labelTxtMoveMoney.Left + 2;
             txtMoveMoney.Width = labelTxtMoveMoney.Width - 5;
+            txtMoveMoney.KeyDown -= new KeyEventHandler(txt_KeyDown);
             txtMoveMoney.KeyDown += new KeyEventHandler(txt_KeyDown);
+            txtMoveMoney.GotFocus -= new System.EventHandler(Combo_GotFocus);
             txtMoveMoney.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             //貸方コード
@@ -154,7 +171,9 @@ namespace AccOpt8Main
             imText1.Top = labelImText1.Top + (labelImText1.Height - imText1.Height) / 2;
             imText1.Left = labelImText1.Left + 2;
             imText1.Width = labelImText1.Width - 5;
+            imText1.KeyDown -= new KeyEventHandler(txt_KeyDown);
             imText1.KeyDown += new KeyEventHandler(txt_KeyDown);
+            imText1.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText1.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             //科目コード２
@@ -166,7 +185,9 @@ namespace AccOpt8Main
             imText2.Top = labelImText2.Top + (labelImText2.Height - imText2.Height) / 2;
             imText2.Left = labelImText2.Left + 2;
             imText2.Width = labelImText2.Width - 5;
+            imText2.KeyDown -= new KeyEventHandler(txt_KeyDown);
             imText2.KeyDown += new KeyEventHandler(txt_KeyDown);
+            imText2.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText2.GotFocus += new System.EventHandler(Combo_GotFocus);
 
 
@@ -180,7 +201,9 @@ namespace AccOpt8Main
             imText3.Top = labelImText3.Top + (labelImText3.Height - imText3.Height) / 2;
             imText3.Left = labelImText3.Left + 2;
             imText3.Width = labelImText3.Width - 5;
+            imText3.KeyDown -= new KeyEventHandler(txt_KeyDown);
             imText3.KeyDown += new KeyEventHandler(txt_KeyDown);
+            imText3.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText3.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             // The input panel is docked above the totals box and the function bar at the bottom of
