@@ -338,6 +338,7 @@ namespace AccOpt8Main
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         // 新規項目なら処理終了
                         else if (Combo1.SelectedIndex == Combo1.Items.Count - 1)
@@ -353,6 +354,7 @@ namespace AccOpt8Main
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         // 新規項目なら処理終了
                         else if (Combo2.SelectedIndex == Combo2.Items.Count - 1)
@@ -368,6 +370,7 @@ namespace AccOpt8Main
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
 
                         // 入力データの整合性チェック
