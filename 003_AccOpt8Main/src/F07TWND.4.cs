@@ -238,7 +238,8 @@ namespace AccOpt8Main
                 this.imText2.Text = string.IsNullOrEmpty(this.lstData[nCurRow].F07T_Address) ? null
                                   : this.lstData[nCurRow].F07T_Address.TrimEnd();
                 // 摘要
-                this.imText3.Text = this.lstData[nCurRow].F07T_Tekiyo.TrimEnd();
+                this.imText3.Text = string.IsNullOrEmpty(this.lstData[nCurRow].F07T_Tekiyo) ? null
+                                  : this.lstData[nCurRow].F07T_Tekiyo.TrimEnd();
             }
             else
             {
