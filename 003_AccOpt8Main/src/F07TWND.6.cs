@@ -209,7 +209,7 @@ namespace AccOpt8Main
                     if (nCurLine >= this.lstData.Count - 1)
                     {
                         //選択行に後から1行挿入した場合①
-                        if (strLastFocusButton == this.btnF7Disp.Name && this.pnFunctionBarInput.Visible)
+                        if (strLastFocusButton == this.btnF7Disp.Name && this.pnFunctionBarInput.Visible && this.lstData.Count > 1)
                         {
                             // When F7 was the last button focused and the input bar is showing,
                             // the new row goes between the last two rows. Otherwise it follows the
@@ -230,7 +230,7 @@ namespace AccOpt8Main
                         else
                         {
                             //選択している行の前と後が空いているそれぞれの行にデータを入力したとき
-                            if (strLastFocusButton == this.btnF7Disp.Name && this.pnFunctionBarInput.Visible)
+                            if (strLastFocusButton == this.btnF7Disp.Name && this.pnFunctionBarInput.Visible && nCurLine > 0)
                             {
                                 // Same F7 condition: the number falls between the row above and
                                 // the selected row, not between the selected row and the next.
@@ -463,17 +463,20 @@ namespace AccOpt8Main
             {
                 _timer.Interval = 500;
                 _timer.Start();
-                _timer.Tick += (s, t) =>
-                {
-                    _timer.Stop();
-                    if (_clicks == 2)
-                    {
-                        _clicks++;
-                    }
-                    else
-                        _clicks = 0;
-                };
+                _timer.Tick -= MaskedTextBoxTimer_Tick;
+                _timer.Tick += MaskedTextBoxTimer_Tick;
             }
+        }
+
+        private void MaskedTextBoxTimer_Tick(object s, EventArgs t)
+        {
+            _timer.Stop();
+            if (_clicks == 2)
+            {
+                _clicks++;
+            }
+            else
+                _clicks = 0;
         }
 
         private void grdTWND_KeyDown(object sender, KeyEventArgs e)
