@@ -1351,8 +1351,11 @@ namespace AccOpt8Main
                         if (Control.ModifierKeys == Keys.Shift)
                         {
                             // Shift+Delete cuts: the selection is copied before it is blanked.
-                            // SetText throws on an empty string, so an empty selection fails here.
-                            System.Windows.Forms.Clipboard.SetText(((MaskedTextBox)this.ActiveControl).SelectedText);
+                            // SetText rejects an empty string, so an empty selection is not copied.
+                            if (!string.IsNullOrEmpty(((MaskedTextBox)this.ActiveControl).SelectedText))
+                            {
+                                System.Windows.Forms.Clipboard.SetText(((MaskedTextBox)this.ActiveControl).SelectedText);
+                            }
                         }
 
                         // カーソル位置
