@@ -346,11 +346,24 @@ namespace AccOpt8Main
 
 
 
+        private void RemoveInputControlHandlers()
+        {
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
+            Combo1.GotFocus -= new EventHandler(Cbx_GotFocus);
+            foreach (Control ctl in new Control[] { imText0, fTxtArea, imText1, cTxtMoney, imMask0, cTxtPrice, cTxtBook, imText4, imText2, imText3, imMask1 })
+            {
+                ctl.KeyDown -= new KeyEventHandler(txt_KeyDown);
+                ctl.GotFocus -= new EventHandler(Combo_GotFocus);
+            }
+        }
+
         private void InputControls_SizeChange()
 
         {
 
             SetInputControlTitleFromGridSize();
+
+            RemoveInputControlHandlers();
 
 
 
@@ -380,8 +393,8 @@ namespace AccOpt8Main
 
                 Combo0.FlatStyle = FlatStyle.Flat;
 
-                // Event handlers are added each time this method runs, and it runs many times, so
-                // one event can call the same handler more than once.
+                // Event handlers are added each time this method runs, and it runs many times; the
+                // earlier ones are removed first, so one event calls each handler once.
                 Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
 
                 Combo0.Height = Combo0.Height;
@@ -610,7 +623,7 @@ namespace AccOpt8Main
 
                 labelImText3.Height = Combo0.Height + 2;
 
-                labelImText3.Width = grdInputControls.Columns[5].Width + grdInputControls.Columns[5].Width + 1;
+                labelImText3.Width = grdInputControls.Columns[5].Width + 1;
 
                 imText3.Top = labelImText3.Top + (labelImText3.Height - imText3.Height) / 2;
 
