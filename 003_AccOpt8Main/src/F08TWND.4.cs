@@ -271,6 +271,7 @@ namespace AccOpt8Main
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         else if (Combo1.SelectedIndex == Combo1.Items.Count - 1)
                         {
@@ -283,6 +284,7 @@ namespace AccOpt8Main
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
 
                         // Invalid input also cancels the close, so the user stays on the form with
