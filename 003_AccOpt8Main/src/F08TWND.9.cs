@@ -98,14 +98,17 @@ namespace AccOpt8Main
             // a second one. Any other count resets to 0.
             this._timer.Interval = 500;
             this._timer.Start();
-            this._timer.Tick += (s, t) =>
-                {
-                    this._timer.Stop();
-                    if (this._clicks == 2)
-                        this._clicks++;
-                    else
-                        this._clicks = 0;
-                };
+            this._timer.Tick -= ClickTimer_Tick;
+            this._timer.Tick += ClickTimer_Tick;
+        }
+
+        private void ClickTimer_Tick(object s, EventArgs t)
+        {
+            this._timer.Stop();
+            if (this._clicks == 2)
+                this._clicks++;
+            else
+                this._clicks = 0;
         }
 
         #endregion
