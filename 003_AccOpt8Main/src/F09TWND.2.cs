@@ -183,6 +183,7 @@ namespace AccOpt8Main
         private void InputControls_SizeChange()
         {
             this.SetInputControlTitleFromGridSize();
+            this.DetachInputControlHandlers();
             this.ptbxHoka.Left = this.grdInputControls.Left;
             this.ptbxHoka.Top = this.grdInputControls.Bottom;
             this.ptbxHoka.Width = this.grdInputControls.Columns[0].Width;
@@ -370,6 +371,22 @@ namespace AccOpt8Main
             // The frame is anchored above the total box and the function bar, so it sits just
             // above the bottom controls of the main frame.
             this.pnInputFrame.Top = ((this.pnMainFrame.Bottom - this.grbxTotalFrame.Height) - this.pnInputFrame.Height) - this.pnFunctionBarDisp.Height;
+        }
+
+        private void DetachInputControlHandlers()
+        {
+            this.Combo0.GotFocus -= new EventHandler(this.Cbx_GotFocus);
+            this.Combo2.GotFocus -= new EventHandler(this.Cbx_GotFocus);
+            this.Combo1.GotFocus -= new EventHandler(this.Cbx_GotFocus);
+            this.imText2.KeyDown -= new KeyEventHandler(this.txt_KeyDown);
+            this.imText2.GotFocus -= new EventHandler(this.Combo_GotFocus);
+            this.imText0.KeyDown -= new KeyEventHandler(this.txt_KeyDown);
+            this.imText0.GotFocus -= new EventHandler(this.Combo_GotFocus);
+            this.imMask0.GotFocus -= new EventHandler(this.Combo_GotFocus);
+            this.imMask1.GotFocus -= new EventHandler(this.Combo_GotFocus);
+            this.cTxtMoney.KeyDown -= new KeyEventHandler(this.txt_KeyDown);
+            this.cTxtMoney.GotFocus -= new EventHandler(this.Combo_GotFocus);
+            this.imText1.GotFocus -= new EventHandler(this.Combo_GotFocus);
         }
 
         private void InitInputData()
