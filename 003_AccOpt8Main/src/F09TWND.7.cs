@@ -1020,16 +1020,19 @@ namespace AccOpt8Main
             }
             _timer.Interval = 500;
             _timer.Start();
-            // A new Tick handler is attached on every press, so the handlers add up over time. The
+            // The Tick handler is attached only once, so a single handler runs per tick. The
             // handler leaves a count of 2 at 3 and resets any other count to 0.
-            _timer.Tick += (s, t) =>
-            {
-                _timer.Stop();
-                if (_clicks == 2)
-                    _clicks++;
-                else
-                    _clicks = 0;
-            };
+            _timer.Tick -= MaskTimer_Tick;
+            _timer.Tick += MaskTimer_Tick;
+        }
+
+        private void MaskTimer_Tick(object s, EventArgs t)
+        {
+            _timer.Stop();
+            if (_clicks == 2)
+                _clicks++;
+            else
+                _clicks = 0;
         }
 
         #endregion
