@@ -49,9 +49,9 @@ namespace AccOpt8Main
             //Altバッテンボタン
             if (e.Alt && e.KeyCode == Keys.F4)
             {
-                // Alt+F4 closes the dialog. The switch below still runs for the same key event, so
-                // F4 also reaches its own case.
+                // Alt+F4 closes the dialog. Nothing below runs for the same key event.
                 Close();
+                return;
             }
             // Ctrl+Z in a date field toggles between two texts. One is the saved starting value
             // (sSaveUndoDateYearInfo). The other is the text as edited
@@ -1078,7 +1078,7 @@ namespace AccOpt8Main
                     OnTWNDF3();
                     // End of the F3 case.
                     break;
-                // After Alt+F4 has already called Close above, this case still runs its handler.
+                // Alt+F4 returns before this switch, so only F4 without Alt reaches this case.
                 case Keys.F4:
                     // Runs the F4 handler.
                     OnTWNDF4();
