@@ -51,6 +51,7 @@ namespace AccOpt8Main
                         if (grdTWND.CurrentRow.Index == lstData.Count)
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
 
+                        bSorting = false;
                         return;
                     }
 
@@ -91,6 +92,7 @@ namespace AccOpt8Main
                             if (grdTWND.CurrentRow.Index == lstData.Count)
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
 
+                            bSorting = false;
                             return;
                         }
                         //20万まで
