@@ -331,7 +331,7 @@ namespace AccOpt8Main
                 // The remark column takes all width the other columns leave, so it shrinks when
                 // the grid is narrow and can become zero or negative.
                 txtInputTekiyo.Width = grdTWND.Width - ptbxInputHoka.Width -
-                                            cbxInputKind.Width - txtF10TAddress.Width - txtInputName.Width
+                                            cbxInputKind.Width - txtInputNumber.Width - txtInputName.Width
                                             - txtInputAddress.Width - txtInputMoney.Width;
                 ptbxHoka.Width = ptbxInputHoka.Width + 1;
                 ptbxHoka.Font = ADX8Dlg.objSysFont;
