@@ -594,7 +594,7 @@ namespace AccOpt8Main
                     {
                         // When F7 was the last button pressed with the input bar open, the new row
                         // goes between the last two rows instead of after the last one.
-                        if (strLastFocusButton.Equals(btnF7Disp.Name) && pnFunctionBarInput.Visible )
+                        if (strLastFocusButton.Equals(btnF7Disp.Name) && pnFunctionBarInput.Visible && lstData.Count > 1)
                         {
                             nLineNo = (lstData[lstData.Count - 1].F11T_LineNo + lstData[lstData.Count - 2].F11T_LineNo) / 2;
                         }
@@ -615,7 +615,7 @@ namespace AccOpt8Main
                         }
                         else
                         {
-                            if (strLastFocusButton.Equals(btnF7Disp.Name) && pnFunctionBarInput.Visible)
+                            if (strLastFocusButton.Equals(btnF7Disp.Name) && pnFunctionBarInput.Visible && nCurLine > 0)
                             {
                                 // After F7 with the input bar open, the pair used is shifted up
                                 // one row, compared with the plain "after" case.
