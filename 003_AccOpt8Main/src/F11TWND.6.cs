@@ -141,6 +141,10 @@ namespace AccOpt8Main
                         // Every row for this KDATNo and UtiwakeID is deleted, then all rows are
                         // re-inserted in list order with LineNo spaced by 100. For example, 4 rows
                         // become 100, 200, 300, 400.
+                        if (stF11T.F11T_LineNo != 0)
+                        {
+                            stF11Ts.Insert(nGrdRowIdx, stF11T);
+                        }
                         F11T_BLL.DeleteData("F11T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 
                         for (int i = 0; i < stF11Ts.Count; i++)
