@@ -15,7 +15,7 @@ namespace AccOpt8Main
         /// Single KeyDown handler for the whole form; it needs the form's KeyPreview so it sees
         /// keys before the focused control does. A function key or arrow can run both a modifier
         /// block at the top and a case in the switch below, because those blocks do not return,
-        /// except the Ctrl+Z no-change path.
+        /// except the Alt+F4 path and the Ctrl+Z no-change path.
         /// </summary>
         private void TWND_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
@@ -44,9 +44,10 @@ namespace AccOpt8Main
             if (e.Alt
                     && e.KeyCode == Keys.F4)
             {
-                // Close runs the normal closing path, and the switch below still runs for F4
-                // afterwards, so OnTWNDF4 is also called on Alt+F4.
+                // Close runs the normal closing path, and the handler returns so the switch
+                // below does not also call OnTWNDF4 on Alt+F4.
                 Close();
+                return;
             }
 
             // 「Ctrl + z」 Input maskbox 設定処理
