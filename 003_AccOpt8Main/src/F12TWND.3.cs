@@ -630,7 +630,7 @@ namespace AccOpt8Main
                 // after it.
                 if (nCurLine >= lstData.Count - 1)       // 最終行場合
                 {
-                    if (strLastFocusButton == btnF7Disp.Name && pnFunctionBarInput.Visible == true) // 貼り付けボタン
+                    if (strLastFocusButton == btnF7Disp.Name && pnFunctionBarInput.Visible == true && lstData.Count > 1) // 貼り付けボタン
                     {
                         // With paste on, the number is halfway between the last two stored rows,
                         // not after the last one; this needs at least two stored rows.
