@@ -132,6 +132,10 @@ namespace AccOpt8Main
 						// All rows of this statement are deleted and written back in list order as
 						// 100, 200, 300 and so on. For example, three rows numbered 50, 0 and 100
 						// become 100, 200 and 300.
+						if (inputData.F13T_LineNo != 0)
+						{
+							lstData.Insert(nLineNoIdx, inputData);
+						}
 						F13T_BLL.DeleteData("F13T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 						for (int iLoopCnt = 0; iLoopCnt < lstData.Count; iLoopCnt++)
 						{
