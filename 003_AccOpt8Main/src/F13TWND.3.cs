@@ -41,13 +41,13 @@ namespace AccOpt8Main
                             ADX8Dlg.bClosed = true;
 
                             // Input mode is only restored when the combo still holds focus;
-                            // otherwise this falls through to the input check below with the close
-                            // already cancelled.
+                            // in either case nothing is saved while the close is cancelled.
                             if (Combo0.Focused)
                             {
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         else if (Combo1.SelectedIndex == Combo1.Items.Count - 1)
                         {
@@ -60,6 +60,7 @@ namespace AccOpt8Main
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
 
                         // Invalid input keeps the window open so the user can correct it instead
