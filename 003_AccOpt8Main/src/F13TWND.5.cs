@@ -406,10 +406,6 @@ namespace AccOpt8Main
 		/// <param name="e"></param>
 		private void btnF11Disp_Click(object sender, EventArgs e)
 		{
-			// Totals are cleared because the reload paths rebuild them from the data.
-			nTotalMoney = 0;
-			nTotalInterest = 0;
-
 			int nIdx = 0;
 			int nUpDown = 0;
 			bool bMinusDisp = false;
