@@ -783,6 +783,7 @@ namespace AccOpt8Main
             Combo0.Left = ptbxHoka.Right + 1;
             Combo0.Top = grdInputControls.Bottom;
             Combo0.Width = grdInputControls.Columns[1].Width;
+            Combo0.GotFocus -= new System.EventHandler(this.Cbx_GotFocus);
             Combo0.GotFocus += new System.EventHandler(this.Cbx_GotFocus);
             Combo0.FlatStyle = FlatStyle.Flat;
             // Every control in the first input row takes its height from Combo0, because the
@@ -802,7 +803,9 @@ namespace AccOpt8Main
             imText0.Top = labelImText0.Top + (labelImText0.Height - imText0.Height) / 2;
             imText0.Left = labelImText0.Left + 2;
             imText0.Width = labelImText0.Width - 5;
+            imText0.KeyDown -= new KeyEventHandler(this.txt_KeyDown);
             imText0.KeyDown += new KeyEventHandler(this.txt_KeyDown);
+            imText0.GotFocus -= new System.EventHandler(this.Combo_GotFocus);
             imText0.GotFocus += new System.EventHandler(this.Combo_GotFocus);
 
             // 法人代表との関係 Combo1
@@ -812,6 +815,7 @@ namespace AccOpt8Main
             // The relation combo only accepts items from its list. Combo0 keeps its designer
             // style.
             Combo1.DropDownStyle = ComboBoxStyle.DropDownList;
+            Combo1.GotFocus -= new System.EventHandler(this.Cbx_GotFocus);
             Combo1.GotFocus += new System.EventHandler(this.Cbx_GotFocus);
             Combo1.FlatStyle = FlatStyle.Flat;
 
@@ -825,7 +829,9 @@ namespace AccOpt8Main
             imText1.Left = labelTxtAddress.Left + 2;
             imText1.Width = labelTxtAddress.Width - 5;
 
+            imText1.KeyDown -= new KeyEventHandler(this.txt_KeyDown);
             imText1.KeyDown += new KeyEventHandler(this.txt_KeyDown);
+            imText1.GotFocus -= new System.EventHandler(this.Combo_GotFocus);
             imText1.GotFocus += new System.EventHandler(this.Combo_GotFocus);
 
             // 期末現在高 cTxtMoney
@@ -840,7 +846,9 @@ namespace AccOpt8Main
             cTxtMoney.Top = labelcTxtMoney.Top + (labelcTxtMoney.Height - cTxtMoney.Height) / 2;
             cTxtMoney.Width = labelcTxtMoney.Width - 5;
 
+            cTxtMoney.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
             cTxtMoney.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
+            cTxtMoney.GotFocus -= new System.EventHandler(this.Combo_GotFocus);
             cTxtMoney.GotFocus += new System.EventHandler(this.Combo_GotFocus);
 
             // 期中の支払利子額　cTxtInterest
@@ -855,7 +863,9 @@ namespace AccOpt8Main
             cTxtInterest.Top = labelTxtInterest.Top + (labelTxtInterest.Height - cTxtInterest.Height) / 2;
             cTxtInterest.Width = labelTxtInterest.Width - 5;
 
+            cTxtInterest.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
             cTxtInterest.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
+            cTxtInterest.GotFocus -= new System.EventHandler(this.Combo_GotFocus);
             cTxtInterest.GotFocus += new System.EventHandler(this.Combo_GotFocus);
 
             // 利率　fTxtRate
@@ -868,7 +878,9 @@ namespace AccOpt8Main
             fTxtRate.Top = labelTxtRate.Top + (labelTxtRate.Height - fTxtRate.Height) / 2;
             fTxtRate.Width = labelTxtRate.Width - 5;
 
+            fTxtRate.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
             fTxtRate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
+            fTxtRate.GotFocus -= new System.EventHandler(this.Combo_GotFocus);
             fTxtRate.GotFocus += new System.EventHandler(this.Combo_GotFocus);
 
 
@@ -883,7 +895,9 @@ namespace AccOpt8Main
             imText2.Top = labelImText2.Top + (labelImText2.Height - imText2.Height) / 2;
             imText2.Width = labelImText2.Width - 5;
 
+            imText2.KeyDown -= new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
             imText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txt_KeyDown);
+            imText2.GotFocus -= new System.EventHandler(this.Combo_GotFocus);
             imText2.GotFocus += new System.EventHandler(this.Combo_GotFocus);
 
             // 入力フレームの位置
