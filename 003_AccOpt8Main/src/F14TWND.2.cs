@@ -182,9 +182,20 @@ namespace AccOpt8Main
             InputControls_SizeChange();
         }
 
+        private void DetachInputHandlers()
+        {
+            Combo0.GotFocus -= Cbx_GotFocus;
+            foreach (Control c in new Control[] { imText0, imText1, fTxtAllArea, imMask0, imText4, imText2, imText3, fTxtArea, cTxtMoney, cTxtAllMoney, imMask1 })
+            {
+                c.KeyDown -= txt_KeyDown;
+                c.GotFocus -= Combo_GotFocus;
+            }
+        }
+
         private void InputControls_SizeChange()
         {
             SetInputControlTitleFromGridSize();
+            DetachInputHandlers();
 
             // The input grid is shifted left by one pixel and widened by one so its border
             // overlaps the list grid border instead of drawing a double line.
@@ -204,8 +215,8 @@ namespace AccOpt8Main
                 Combo0.Top = grdInputControls.Bottom;
                 Combo0.Width = grdInputControls.Columns[0].Width + 2;
                 Combo0.FlatStyle = FlatStyle.Flat;
-                // Handlers are added with += every time the layout runs, and this method runs on
-                // every size change as well as several times during setup.
+                // The handlers were taken off at the start of this method, so each field keeps one
+                // although this runs on every size change as well as several times during setup.
                 Combo0.GotFocus += Cbx_GotFocus;
                 // 列1
                 labelImText0.Top = grdInputControls.Bottom - 1;
