@@ -199,6 +199,7 @@ namespace AccOpt8Main
                                         ((MaxByteLengthTextBox)Controls.Find(strLastFocusControl, true)[0]).SelectAll();
                                     }
                                 }
+                                break;
                             }
                         }
                         else
