@@ -191,13 +191,14 @@ namespace AccOpt8Main
                             MessageBox.Show(this, "コンボボックスに新規項目を設定してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             e.Cancel = true;
                             ADX8Dlg.bClosed = true;
-                            // The method returns early only when the combo has focus. Otherwise it
-                            // goes on to validation, with the close already cancelled.
+                            // The method returns early in either case. Input mode is restored only
+                            // when the combo has focus.
                             if (Combo0.Focused == true)
                             {
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         if (CheckInputData() == false)
                         {
