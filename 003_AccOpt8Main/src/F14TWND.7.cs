@@ -85,7 +85,7 @@ namespace AccOpt8Main
             }
             // The area counts as entered only when its digits are nonzero; "0.00" is blank. Only
             // the area is checked, not the total area.
-            if (Convert.ToInt32(fTxtArea.Text.Replace(".", string.Empty).Replace(",", string.Empty)) != 0)
+            if (Convert.ToInt64(fTxtArea.Text.Replace(".", string.Empty).Replace(",", string.Empty)) != 0)
             {
                 bBlankInput = false;
             }
@@ -427,7 +427,10 @@ namespace AccOpt8Main
                     // The cell is cleared first, so that setting it to the row below always counts
                     // as a change of the current cell.
                     grdTWND.CurrentCell = null;
-                    grdTWND.CurrentCell = grdTWND.Rows[nBeforeCurrentRowIndex + 1].Cells[0];
+                    if (nBeforeCurrentRowIndex + 1 < grdTWND.Rows.Count)
+                    {
+                        grdTWND.CurrentCell = grdTWND.Rows[nBeforeCurrentRowIndex + 1].Cells[0];
+                    }
                 }
                 grdTWND.CurrentCell = grdTWND.Rows[nBeforeCurrentRowIndex].Cells[0];
             }
