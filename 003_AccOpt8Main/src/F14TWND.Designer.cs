@@ -313,6 +313,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
 
@@ -351,6 +352,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
 
