@@ -46,8 +46,10 @@ namespace AccOpt8Main
             imText0.Top = labelimText0.Top + ((labelimText0.Height - imText0.Height) / 2);
             imText0.Left = labelimText0.Left + 2;
             imText0.Width = labelimText0.Width - 5;
-            // Handlers are added every time this runs. Because it also runs on every main-frame
-            // resize, the same field collects repeated KeyDown and GotFocus handlers.
+            // Handlers are removed and added again every time this runs, so each field keeps a
+            // single KeyDown and GotFocus handler even though this also runs on every resize.
+            imText0.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText0.GotFocus -= new EventHandler(Combo_GotFocus);
             imText0.KeyDown += new KeyEventHandler(txt_KeyDown);
             imText0.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -61,6 +63,8 @@ namespace AccOpt8Main
             imText1.Top = labelimText1.Top + ((labelimText1.Height - imText1.Height) / 2);
             imText1.Left = labelimText1.Left + 2;
             imText1.Width = labelimText1.Width - 5;
+            imText1.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText1.GotFocus -= new EventHandler(Combo_GotFocus);
             imText1.KeyDown += new KeyEventHandler(txt_KeyDown);
             imText1.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -72,6 +76,8 @@ namespace AccOpt8Main
             imText2.Top = labelimText2.Top + ((labelimText2.Height - imText2.Height) / 2);
             imText2.Left = labelimText2.Left + 2;
             imText2.Width = labelimText2.Width - 5;
+            imText2.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText2.GotFocus -= new EventHandler(Combo_GotFocus);
             imText2.KeyDown += new KeyEventHandler(txt_KeyDown);
             imText2.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -80,6 +86,7 @@ namespace AccOpt8Main
             Combo0.Left = labelimText2.Right - 1;
             Combo0.Width = grdInputControls.Columns[4].Width + 3;
             Combo0.FlatStyle = FlatStyle.Flat;
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
             
             //imText3
@@ -90,6 +97,8 @@ namespace AccOpt8Main
             imText3.Top = labelimText3.Top + ((labelimText3.Height - imText3.Height) / 2);
             imText3.Left = labelimText3.Left + 2;
             imText3.Width = labelimText3.Width - 5;
+            imText3.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText3.GotFocus -= new EventHandler(Combo_GotFocus);
             imText3.KeyDown += new KeyEventHandler(txt_KeyDown);
             imText3.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -101,6 +110,8 @@ namespace AccOpt8Main
             cTxtMoney.Top = labelcTxtMoney.Top + ((labelcTxtMoney.Height - cTxtMoney.Height) / 2);
             cTxtMoney.Left = labelcTxtMoney.Left + 2;
             cTxtMoney.Width = labelcTxtMoney.Width - 5;
+            cTxtMoney.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtMoney.KeyDown += new KeyEventHandler(txt_KeyDown);
             cTxtMoney.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -112,6 +123,8 @@ namespace AccOpt8Main
             cTxtStock.Top = labelcTxtStock.Top + ((labelcTxtStock.Height - cTxtStock.Height) / 2);
             cTxtStock.Left = labelcTxtStock.Left + 2;
             cTxtStock.Width = labelcTxtStock.Width - 5;
+            cTxtStock.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtStock.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtStock.KeyDown += new KeyEventHandler(txt_KeyDown);
             cTxtStock.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -123,6 +136,8 @@ namespace AccOpt8Main
             cTxtWorker.Top = labelcTxtWorker.Top + ((labelcTxtWorker.Height - cTxtWorker.Height) / 2);
             cTxtWorker.Left = labelcTxtWorker.Left + 2;
             cTxtWorker.Width = labelcTxtWorker.Width - 5;
+            cTxtWorker.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtWorker.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtWorker.KeyDown += new KeyEventHandler(txt_KeyDown);
             cTxtWorker.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -134,6 +149,8 @@ namespace AccOpt8Main
             imText4.Top = labelimText4.Top + ((labelimText4.Height - imText4.Height) / 2);
             imText4.Left = labelimText4.Left + 2;
             imText4.Width = labelimText4.Width - 5;
+            imText4.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText4.GotFocus -= new EventHandler(Combo_GotFocus);
             imText4.KeyDown += new KeyEventHandler(txt_KeyDown);
             imText4.GotFocus += new EventHandler(Combo_GotFocus);
 
@@ -147,6 +164,8 @@ namespace AccOpt8Main
             imText5.Top = labelimText5.Top + ((labelimText5.Height - imText5.Height) / 2);
             imText5.Left = labelimText5.Left + 2;
             imText5.Width = labelimText5.Width - 5;
+            imText5.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText5.GotFocus -= new EventHandler(Combo_GotFocus);
             imText5.KeyDown += new KeyEventHandler(txt_KeyDown);
             imText5.GotFocus += new EventHandler(Combo_GotFocus);
 
