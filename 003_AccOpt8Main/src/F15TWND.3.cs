@@ -140,6 +140,7 @@ namespace AccOpt8Main
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
 
                         // If validation fails, closing is cancelled and the user's input stays on
