@@ -36,8 +36,9 @@ namespace AccOpt8Main
             // up with the column below.
             Combo0.Width = grdInputControls.Columns[0].Width + 2;
             Combo0.FlatStyle = FlatStyle.Flat;
-            // Handlers are attached with +=, so every call of this method subscribes again; a grid
-            // resize run N times makes each focus or key event fire N times.
+            // Handlers are detached before they are attached, so repeated calls of this method
+            // keep a single subscription per event.
+            Combo0.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new System.EventHandler(Cbx_GotFocus);
 
             //補助科目
@@ -46,6 +47,7 @@ namespace AccOpt8Main
             // The second combo spans grid columns 1 and 2, less 1 pixel for the shared border.
             Combo1.Width = grdInputControls.Columns[1].Width + grdInputControls.Columns[2].Width - 1;
             Combo1.FlatStyle = FlatStyle.Flat;
+            Combo1.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo1.GotFocus += new System.EventHandler(Cbx_GotFocus);
 
             //適用
@@ -62,6 +64,8 @@ namespace AccOpt8Main
             // stays visible around it.
             imText0.Width = labelimText0.Width - 5;
 
+            imText0.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText0.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText0.KeyDown += new KeyEventHandler(txt_KeyDown);       //Key Movement
             imText0.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -70,6 +74,7 @@ namespace AccOpt8Main
             Combo2.Top = grdInputControls.Bottom;
             Combo2.Width = grdInputControls.Columns[4].Width - 1;
             Combo2.FlatStyle = FlatStyle.Flat;
+            Combo2.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo2.GotFocus += new System.EventHandler(Cbx_GotFocus);
             Combo2.Height = Combo1.Height;
 
@@ -84,6 +89,8 @@ namespace AccOpt8Main
             imText1.Left = labelimText1.Left + 2;
             imText1.Width = labelimText1.Width - 5;
 
+            imText1.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            imText1.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText1.KeyDown += new KeyEventHandler(txt_KeyDown);               //Key Movement
             imText1.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -93,6 +100,7 @@ namespace AccOpt8Main
             Combo3.Top = Combo0.Bottom + 1;
             Combo3.Width = grdInputControls.Columns[0].Width + 2;
             Combo3.FlatStyle = FlatStyle.Flat;
+            Combo3.GotFocus -= new System.EventHandler(Combo_GotFocus);
             Combo3.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             //金額
@@ -105,6 +113,8 @@ namespace AccOpt8Main
             cTxtMoney.Left = labelcTxtMoney.Left + 2;
             cTxtMoney.Width = labelcTxtMoney.Width - 5;
 
+            cTxtMoney.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtMoney.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtMoney.KeyDown += new KeyEventHandler(txt_KeyDown);             //Key Movement
             cTxtMoney.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -120,6 +130,8 @@ namespace AccOpt8Main
             cTxtSyoyoCin.Left = labelcTxtSyoyoCin.Left + 2;
             cTxtSyoyoCin.Width = labelcTxtSyoyoCin.Width - 5;
 
+            cTxtSyoyoCin.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtSyoyoCin.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtSyoyoCin.KeyDown += new KeyEventHandler(txt_KeyDown);             //Key Movement
             cTxtSyoyoCin.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -133,6 +145,8 @@ namespace AccOpt8Main
             cTxtSyoyoC.Left = labelcTxtSyoyoC.Left + 2;
             cTxtSyoyoC.Width = labelcTxtSyoyoC.Width - 5;
 
+            cTxtSyoyoC.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtSyoyoC.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtSyoyoC.KeyDown += new KeyEventHandler(txt_KeyDown);             //Key Movement
             cTxtSyoyoC.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -146,6 +160,8 @@ namespace AccOpt8Main
             cTxtSyoyoR.Left = labelcTxtSyoyoR.Left + 2;
             cTxtSyoyoR.Width = labelcTxtSyoyoR.Width - 5;
 
+            cTxtSyoyoR.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtSyoyoR.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtSyoyoR.KeyDown += new KeyEventHandler(txt_KeyDown);             //Key Movement
             cTxtSyoyoR.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -159,6 +175,8 @@ namespace AccOpt8Main
             cTxtReturn.Left = labelcTxtReturn.Left + 2;
             cTxtReturn.Width = labelcTxtReturn.Width - 5;
 
+            cTxtReturn.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtReturn.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtReturn.KeyDown += new KeyEventHandler(txt_KeyDown);             //Key Movement
             cTxtReturn.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -172,6 +190,8 @@ namespace AccOpt8Main
             cTxtTotalOut.Left = labelcTxtTotalOut.Left + 2;
             cTxtTotalOut.Width = labelcTxtTotalOut.Width - 5;
 
+            cTxtTotalOut.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtTotalOut.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtTotalOut.KeyDown += new KeyEventHandler(txt_KeyDown);             //Key Movement
             cTxtTotalOut.GotFocus += new System.EventHandler(Combo_GotFocus);
 
@@ -185,6 +205,8 @@ namespace AccOpt8Main
             cTxtTaisyoku.Left = labelcTxtTaisyoku.Left + 2;
             cTxtTaisyoku.Width = labelcTxtTaisyoku.Width - 5;
 
+            cTxtTaisyoku.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            cTxtTaisyoku.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtTaisyoku.KeyDown += new KeyEventHandler(txt_KeyDown);             //Key Movement
             cTxtTaisyoku.GotFocus += new System.EventHandler(Combo_GotFocus);
 
