@@ -144,18 +144,21 @@ namespace AccOpt8Main {
                             e.Cancel = true;
                             ADX8Dlg.bClosed = true;
                             // The input screen is restored only when this combo has focus;
-                            // otherwise execution falls through to the full input check.
+                            // the save stops in either case.
                             if (Combo0.Focused == true) { Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame); return; }  //予備元戻し処理
+                            return;
                         } else if (Combo1.SelectedIndex == Combo1.Items.Count - 1) {
                             MessageBox.Show(this, "コンボボックスに新規項目を設定してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             e.Cancel = true;
                             ADX8Dlg.bClosed = true;
                             if (Combo1.Focused == true) { Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame); return; }
+                            return;
                         } else if (Combo2.SelectedIndex == Combo2.Items.Count - 1) {
                             MessageBox.Show(this, "コンボボックスに新規項目を設定してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             e.Cancel = true;
                             ADX8Dlg.bClosed = true;
                             if (Combo2.Focused == true) { Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame); return; }
+                            return;
                         }
 
                         // Failed validation cancels the close so the entered values are not lost.
