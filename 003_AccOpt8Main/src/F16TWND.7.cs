@@ -293,6 +293,10 @@ namespace AccOpt8Main
             // whole entries fit. One is kept back for overlap. For example, if 10 entries fit, a
             // page is 9 entries, or 18 grid rows.
             Int32 nScrollRowCount1Page = Common.GetNumRowFullDisplay(grdTWND.Height - grdTWND.ColumnHeadersHeight, grdTWND.RowTemplate.Height * 2) - 1;
+            if (grdTWND.SelectedRows.Count == 0)
+            {
+                return;
+            }
             Int32 nCurRowIndex = grdTWND.SelectedRows[0].Index;
             // The target is clamped to the last grid row, so paging near the end lands on the
             // final row instead of going out of range.
