@@ -91,6 +91,25 @@ namespace AccOpt8Main
         {
             SetInputControlTitleFromGridSize();
 
+            this.Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
+            this.imText0.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.imText0.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.imText1.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.imText1.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.imText5.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.imText5.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.imText2.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.imText2.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.imText3.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.imText3.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.imMask0.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.imMask0.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.imMask1.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.imMask1.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.cTxtMoney.KeyDown -= new KeyEventHandler(txt_KeyDown);
+            this.cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
+            this.imText4.GotFocus -= new EventHandler(Combo_GotFocus);
+
             // Moving left by 1 and widening by 1 lets the frame's border overlap the panel edge,
             // so no double line shows.
             this.grdInputControls.Left = this.grdInputControls.Left - 1;
