@@ -1045,24 +1045,26 @@ namespace AccOpt8Main
             {
                 _timer.Interval = 500;
                 _timer.Start();
-                // A new Tick handler is attached on every click and never removed, so handlers
-                // pile up and each one runs on every tick.
-                _timer.Tick += (s, t) =>
-                {
-                    _timer.Stop();
+                // The Tick handler is detached before being attached, so only one copy is ever
+                // registered and it runs once per tick.
+                _timer.Tick -= MaskedTextBox_TimerTick;
+                _timer.Tick += MaskedTextBox_TimerTick;
+            }
+        }
 
-                    // When a tick arrives after exactly two clicks, the count moves to 3 instead
-                    // of 0, so the next click makes it 4 rather than starting a new double-click.
-                    if (_clicks == 2)
-                    {
-                        _clicks += 1;
-                    }
-                    else
-                    {
-                        _clicks = 0;
-                    }
+        private void MaskedTextBox_TimerTick(object s, EventArgs t)
+        {
+            _timer.Stop();
 
-                };
+            // When a tick arrives after exactly two clicks, the count moves to 3 instead
+            // of 0, so the next click makes it 4 rather than starting a new double-click.
+            if (_clicks == 2)
+            {
+                _clicks += 1;
+            }
+            else
+            {
+                _clicks = 0;
             }
         }
         #endregion
