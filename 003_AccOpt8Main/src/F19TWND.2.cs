@@ -63,6 +63,7 @@ namespace AccOpt8Main
         private void InputControls_SizeChange()
         {
             SetInputControlTitleFromGridSize();
+            DetachInputHandlers();
             // The grid moves one pixel left and gains one pixel of width so its border overlaps
             // the frame of the data grid.
             grdInputControls.Left--;
@@ -319,6 +320,19 @@ namespace AccOpt8Main
             // The input panel is anchored above the total frame and the function bar at the bottom
             // of the main frame. It must be placed after its height is set at 55.
             pnInputFrame.Top = pnMainFrame.Bottom - grbxTotalFrame.Height - pnInputFrame.Height - pnFunctionBarDisp.Height;
+        }
+
+        /// <summary>
+        /// Removes the key and focus handlers that the layout attaches, so each is attached once.
+        /// </summary>
+        private void DetachInputHandlers()
+        {
+            Combo0.GotFocus -= Cbx_GotFocus;
+            foreach (Control c in new Control[] { imText3, imText0, imText1, imMask0, imMask1, imMask2, imMask3, cTxtMoney, imText2 })
+            {
+                c.KeyDown -= txt_KeyDown;
+                c.GotFocus -= Combo_GotFocus;
+            }
         }
 
         /// <summary>
