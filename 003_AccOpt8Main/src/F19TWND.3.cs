@@ -133,7 +133,7 @@ namespace AccOpt8Main
                                 // Plain Up in the sub text box only collapses the selection to its
                                 // start.
                                 if (System.Windows.Forms.Control.ModifierKeys == System.Windows.Forms.Keys.None)
-                                    txtMaxByteLengthSubTextBox.Select(txtMaxByteLengthSubTextBox.SelectionStart, 0);
+                                { txtMaxByteLengthSubTextBox.Select(txtMaxByteLengthSubTextBox.SelectionStart, 0); break; }
                                 else if (e.Alt)
                                 {
                                     // Alt+Up closes the sub text box and returns to the field it
@@ -299,7 +299,7 @@ namespace AccOpt8Main
                             else if (txtMaxByteLengthSubTextBox.Focused)
                             {
                                 if (System.Windows.Forms.Control.ModifierKeys == System.Windows.Forms.Keys.None)
-                                    txtMaxByteLengthSubTextBox.Select(txtMaxByteLengthSubTextBox.SelectionStart + txtMaxByteLengthSubTextBox.SelectionLength, 0);
+                                { txtMaxByteLengthSubTextBox.Select(txtMaxByteLengthSubTextBox.SelectionStart + txtMaxByteLengthSubTextBox.SelectionLength, 0); break; }
                                 else if (e.Alt)
                                 {
                                     this.Controls.Find(strLastFocusControl, true)[0].Focus();
@@ -784,7 +784,7 @@ namespace AccOpt8Main
                                 if (txtMaxByteLengthSubTextBox.Focused)
                                 {
                                     this.Controls.Find(strLastFocusControl, true)[0].Focus();
-                                    ((AccOpt8Main.ControlHelper.MaxByteLengthTextBox)this.Controls.Find(strFocusBeforeLastFocusControl, true)[0]).Select(txtMaxByteLengthSubTextBox.SelectionStart, 0);
+                                    ((AccOpt8Main.ControlHelper.MaxByteLengthTextBox)this.Controls.Find(strLastFocusControl, true)[0]).Select(txtMaxByteLengthSubTextBox.SelectionStart, 0);
                                 }
                                 else if (this.ActiveControl.Name.Equals(imText2.Name))
                                 {
