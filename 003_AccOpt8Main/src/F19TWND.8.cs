@@ -495,18 +495,21 @@ namespace AccOpt8Main
                 _timer.Start();
                 // On a tick the timer stops and the count resets to 0, except that a count of 2 is
                 // raised to 3.
-                _timer.Tick += (s, t) =>
-                {
-                    _timer.Stop();
-                    if (_clicks == 2)
-                    {
-                        _clicks++;
-                    }
-                    else
-                    {
-                        _clicks = 0; //reset
-                    }
-                };
+                _timer.Tick -= MaskedTextBoxTimer_Tick;
+                _timer.Tick += MaskedTextBoxTimer_Tick;
+            }
+        }
+
+        private void MaskedTextBoxTimer_Tick(object s, EventArgs t)
+        {
+            _timer.Stop();
+            if (_clicks == 2)
+            {
+                _clicks++;
+            }
+            else
+            {
+                _clicks = 0; //reset
             }
         }
 
