@@ -173,6 +173,7 @@ namespace AccOpt8Main
                     // sort. The grid is left as it was.
                     if (nSTMTNo == 0 && bMoneySort == false)
                     {
+                        bSorting = false;
                         SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
                         if (grdTWND.CurrentRow.Index == lstData.Count)
                         {
