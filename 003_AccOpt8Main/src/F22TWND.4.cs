@@ -164,7 +164,11 @@ namespace AccOpt8Main
         {
             // One page step is the number of fully shown rows minus one, and targets are clamped
             // to 0..RowCount-1. With 10 full rows and row 5 selected, a page down goes to row 14
-            // and a page up to row 0. At least one row must be selected.
+            // and a page up to row 0. Nothing happens when no row is selected.
+            if (grdTWND.SelectedRows.Count == 0)
+            {
+                return;
+            }
             int numberOfVisibleRows = (Common.GetNumRowFullDisplay(grdTWND.Height - grdTWND.ColumnHeadersHeight, grdTWND.RowTemplate.Height) - 1);
             int visiblePositionIndex = Math.Min(grdTWND.RowCount - 1, grdTWND.SelectedRows[0].Index + numberOfVisibleRows);
             int upPositionIndex = Math.Max(0, grdTWND.SelectedRows[0].Index - numberOfVisibleRows);
