@@ -242,6 +242,7 @@ namespace AccOpt8Main
                     grdTotal.DataSource = null;
                     // InitDataGridTotal only adds columns, so old ones must be removed first.
                     grdTotal.Columns.Clear();
+                    grdTotal.Enabled = true;
 
                     InitDataGridTotal(nModeFilter);
 
