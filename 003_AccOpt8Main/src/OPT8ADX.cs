@@ -29,10 +29,11 @@ namespace AccOpt8Main
 
             try
             {
+                fs.Close();
                 //accessMode: 1:Read 2:Write 3:Read/Write
                 switch (nAccess) //accessMode
                 {
-                    // Each case replaces fs without closing the stream opened above; only the last
+                    // Each case replaces fs after the stream opened above has been closed; the new
                     // stream is closed below.
                     case 1:
                         fs = new FileStream(sPath, FileMode.Open, FileAccess.Read);
