@@ -446,7 +446,7 @@ namespace AccOpt8Main
 			}
 			catch
 			{
-				return ret;
+				return -1;
 			}
 		}
 
