@@ -416,11 +416,11 @@ namespace AccOpt8Main
             {
                 nLineCnt = allRecord[nIndexUtiwake];
             }
-            else if (allRecord[nIndexUtiwake] < allRecord[nIndexUtiwake + 1])
+            else
             {
                 nLineCnt = allRecord[nIndexUtiwake + 1];
             }
-            else if (allRecord.Count - 1 >= nIndexUtiwake + 2 && nLineCnt < allRecord[nIndexUtiwake + 2])
+            if (allRecord.Count - 1 >= nIndexUtiwake + 2 && nLineCnt < allRecord[nIndexUtiwake + 2])
             {
                 nLineCnt = allRecord[nIndexUtiwake + 2];
             }
