@@ -25,7 +25,7 @@ namespace AccOpt8Main
             //CSV出力・・・区切り文字　１　３桁カンマ編集なし
             if (nCSVIndex == 1 && nType == ETypePrint.ETypeExcel)
             {
-                culture.NumberFormat.CurrencyGroupSeparator = string.Empty;
+                culture.NumberFormat.NumberGroupSeparator = string.Empty;
                 sString = string.Format(culture, "{0:N2}", Float);
             }
             else
