@@ -1043,20 +1043,23 @@ namespace Evnevo.EV1
             CData cd = CData.Instance;
             try
             {
-                // Only the first link found for this processing number is removed.
-                foreach (DsSyohyo.DaLinkRow row in cd.DsSyohyo.DaLink)
+                // Every link found for this processing number is removed.
+                List<string> uuids = new List<string>();
+                foreach (DsSyohyo.DaLinkRow row in cd.DsSyohyo.DaLink.Select())
                 {
                     if (row.UniKCd == cd.Uni_k_code && row.SwkSerNo == SwkSerNo)
                     {
-                        // The image status is recalculated before Delete, while the link being
-                        // removed still exists.
-                        DsSyohyo.DaImageRow rowView = GetViewDataByUuid(row.Uuid);
-                        if (rowView != null)
-                        {
-                            rowView.status = GetImageStatus(row.Uuid);
-                        }
+                        uuids.Add(row.Uuid);
                         row.Delete();
-                        break;
+                    }
+                }
+                // The image status is recalculated after Delete, so only the remaining links count.
+                foreach (string uuid in uuids)
+                {
+                    DsSyohyo.DaImageRow rowView = GetViewDataByUuid(uuid);
+                    if (rowView != null)
+                    {
+                        rowView.status = GetImageStatus(uuid);
                     }
                 }
                 cd.DsSyohyo.AcceptChanges();
