@@ -1676,7 +1676,15 @@ namespace Evnevo.EV1
 
                 // The panel is cleared and refilled in list order, so control order matches
                 // _thumbs order.
+                List<UcImage> oldThumbs = this.pnlサムネイル_IMG用.Controls.OfType<UcImage>().ToList();
                 this.pnlサムネイル_IMG用.Controls.Clear();
+                foreach (UcImage oldThumb in oldThumbs)
+                {
+                    if (!this._thumbs.Contains(oldThumb))
+                    {
+                        oldThumb.Dispose();
+                    }
+                }
 
                 if (this._thumbs.Count == 0)
                 {
