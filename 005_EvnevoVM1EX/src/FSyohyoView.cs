@@ -1339,7 +1339,16 @@ namespace Evnevo.VM1EX
                 MakeThumbsControl(-1, isReget);
 
                 // サムネイルのコントロールを削除する
+                List<Control> oldControls = pnlサムネイル_IMG用.Controls.Cast<Control>().ToList();
                 pnlサムネイル_IMG用.Controls.Clear();
+                foreach (Control old in oldControls)
+                {
+                    UcImage oldImg = old as UcImage;
+                    if (oldImg != null && !_thumbs.Contains(oldImg) && !_data.dicThumbImage.ContainsValue(oldImg))
+                    {
+                        oldImg.Dispose();
+                    }
+                }
 
                 // クリア処理
                 if (this._thumbs.Count == 0)
