@@ -36,7 +36,7 @@ namespace Evnevo.VM1EX.UControl {
             _fontName = GetFontName();
             InitializeComponent();
 
-            _tipTimer = new Timer();
+            _tipTimer = new Timer(components);
             // The tooltip appears 5 seconds after the mouse enters and is then shown for 3
             // seconds.
             _tipTimer.Interval = 5000; // 5秒
