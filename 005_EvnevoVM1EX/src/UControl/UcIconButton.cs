@@ -91,7 +91,7 @@ namespace Evnevo.VM1EX.UControl {
             }
         }
 
-        private Color _actForeColor = Color.CornflowerBlue;
+        private Color _actForeColor = Color.White;
         /// <summary>
         /// 選択状態の背景色
         /// </summary>
@@ -109,7 +109,7 @@ namespace Evnevo.VM1EX.UControl {
             get { return _actBackColor; }
             set { _actBackColor = value; }
         }
-        private Color _nonActForeColor = Color.Gray;
+        private Color _nonActForeColor = Color.White;
         /// <summary>
         /// 非選択状態の背景色
         /// </summary>
