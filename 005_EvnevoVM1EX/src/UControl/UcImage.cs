@@ -37,6 +37,7 @@ namespace Evnevo.VM1EX.UControl
         private bool _isThumb;
         private int _sizeRitu;
         private string _joinGroup;
+        private ToolTip _toolTip;
         #endregion
 
         #region プロパティ
@@ -340,11 +341,16 @@ namespace Evnevo.VM1EX.UControl
         // マウスオーバーでのツールチップ表示
         private void PicImage_MouseHover(object sender, EventArgs e)
         {
-            // A new ToolTip object is created on every hover in thumbnail mode, and text is set
-            // only for joined pages.
+            // One ToolTip object is created on the first hover in thumbnail mode and reused, and
+            // text is set only for joined pages.
             if (_isThumb)
             {
-                ToolTip tp = new ToolTip();
+                if (_toolTip == null)
+                {
+                    _toolTip = new ToolTip();
+                    Disposed += (s, a) => _toolTip.Dispose();
+                }
+                ToolTip tp = _toolTip;
                 if (_drSyohyo != null && _drSyohyo.JoinInfo != "")
                 {
                     tp.SetToolTip(picImage, _drSyohyo.EviNo + "\n" + "結合先 " + _drSyohyo.LeadJoin);
