@@ -77,9 +77,10 @@ namespace calcshohizei
         }
 
         /// <summary>
-        /// Cuts a quotient back to at most 15 decimal places by truncation, never rounding up. A
-        /// value that already has 15 or fewer places is returned unchanged. Example: 1/3 has scale
-        /// 28 and becomes 0.333333333333333.
+        /// Truncates a quotient whose scale is above 15, never rounding up: scales 16 to 25 lose
+        /// their last place, higher scales are cut to 25 places. A value that already has 15 or
+        /// fewer places is returned unchanged. Example: 1/3 has scale 28 and becomes
+        /// 0.3333333333333333333333333.
         /// </summary>
         internal static decimal RoundFloorForDivide(decimal value)
         {
