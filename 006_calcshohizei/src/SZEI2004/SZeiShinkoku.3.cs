@@ -1217,18 +1217,17 @@ namespace calcshohizei.SZEI2004
                         tot = tot * 63 / 80;
                         tot = SetRound(tot, 2, 0);
                         tot += taxInfo.mYuNyuSirKzUrg_Zei8;
-                        // Here the inclusive and specified amounts are divided directly rather
-                        // than through ZeiCalc, so any rounding ZeiCalc performs does not apply to
-                        // them.
-                        tot += taxInfo.mKzSirKzUrg_Komi8 * 63 / 1080;
-                        tot += taxInfo.mTokKazUrg_8 * 63 / 1000;
+                        // Here the inclusive and specified amounts go through ZeiCalc, as in the
+                        // other rows.
+                        tot += ZeiCalc(taxInfo.mKzSirKzUrg_Komi8, 63, 1080);
+                        tot += ZeiCalc(taxInfo.mTokKazUrg_8, 63, 1000);
 
                         kin = taxInfo.mKzSirHenKzUrg_Zei8;
                         kin = kin * 63 / 80;
                         kin = SetRound(kin, 2, 0);
                         kin += taxInfo.mKzYuNyuSirHen_Zei8;
-                        kin += taxInfo.mKzSirHenKzUrg_Komi8 * 63 / 1080;
-                        kin += taxInfo.mTokHenKazUrg_8 * 63 / 1000;
+                        kin += ZeiCalc(taxInfo.mKzSirHenKzUrg_Komi8, 63, 1080);
+                        kin += ZeiCalc(taxInfo.mTokHenKazUrg_8, 63, 1000);
 
                         tot -= kin;
                         tot += taxInfo.mMemjoAdj_8;
