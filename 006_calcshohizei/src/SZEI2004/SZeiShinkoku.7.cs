@@ -301,7 +301,7 @@ namespace calcshohizei.SZEI2004
                 nKubun = taxInfo.jigyoKbn;
                 // A category past the end of the table leaves the rate at 0. The index is category
                 // minus 1.
-                if (nKubun <= nMinashi.Length)
+                if (nKubun >= 1 && nKubun <= nMinashi.Length)
                 {
                     nRat = nMinashi[nKubun - 1];
                 }
