@@ -92,7 +92,7 @@ namespace calcshohizei.SZEI2310
         {
             if (szeiCondInfo.IsKani && !szeiCondInfo.IsKeikaSochi)
             {
-                this.Fuhyo4_1After2018.CopyDetailTitlesAll(RowTitleListAfter2023[ReportTypeAfter2023.Fuhyo4_1]);
+                this.Fuhyo4_1After2023.CopyDetailTitlesAll(RowTitleListAfter2023[ReportTypeAfter2023.Fuhyo4_1]);
             }
         }
 
