@@ -212,7 +212,7 @@ namespace calcshohizei
 		/// <returns></returns>
 		public int GetMinashiRate()
 		{
-			return l_nMinashiRate;
+			return (sZeiShinkoku == null) ? l_nMinashiRate : this.sZeiShinkoku.GetMinashiRate();
 		}
 
 		/// <summary>
