@@ -44,7 +44,7 @@ namespace calcshohizei.Structs
 			/// Sixty detail rows per summary table. The constructor fills every slot so none stays
 			/// null.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 60, ArraySubType = UnmanagedType.SafeArray)]
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 60, ArraySubType = UnmanagedType.Struct)]
 			public Mei[] mei;
 
 			//コンストラクタ
@@ -67,7 +67,7 @@ namespace calcshohizei.Structs
 		/// <summary>
 		/// Twelve entries, matching the length allocated in the constructor.
 		/// </summary>
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 12, ArraySubType = UnmanagedType.SafeArray)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 12, ArraySubType = UnmanagedType.Struct)]
 		public Youshi[] yousi2;             // 要旨2
 
 		// *****************************
