@@ -108,9 +108,9 @@ namespace Evnevo.IACC.PassProtect
                     int readIndex = 0;
                     while (base64Bytes.Length - readIndex > 4)
                     {
-                        transformation.TransformBlock(base64Bytes, readIndex, 4, chunk, 0);
+                        int bytesWritten = transformation.TransformBlock(base64Bytes, readIndex, 4, chunk, 0);
                         readIndex = readIndex + 4;
-                        ms.Write(chunk, 0, transformation.OutputBlockSize);
+                        ms.Write(chunk, 0, bytesWritten);
                     }
                     inputBytes = transformation.TransformFinalBlock(base64Bytes, readIndex, base64Bytes.Length - readIndex);
                     ms.Write(inputBytes, 0, inputBytes.Length);
