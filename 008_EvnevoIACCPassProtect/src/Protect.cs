@@ -100,13 +100,13 @@ namespace Evnevo.IACC.PassProtect
                 var transformation = new ToBase64Transform();
                 var chunk = new byte[transformation.OutputBlockSize];
 
-                if (!transformation.CanTransformMultipleBlocks)
+                // ブロック単位で変換する
                 {
                     var readIndex = 0;
                     var writeSize = transformation.InputBlockSize;
                     while (inputBytes.Length - readIndex > writeSize)
                     {
-                        transformation.TransformBlock(inputBytes, readIndex, inputBytes.Length - readIndex, chunk, 0);
+                        transformation.TransformBlock(inputBytes, readIndex, writeSize, chunk, 0);
                         readIndex = readIndex + transformation.InputBlockSize;
                         ms.Write(chunk, 0, transformation.OutputBlockSize);
                     }
