@@ -123,9 +123,17 @@ namespace AccOpt8BLL
                     else
                     {
                         //GROUP BY句
+                        if (strGroupQuery.Length > "GROUP BY ".Length)
+                        {
+                            strGroupQuery += ",";
+                        }
                         strGroupQuery += "CBIT.CBIT_ListNo," + strTableName + "." + strCellStr[i] + " ";
 
                         //ORDER BY句
+                        if (strSortQuery.Length > "ORDER BY ".Length)
+                        {
+                            strSortQuery += ",";
+                        }
                         strSortQuery += strExpr + " ";
                         //CBIT→→リスト番号
                         strSumQuery += ",CBIT.CBIT_ListNo AS " + strExpr + " ";
@@ -143,6 +151,10 @@ namespace AccOpt8BLL
                     }
 
                     //GROUP BY句
+                    if (strGroupQuery.Length > "GROUP BY ".Length)
+                    {
+                        strGroupQuery += ",";
+                    }
                     strGroupQuery += strTableName + "." + strCellStr[i] + " ";
 
                     //ORDER BY句
@@ -223,8 +235,12 @@ namespace AccOpt8BLL
 
                     if (bMoneySort == true)
                     {
+                        if (strSQLORDER.Length > "ORDER BY ".Length)
+                        {
+                            strSQLORDER += ",";
+                        }
                         strSQLORDER += strTableName + "." + strTableName + "_Money DESC ;";
-                        strSQL = strSelectString + strFromString + strSQLWHERE + strSQLORDER;
+                        strSQL = strSelectString + strFromString + strNewSqlString[0] + strNewSqlString[1] + strNewSqlString[2] + strNewSqlString[3] + strSQLWHERE + strSQLORDER;
 
                     }
                     else
