@@ -844,12 +844,11 @@ namespace Evnevo.VM1EX {
         /// <param name="no"></param>
         /// <param name="shohyoKey"></param>
         private void SelectThumb(Guid shohyoKey) {
-            // Only tab 0 is searched. The index found is an index into dr, which lines up with
-            // _thumbs only while every row is a JPG.
+            // The thumbnail list is searched, so the index found is an index into _thumbs.
             int tabIndex = 0;
-            for (int i = 0; i < this._viewDatas[tabIndex].dr.Length; i++) {
+            for (int i = 0; i < this._thumbs.Count; i++) {
                 // Uuid is stored in the "N" form: 32 hex digits without hyphens.
-                if (this._viewDatas[tabIndex].dr[i].Uuid == shohyoKey.ToString("N")) {
+                if (this._thumbs[i].DrSyohyo.Uuid == shohyoKey.ToString("N")) {
                     SelectThumb(i);
                     return;
                 }
@@ -1192,7 +1191,7 @@ namespace Evnevo.VM1EX {
                 }
             }
             if (this.img証憑.DrSyohyo != null && this.img証憑.DrSyohyo.Uuid == shohyoKey) {
-                this.DispSyohyo(this.img証憑.DrSyohyo);
+                this.img証憑.Action(E_ACTION.INIT_SHOW, null);
             }
         }
 
