@@ -229,10 +229,10 @@ namespace calcshohizei.SZEI2310
             {
                 int minashiRate = 0;
                 jigyoKbn = taxInfo.jigyoKbn;
-                // jigyoKbn is used as a 1-based index into the table. A value above the table
-                // length leaves the rate at 0, so every deemed amount below is computed with rate
-                // 0. The indexing relies on jigyoKbn being at least 1.
-                if (jigyoKbn <= minashiRateTable.Length)
+                // jigyoKbn is used as a 1-based index into the table. A value of 0 or above the
+                // table length leaves the rate at 0, so every deemed amount below is computed with
+                // rate 0.
+                if (jigyoKbn >= 1 && jigyoKbn <= minashiRateTable.Length)
                 {
                     minashiRate = minashiRateTable[jigyoKbn - 1];
                 }
