@@ -980,17 +980,14 @@ namespace calcshohizei.SZEI2310
 						value8 = value8 * 63m / 80m;
 						value8 = SetRound(value8, 2, 0);
 						value8 += taxInfo.mYuNyuSirKzUrg_Zei8;
-						// These two terms are multiplied directly, without ZeiCalc or SetRound.
-						// Unlike the neighbouring terms, any fraction from them carries into the
-						// sum.
-						value8 += taxInfo.mKzSirKzUrg_Komi8 * 63m / 1080m;
-						value8 += taxInfo.mTokKazUrg_8 * 63m / 1000m;
+						value8 += ZeiCalc(taxInfo.mKzSirKzUrg_Komi8, 63m, 1080m);
+						value8 += ZeiCalc(taxInfo.mTokKazUrg_8, 63m, 1000m);
 						sub8 = taxInfo.mKzSirHenKzUrg_Zei8;
 						sub8 = sub8 * 63m / 80m;
 						sub8 = SetRound(sub8, 2, 0);
 						sub8 += taxInfo.mKzYuNyuSirHen_Zei8;
-						sub8 += taxInfo.mKzSirHenKzUrg_Komi8 * 63m / 1080m;
-						sub8 += taxInfo.mTokHenKazUrg_8 * 63m / 1000m;
+						sub8 += ZeiCalc(taxInfo.mKzSirHenKzUrg_Komi8, 63m, 1080m);
+						sub8 += ZeiCalc(taxInfo.mTokHenKazUrg_8, 63m, 1000m);
 						value8 -= sub8;
 						value8 += taxInfo.mMemjoAdj_8;
 						value8 += GetK19ForFuhyo2(taxInfo, 2);
