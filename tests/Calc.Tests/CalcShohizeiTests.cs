@@ -127,6 +127,44 @@ namespace Calc.Tests
         }
 
         [Fact]
+        public void Kani_WithNoBusinessCategoryTakesDeemedRateZero()
+        {
+            // A simplified return with no sales and no business category set: one counted category
+            // at most, so the single deemed rate is looked up, and category 0 has none.
+            foreach (int type in new[] { SzeiType.SZeiType_2004, SzeiType.SZeiType_2310 })
+            {
+                var factory = SZeiFactory.GetFactory(type);
+                var engine = factory.CreateSZeiShinkoku();
+                Assert.True(engine.SumNewTax(Cond(SZeiCondInfo.KANI, 20230401, 20240331), factory.CreateSZeiReport()));
+                Assert.Equal(0, engine.GetMinashiRate());
+            }
+        }
+
+        [Fact]
+        public void Ippan_TransitionalEightPercentPurchasesAreCutToYen()
+        {
+            // Individual method, accumulated purchase tax, old 8% rate: 1,000,001 tax-in purchases for
+            // taxable sales give 1,000,001 x (63/1080) = 58,333.39, cut to 58,333 like every other
+            // purchase row (2,000,000 non-taxable sales keep the taxable share under 95%).
+            foreach (int type in new[] { SzeiType.SZeiType_2004, SzeiType.SZeiType_2310 })
+            {
+                var factory = SZeiFactory.GetFactory(type);
+                var report = factory.CreateSZeiReport();
+                var cond = Cond(SZeiCondInfo.IPPAN, 20230401, 20240331);
+                cond.IsKeikaSochi = true;
+                cond.shirKojo = 1;
+                cond.shirTumiage = 1;
+                cond.mKazeiUrg_Komi10 = 11000000;
+                cond.mHikazeiUrg10 = 2000000;
+                cond.mKzSirKzUrg_Komi8 = 1000001;
+
+                Assert.True(factory.CreateSZeiShinkoku().SumNewTax(cond, report));
+                var ippan = type == SzeiType.SZeiType_2004 ? report.IppanAfter2018.details : report.IppanAfter2023.details;
+                Assert.Equal(58333m, ippan[3].total);
+            }
+        }
+
+        [Fact]
         public void ComSumNewTax_WritesReturnAndCredit()
         {
             // Same figures as Forms2018_Ippan. The COM call files a refund-ready return, so the
@@ -180,6 +218,26 @@ namespace Calc.Tests
             Assert.Equal(163800m, mei[3].mKin[1]);
             Assert.Equal(70200m, mei[8].mKin[1]);
             Assert.Equal(19700m, mei[22].mKin[1]);
+        }
+
+        [Fact]
+        public void ComGetMinashiRate_FollowsTheLastCalculation()
+        {
+            // A COM return of the 5th category (50%), then the simplified calculation of the 1st
+            // (90%) on the same object: the deemed rate asked for afterwards is the 1st's.
+            var calc = new SZEICalcShohizei();
+            var info = Info(2);
+            info.nJigyoKbn = 5;
+            info.mKzUrg5_Komi10 = 1100000;
+            var zei = new StZeiShinkoku_DotNet();
+            Assert.Equal(0, calc.SumNewTax(ref info, ref zei, SzeiType.SZeiType_2004, out _));
+            Assert.Equal(50, calc.GetMinashiRate());
+
+            info = Info(2);
+            info.nJigyoKbn = 1;
+            info.mKzUrg1_Komi10 = 1100000;
+            Assert.Equal(0, calc.CalcKani(info, ref zei, SzeiType.SZeiType_2004, out _));
+            Assert.Equal(90, calc.GetMinashiRate());
         }
 
         [Fact]
