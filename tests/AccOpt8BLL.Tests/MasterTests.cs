@@ -51,6 +51,17 @@ namespace AccOpt8BLL.Tests
         }
 
         [Fact]
+        public void MakeSqlGroupsByTextFieldsBeforeOrBetweenOthers()
+        {
+            SeedDeposits();
+            // 口座番号 (text, empty here) before 種類 (a selection list), then 口座番号 and 摘要 (both text).
+            DataTable dt = UtiwakeData_DAL.GetUtiwakeDataMiniTotal(UchiwakeData_BLL.MakeSQL("F01T", 0, k, 1, 1, "4,3"), k, 1);
+            Assert.Equal(new[] { "普通預金:500", "当座預金:100" }, dt.Rows.Cast<DataRow>().Select(r => r["F01T_Kind"] + ":" + r["MYTOTAL0"]));
+            dt = UtiwakeData_DAL.GetUtiwakeDataMiniTotal(UchiwakeData_BLL.MakeSQL("F01T", 0, k, 1, 1, "4,6"), k, 1);
+            Assert.Equal(new[] { "600" }, dt.Rows.Cast<DataRow>().Select(r => r["MYTOTAL0"].ToString()));
+        }
+
+        [Fact]
         public void MakeSqlSortOrdersByListThenLastIndexThenMoney()
         {
             SeedDeposits();
