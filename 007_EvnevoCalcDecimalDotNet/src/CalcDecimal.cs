@@ -98,8 +98,8 @@ namespace Evnevo.CalcDecimalDotNet
         }
 
         /// <summary>
-        /// Cuts a quotient to at most 15 places when its scale exceeds 15, leaving one fewer place
-        /// than the scale had for scales 16 to 25, and 25 places above that. Scales of 15 or less
+        /// Truncates a quotient whose scale exceeds 15, leaving one fewer place than the scale had
+        /// for scales 16 to 25, and 25 places above that. Scales of 15 or less
         /// come back unchanged, so 1/3 (scale 28) becomes 0.3333333333333333333333333 while 0.5
         /// stays 0.5.
         /// </summary>
