@@ -56,6 +56,7 @@ namespace AccOpt8Main
             {
                 //アクティブフォーム終了
                 this.Close();
+                return;
             }
 
             #endregion

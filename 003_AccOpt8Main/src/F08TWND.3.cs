@@ -50,6 +50,7 @@ namespace AccOpt8Main
             if (e.Alt && e.KeyCode == Keys.F4)
             {
                 Close();
+                return;
             }
 
             //Undo処理(Ctrl + Z)
