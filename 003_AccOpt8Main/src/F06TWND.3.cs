@@ -88,7 +88,7 @@ namespace AccOpt8Main
                 // inside the panel.
                 paneMaxLengthSubTextBox.Height = ((ControlHelper.MaxByteLengthTextBox)sender).Height * 2;
                 // 下にはみ出す場合、上に移動する
-                if (paneMaxLengthSubTextBox.PointToScreen(Point.Empty).Y + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
+                if (((ControlHelper.MaxByteLengthTextBox)sender).PointToScreen(Point.Empty).Y + ((ControlHelper.MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     // Placed above the source box, offset by the font size plus a small margin,
                     // when it would run off the bottom of the screen.

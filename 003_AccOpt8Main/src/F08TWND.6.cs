@@ -172,7 +172,7 @@ namespace AccOpt8Main
                 paneMaxLengthSubTextBox.Height = ((MaxByteLengthTextBox)sender).Height * 2;
                 // The pane opens below the box unless it would run past the bottom of the primary
                 // screen's working area; then it opens above.
-                if (paneMaxLengthSubTextBox.PointToScreen(Point.Empty).Y + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
+                if (((MaxByteLengthTextBox)sender).PointToScreen(Point.Empty).Y + ((MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     // Parent.Top is added because the pane is positioned in the coordinate space
                     // that contains the box's parent.

@@ -459,7 +459,7 @@ namespace AccOpt8Main
 
                 // If the panel would run below the working area of the primary screen, it is
                 // placed just above the box instead of below it.
-                if (paneMaxLengthSubTextBox.PointToScreen(Point.Empty).Y + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
+                if (((MaxByteLengthTextBox)sender).PointToScreen(Point.Empty).Y + ((MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     paneMaxLengthSubTextBox.Top = ((MaxByteLengthTextBox)sender).Parent.Top +
                                                       ((MaxByteLengthTextBox)sender).Top - (int)((MaxByteLengthTextBox)sender).Font.Size - 4;
