@@ -474,6 +474,7 @@ namespace AccOpt8Main
                         (nLineIdx > 0 && lstResultData[nLineIdx].F08T_LineNo == lstResultData[nLineIdx - 1].F08T_LineNo) ||
                          tInputData.F08T_LineNo == 0)
                     {
+                        if (tInputData.F08T_LineNo != 0) lstResultData.Insert(nLineIdx, tInputData);
                         //# item delete
                         F08T_BLL.DeleteData("F08T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 

@@ -668,6 +668,7 @@ namespace AccOpt8Main
                         || nNo != 0 && lst[nNo].F09T_LineNo == lst[nNo - 1].F09T_LineNo
                         || tInput.F09T_LineNo == 0)
                     {
+                        if (tInput.F09T_LineNo != 0) lst.Insert(nNo, tInput);
                         // 自身のデータを削除する
                         F09T_BLL.DeleteData("F09T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 
