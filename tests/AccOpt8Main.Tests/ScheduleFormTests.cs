@@ -112,5 +112,26 @@ namespace AccOpt8Main.Tests
                 f.Close();
             });
         }
+
+        [Fact]
+        public void SecuritiesCloseRefusedForTheNewItemEntrySavesNothing()
+        {
+            MainDialog.Open<F07TWND>(7, f =>
+            {
+                MainDialog.NewEntry(f);
+                TextBox txtBrand = Modal.Find<TextBox>(f, "imText0");
+                txtBrand.Text = "F07 new item";
+                txtBrand.Focus();
+                // 区分 left on its last entry, the one that adds an item, while another field has focus.
+                ComboBox cbxKubun = Modal.Find<ComboBox>(f, "Combo0");
+                cbxKubun.SelectedIndex = cbxKubun.Items.Count - 1;
+                // 「入力中の内訳を登録しますか？」 Yes, then the request for a real item: the form stays.
+                Modal.When(b => b.GetType().Name == "MessageBoxForm", b => { Modal.Answer(DialogResult.OK); b.DialogResult = DialogResult.Yes; });
+                f.Close();
+                Assert.True(f.Visible);
+                MainDialog.CloseWithoutSaving(f);
+            });
+            Assert.DoesNotContain(F07T_BLL.GetData(ADX8Dlg.nKDATNo, 7), r => r.F07T_Brand == "F07 new item");
+        }
     }
 }
