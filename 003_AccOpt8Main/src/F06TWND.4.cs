@@ -414,10 +414,15 @@ namespace AccOpt8Main
             InputColumn6.HeaderText = "摘要";
 
             // F2 (項目編集) works only on the kind combo: every other field turns it off.
+            imText0.GotFocus -= new EventHandler(Combo_GotFocus);
             imText0.GotFocus += new EventHandler(Combo_GotFocus);
+            fTxtVolume.GotFocus -= new EventHandler(Combo_GotFocus);
             fTxtVolume.GotFocus += new EventHandler(Combo_GotFocus);
+            fTxtPrice.GotFocus -= new EventHandler(Combo_GotFocus);
             fTxtPrice.GotFocus += new EventHandler(Combo_GotFocus);
+            cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtMoney.GotFocus += new EventHandler(Combo_GotFocus);
+            imText1.GotFocus -= new EventHandler(Combo_GotFocus);
             imText1.GotFocus += new EventHandler(Combo_GotFocus);
 
             foreach (DataGridViewColumn h in grdInputControls.Columns)
@@ -431,6 +436,7 @@ namespace AccOpt8Main
             Combo0.DataSource = CBIT_BLL.GetComboData(ADX8Dlg.nKDATNo, nCbxKindID);
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
             InputControls_SizeChange();
         }
