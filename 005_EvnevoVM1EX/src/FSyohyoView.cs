@@ -1665,8 +1665,6 @@ namespace Evnevo.VM1EX
                 // 既に表示されているものと同じなら、処理しない
                 if (img証憑.DrSyohyo == row) return;
 
-                // The row is set before the labels so that the check above stops recursion from
-                // RedrawImage.
                 img証憑.DrSyohyo = row;
 
                 // 証憑情報
@@ -1901,9 +1899,7 @@ namespace Evnevo.VM1EX
             if (img証憑.DrSyohyo != null &&
                 img証憑.DrSyohyo.Uuid == shohyoKey)
             {
-                // The same row reference makes DispSyohyo return early, so the main image itself
-                // is not redrawn here.
-                DispSyohyo(img証憑.DrSyohyo);
+                img証憑.Refresh();
             }
         }
 
