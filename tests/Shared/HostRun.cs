@@ -40,9 +40,10 @@ namespace HostRunTests
 
         /// <summary>
         /// Runs the host with the script; at each output line starting with a key of clicks, the
-        /// mouse clicks the window at that point. Returns the host's output lines.
+        /// mouse clicks the window at that point, and then onLine is called with the line. Returns
+        /// the host's output lines.
         /// </summary>
-        protected List<string> Run(string script, Dictionary<string, (int x, int y)> clicks = null)
+        protected List<string> Run(string script, Dictionary<string, (int x, int y)> clicks = null, Action<string> onLine = null)
         {
             string file = Path.Combine(dir, "script.txt");
             File.WriteAllText(file, script);
@@ -66,6 +67,7 @@ namespace HostRunTests
                         System.Threading.Thread.Sleep(1500);
                         Process.Start("xdotool", $"mousemove {c.Value.x} {c.Value.y} click 1").WaitForExit();
                     }
+                    onLine?.Invoke(e.Data);
                 };
                 p.BeginOutputReadLine();
                 if (!p.WaitForExit(120000))

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -129,6 +130,33 @@ namespace VM1EX.Tests
                 .Select(e => ((string)e.Element("Uuid"), (int)e.Element("SwkSerNo"), (int)e.Element("status"))).ToList();
             // E0004 came linked (edited) from the service: journal 0, decided
             Assert.Equal(new[] { (Key(4), 0, 0), (Key(2), 9, 1) }, links);
+        }
+
+        [Fact]
+        public void LinkNotice_TintsTheShownEvidence()
+        {
+            // E0002 is shown when the host links it to journal 9 for now: the large image takes the
+            // blue of a temporary link, as its thumbnail does
+            Color before = Color.Empty, after = Color.Empty;
+            Run(Shown + Select(2) + "sleep 2000\n" +
+                $"send 119 Result=1 SwkSerNo=9 denno=9 ShohyoKey={Key(2)} RiyuCode=0\nsleep 3000\n" + End, onLine: l =>
+                {
+                    if (l.StartsWith("sent 128 ")) { System.Threading.Thread.Sleep(1500); before = ScreenPixel(480, 330); }
+                    if (l.StartsWith("sent 119 ")) { System.Threading.Thread.Sleep(2000); after = ScreenPixel(480, 330); }
+                });
+            Assert.True(after.B - after.R > before.B - before.R + 10, $"{before} -> {after}");
+        }
+
+        static Color ScreenPixel(int x, int y)
+        {
+            using (var bmp = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.CopyFromScreen(x, y, 0, 0, new Size(1, 1));
+                }
+                return bmp.GetPixel(0, 0);
+            }
         }
 
         [Fact]
