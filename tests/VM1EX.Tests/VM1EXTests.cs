@@ -133,20 +133,29 @@ namespace VM1EX.Tests
         }
 
         [Fact]
-        public void LinkNotice_TintsTheShownEvidence()
+        public void LinkNotices_RepaintTheShownEvidenceAndReleaseOldThumbnails()
         {
             // E0002 is shown when the host links it to journal 9 for now: the large image takes the
-            // blue of a temporary link, as its thumbnail does
+            // blue of a temporary link, as its thumbnail does; each link taken back rebuilds the
+            // thumbnails, and the old ones go with their windows
             Color before = Color.Empty, after = Color.Empty;
-            Run(Shown + Select(2) + "sleep 2000\n" +
-                $"send 119 Result=1 SwkSerNo=9 denno=9 ShohyoKey={Key(2)} RiyuCode=0\nsleep 3000\n" + End, onLine: l =>
-                {
-                    if (l.StartsWith("sent 128 ")) { System.Threading.Thread.Sleep(1500); before = ScreenPixel(480, 330); }
-                    if (l.StartsWith("sent 119 ")) { System.Threading.Thread.Sleep(2000); after = ScreenPixel(480, 330); }
-                });
+            var windows = new List<int>();
+            string linkAndBack = $"send 119 Result=1 SwkSerNo=9 denno=9 ShohyoKey={Key(2)} RiyuCode=0\nsleep 3000\n" +
+                $"send 121 Result=1 SwkSerNo=9 denno=9 ShohyoKey={Key(2)} RiyuCode=0\nsleep 3000\n";
+            Run(Shown + Select(2) + "sleep 2000\n" + linkAndBack + linkAndBack + linkAndBack + End, onLine: l =>
+            {
+                if (l.StartsWith("sent 128 ")) { System.Threading.Thread.Sleep(1500); before = ScreenPixel(480, 330); }
+                if (l.StartsWith("sent 119 ") && after.IsEmpty) { System.Threading.Thread.Sleep(2000); after = ScreenPixel(480, 330); }
+                if (l.StartsWith("sent 121 ")) { System.Threading.Thread.Sleep(2000); windows.Add(XWindows()); }
+            });
             Assert.True(after.B - after.R > before.B - before.R + 10, $"{before} -> {after}");
+            Assert.Equal(3, windows.Count);
+            Assert.Equal(windows[0], windows[2]);
         }
 
+        /// <summary>
+        /// The colour of the screen at x, y.
+        /// </summary>
         static Color ScreenPixel(int x, int y)
         {
             using (var bmp = new Bitmap(1, 1))
@@ -156,6 +165,20 @@ namespace VM1EX.Tests
                     g.CopyFromScreen(x, y, 0, 0, new Size(1, 1));
                 }
                 return bmp.GetPixel(0, 0);
+            }
+        }
+
+        /// <summary>
+        /// The number of named windows on the display (xdotool).
+        /// </summary>
+        static int XWindows()
+        {
+            var psi = new System.Diagnostics.ProcessStartInfo("xdotool", "search --name \"\"") { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string found = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return found.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
             }
         }
 
