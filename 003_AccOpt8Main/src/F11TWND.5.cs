@@ -689,6 +689,7 @@ namespace AccOpt8Main
 						{
 							SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
 						}
+						bSorting = false;
 						return;
 			        }
 
@@ -738,6 +739,7 @@ namespace AccOpt8Main
 					        {
 						        SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
 					        }
+					        bSorting = false;
 					        return;
 				        }
 

@@ -924,6 +924,7 @@ namespace AccOpt8Main
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
 
+                        bSorting = false;
                         return;
                     }
 
@@ -969,6 +970,7 @@ namespace AccOpt8Main
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
 
+                            bSorting = false;
                             return;
                         }
 
@@ -1016,7 +1018,6 @@ namespace AccOpt8Main
                 }
             }
 
-            // bSorting is cleared on this path only. The early returns above leave it set.
             bSorting = false;   //並べ替え
 
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);

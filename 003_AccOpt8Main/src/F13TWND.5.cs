@@ -439,6 +439,7 @@ namespace AccOpt8Main
 						SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 						if (grdTWND.CurrentRow.Index >= lstF13TData.Count * 2)
 							SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
+						bSorting = false;
 						return;
 					}
 
@@ -485,6 +486,7 @@ namespace AccOpt8Main
 							SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 							if (grdTWND.CurrentRow.Index >= lstF13TData.Count * 2)
 								SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
+							bSorting = false;
 							return;
 						}
 
