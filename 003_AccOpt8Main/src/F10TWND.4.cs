@@ -341,6 +341,10 @@ namespace AccOpt8Main
                         (nGrdRowIdx != 0 && data[nGrdRowIdx].F10T_LineNo == data[nGrdRowIdx - 1].F10T_LineNo)) || f10t.F10T_LineNo == 0)
                     {
                         // 既存データを削除して再登録する
+                        if (f10t.F10T_LineNo != 0)
+                        {
+                            lstData.Insert(nGrdRowIdx, f10t);
+                        }
                         F10T_BLL.DeleteData("F10T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 
                         // Every record for this KDATNo and nUtiwakeID was deleted above, so the

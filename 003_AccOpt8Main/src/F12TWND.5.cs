@@ -93,6 +93,10 @@ namespace AccOpt8Main
                     {
                         // All stored rows for this nKDATNo and nUtiwakeID are deleted first.
                         // Without this, the reinserted rows would sit beside the old ones.
+                        if (insertData.F12T_LineNo != 0)
+                        {
+                            lstData.Insert(nGrdRowIdx, insertData);
+                        }
                         F12T_BLL.DeleteData("F12T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
                         for (int i = 0; i < lstData.Count; i++)
                         {

@@ -732,6 +732,10 @@ namespace AccOpt8Main
                         nDataIdx != 0 && lstUteData[nDataIdx].F14T_LineNo == lstUteData[nDataIdx - 1].F14T_LineNo ||
                         inputData.F14T_LineNo == 0)
                     {
+                        if (inputData.F14T_LineNo != 0)
+                        {
+                            lstData.Insert(nDataIdx, inputData);
+                        }
                         F14T_BLL.DeleteData("F14T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 
                         for (int i = 0; i < lstUteData.Count; i++)
