@@ -41,6 +41,7 @@ namespace AccOpt8Main
 			if (e.Alt && e.KeyCode == Keys.F4)
 			{
 				Close();
+				return;
 			}
 
 			// Ctrl+Z toggles between the date saved at focus time and the text being edited.
