@@ -234,15 +234,15 @@ namespace AccOpt8Main
                             MessageBox.Show(this, "コンボボックスに新規項目を設定してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             e.Cancel = true;
                             ADX8Dlg.bClosed = true;
-                            // Input mode is restored only while the combo still has focus.
-                            // Otherwise the method goes on to CheckInputData even though the close
-                            // is already cancelled.
+                            // Input mode is restored only while the combo still has focus; the
+                            // save stops in either case.
                             if (Combo0.Focused)
                             {
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
 
                                 return;
                             }
+                            return;
                         }
 
                         if (!CheckInputData())

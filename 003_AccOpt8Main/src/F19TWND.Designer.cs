@@ -268,6 +268,7 @@ namespace AccOpt8Main
                                     );
                                 return;
                             }
+                            return;
                         }
 
                         // 入力チェック
