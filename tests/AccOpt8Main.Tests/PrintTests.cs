@@ -181,6 +181,39 @@ namespace AccOpt8Main.Tests
         }
 
         [Fact]
+        public void CsvOutputWritesQuantitiesWithoutThousandsSeparators()
+        {
+            F06T_BLL.DeleteData("F06T", ADX8Dlg.nKDATNo, 6);
+            F06T_BLL.InsertData(new F06T { F06T_KDAT_No = ADX8Dlg.nKDATNo, F06T_KUIT_UtiwakeID = 6, F06T_LineNo = 100, F06T_Kind = "商品", F06T_Item = "部品A", F06T_Volume = 1500, F06T_Price = 2000, F06T_Money = 3000000, F06T_Tekiyo = string.Empty });
+            string strFile = Path.Combine(Path.GetTempPath(), "prttest" + Guid.NewGuid().ToString("N") + ".csv");
+
+            // As tab 2's EXCEL出力 (F11) for ⑤: P020Dlg, カンマ区切値(CSV).
+            OPT8PRT opt8Prt = new OPT8PRT();
+            opt8Prt.SetUtiwake(99);
+            opt8Prt.AddUtiwake(6);
+            opt8Prt.AddEditID(6);
+            opt8Prt.SetType(OPT8PRT.ETypePrint.ETypeExcel);
+            Modal.When<P020Dlg>(d =>
+            {
+                Modal.Find<ComboBox>(d, "cmbForm").SelectedIndex = 1;
+                Modal.Find<TextBox>(d, "txtFilePath").Text = strFile;
+                Modal.Answer(DialogResult.OK);
+                Modal.Click(d, "CmdButton_0");
+            });
+            new P020Dlg(opt8Prt).ShowDialog();
+
+            string[] lines = File.ReadAllLines(strFile, Encoding.GetEncoding("Shift_JIS"));
+            Assert.Equal(new[]
+            {
+                "\"棚卸資産の内訳書\"",
+                "\"科目\",\"品目\",\"数量\",\"単価\",\"期末現在高\",\"摘要\"",
+                "\"商品\",\"部品A\",\"1500.00\",\"2000.00\",\"3000000\",\"\"",
+                "\"計\",\"\",\"\",\"\",\"3000000\",\"\"",
+            }, lines);
+            File.Delete(strFile);
+        }
+
+        [Fact]
         public void ExcelFormatEndsWithTheNotInstalledMessage()
         {
             // As tab 2's EXCEL出力 (F11): P020Dlg, EXCEL形式, with no Excel registered here.
