@@ -264,6 +264,7 @@ namespace AccOpt8Main.ControlHelper
 					}
 					break;
 			}
+			base.OnKeyDown(e);
 		}
 
 		protected override void OnTextChanged(EventArgs e)
