@@ -223,6 +223,7 @@ namespace AccOpt8Main
             Combo0.Width = grdInputControls.Columns[1].Width + 1;
 
             //Focus時デザインの変更
+            Combo0.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new System.EventHandler(Cbx_GotFocus);
             Combo0.FlatStyle = FlatStyle.Flat;
 
@@ -243,6 +244,7 @@ namespace AccOpt8Main
                 imText4.Width = labelImText4.Width - 5;
                 imText4.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText4.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
+                imText4.GotFocus -= new System.EventHandler(Combo_GotFocus);
                 imText4.GotFocus += new System.EventHandler(Combo_GotFocus);
 
                 labelImText0.Top = grdInputControls.Bottom - 1;
@@ -255,6 +257,7 @@ namespace AccOpt8Main
                 imText0.Width = labelImText0.Width - 5;
                 imText0.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText0.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
+                imText0.GotFocus -= new System.EventHandler(Combo_GotFocus);
                 imText0.GotFocus += new System.EventHandler(Combo_GotFocus);
             }
             else
@@ -275,6 +278,7 @@ namespace AccOpt8Main
                 imText0.Width = labelImText0.Width - 5;
                 imText0.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
                 imText0.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
+                imText0.GotFocus -= new System.EventHandler(Combo_GotFocus);
                 imText0.GotFocus += new System.EventHandler(Combo_GotFocus);
             }
             labelImMask0.Top = grdInputControls.Bottom - 1;
@@ -298,6 +302,7 @@ namespace AccOpt8Main
             imMask0.Left = labelImMask0.Left + 2;
             imMask0.Top = labelImMask0.Top + (labelImMask0.Height - imMask0.Height) / 2;
             imMask0.Width = labelImMask0.Width - 5 ;
+            imMask0.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imMask0.GotFocus += new System.EventHandler(Combo_GotFocus);
 
 
@@ -320,6 +325,7 @@ namespace AccOpt8Main
             imMask1.Left = labelimMask1.Left + 2;
             imMask1.Top = labelimMask1.Top + (labelimMask1.Height - imMask1.Height) / 2;
             imMask1.Width = labelimMask1.Width - 5;
+            imMask1.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imMask1.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             Combo2.Left = labelimMask1.Right - 1;
@@ -327,6 +333,7 @@ namespace AccOpt8Main
             Combo2.Width = grdInputControls.Columns[6].Width + 1;
 
             Combo2.FlatStyle = FlatStyle.Flat;
+            Combo2.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo2.GotFocus += new System.EventHandler(Cbx_GotFocus);
 
             Combo1.Left = ptbxHoka.Left;
@@ -335,6 +342,7 @@ namespace AccOpt8Main
 
             //Focus時デザインの変更
             Combo1.FlatStyle = FlatStyle.Flat;
+            Combo1.GotFocus -= new System.EventHandler(Cbx_GotFocus);
             Combo1.GotFocus += new System.EventHandler(Cbx_GotFocus);
 
             labelcTxtMoney.Top = ptbxHoka.Bottom;
@@ -349,6 +357,7 @@ namespace AccOpt8Main
             cTxtMoney.Width = labelcTxtMoney.Width - 7 ;
             cTxtMoney.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             cTxtMoney.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
+            cTxtMoney.GotFocus -= new System.EventHandler(Combo_GotFocus);
             cTxtMoney.GotFocus += new System.EventHandler(Combo_GotFocus);
 
 
@@ -361,6 +370,7 @@ namespace AccOpt8Main
             imText1.Width = labelImText1.Width - 3;
             imText1.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             imText1.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
+            imText1.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText1.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             labelImText2.Top = ptbxHoka.Bottom;
@@ -372,6 +382,7 @@ namespace AccOpt8Main
             imText2.Width = labelImText2.Width - 3;
             imText2.KeyDown -= new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
             imText2.KeyDown += new System.Windows.Forms.KeyEventHandler(txt_KeyDown);
+            imText2.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText2.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             labelImText3.Top = ptbxHoka.Bottom;
@@ -381,6 +392,7 @@ namespace AccOpt8Main
             imText3.Left = labelImText3.Left + 2;
             imText3.Top = labelImText3.Top + (labelImText3.Height - imText3.Height) / 2;
             imText3.Width = labelImText3.Width - 3;
+            imText3.GotFocus -= new System.EventHandler(Combo_GotFocus);
             imText3.GotFocus += new System.EventHandler(Combo_GotFocus);
 
             // Docks the panel directly above the totals box and the function bar.
