@@ -43,6 +43,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
                     // The grid is reloaded in the chosen order and scrolled to the top, and the
@@ -83,6 +84,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
                         TWND_ReLoad();

@@ -577,6 +577,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
 
@@ -621,6 +622,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
 
@@ -664,7 +666,7 @@ namespace AccOpt8Main
 
             }
 
-            // bSorting is cleared here only. The early returns above leave it set to true.
+            // bSorting is cleared here and before each early return above.
             bSorting = false;
             SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
             if (grdTWND.CurrentRow.Index == lstData.Count)

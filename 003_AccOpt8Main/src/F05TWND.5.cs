@@ -677,8 +677,7 @@ namespace AccOpt8Main
 
             bool KUIT_MoneySo = false;
 
-            // bSorting stays true until the end of this handler. The early returns below leave it
-            // set.
+            // bSorting stays true until the end of this handler or an early return below.
             bSorting = true;
             int nRet = 0;
 
@@ -705,6 +704,7 @@ namespace AccOpt8Main
                         {
                             this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
                     
@@ -752,6 +752,7 @@ namespace AccOpt8Main
                             {
                                 this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
                         TWND_ReLoad();
