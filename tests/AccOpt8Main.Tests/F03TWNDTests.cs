@@ -42,5 +42,33 @@ namespace AccOpt8Main.Tests
             });
             Assert.DoesNotContain(F03T_BLL.GetData(ADX8Dlg.nKDATNo, 3), r => r.F03T_Name == "F03 wrong number");
         }
+
+        [Fact]
+        public void RowInsertedAtTheTopAfterTheRowsAreNumberedAfreshIsSaved()
+        {
+            MainDialog.Run(dlg =>
+            {
+                // A first row numbered 1 leaves no number before it: the first F7 挿入 (上) numbers
+                // the rows afresh (100, 200), the second goes in before them.
+                F03T_BLL.DeleteData("F03T", ADX8Dlg.nKDATNo, 3);
+                F03T_BLL.InsertData(new AccOpt8DAL.F03T { F03T_KDAT_No = ADX8Dlg.nKDATNo, F03T_KUIT_UtiwakeID = 3, F03T_LineNo = 1, F03T_Kind = "売掛金", F03T_Name = "F03 first" });
+                MainDialog.Open<F03TWND>(dlg, 3, f =>
+                {
+                    DataGridView grd = Modal.Find<DataGridView>(f, "grdTWND");
+                    foreach (string strName in new[] { "F03 top 1", "F03 top 2" })
+                    {
+                        grd.CurrentCell = grd[0, 0];
+                        Modal.When<N014Dlg>(d => Modal.Click(d, "CmdButton_0"));
+                        Modal.Click(f, "btnF7Disp");
+                        Modal.Find<TextBox>(f, "imText0").Text = strName;
+                        Modal.Click(f, "btnF12Input");
+                    }
+                    f.Close();
+                });
+            });
+            var rows = F03T_BLL.GetData(ADX8Dlg.nKDATNo, 3);
+            F03T_BLL.DeleteData("F03T", ADX8Dlg.nKDATNo, 3);
+            Assert.Equal("F03 top 2", rows.First().F03T_Name);
+        }
     }
 }
