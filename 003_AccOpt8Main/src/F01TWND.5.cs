@@ -344,6 +344,10 @@ namespace AccOpt8Main
                         (nGrdRowIdx != 0 && lstCopyData[nGrdRowIdx].F01T_LineNo == lstCopyData[nGrdRowIdx - 1].F01T_LineNo ) ||
                         df01tBatch.F01T_LineNo == 0)
                     {
+                        if (df01tBatch.F01T_LineNo != 0)
+                        {
+                            lstData.Insert(nGrdRowIdx, df01tBatch);
+                        }
                         // All stored rows of this schedule are deleted and written back in list
                         // order, numbered 100, 200, 300 and so on. For example, four rows become
                         // 100, 200, 300, 400, which leaves gaps of 99 between neighbours for later

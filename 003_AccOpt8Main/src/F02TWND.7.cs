@@ -427,6 +427,10 @@ namespace AccOpt8Main
                         (nGridCurrIdx == 0 && workData[nGridCurrIdx].F02T_LineNo == 1) ||
                         (nGridCurrIdx != 0 && workData[nGridCurrIdx].F02T_LineNo == workData[nGridCurrIdx - 1].F02T_LineNo) || tData.F02T_LineNo == 0)
                     {
+                        if (tData.F02T_LineNo != 0)
+                        {
+                            lstData.Insert(nGridCurrIdx, tData);
+                        }
                         F02T_BLL.DeleteData("F02T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
                         for (int nloop = 0; nloop < workData.Count; nloop++)
                         {

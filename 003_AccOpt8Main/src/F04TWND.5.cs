@@ -138,6 +138,10 @@ namespace AccOpt8Main
                         (nGrdRowIdx != 0 && lstData[nGrdRowIdx].F04T_LineNo == lstData[nGrdRowIdx - 1].F04T_LineNo) ||
                         tInputTWND.F04T_LineNo == 0)
                     {
+                        if (tInputTWND.F04T_LineNo != 0)
+                        {
+                            lstData.Insert(nGrdRowIdx, tInputTWND);
+                        }
                         //行番号振り直し処理
                         F04T_BLL.DeleteData("F04T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 

@@ -388,6 +388,10 @@ namespace AccOpt8Main
                         (iCurLine != 0 && F05Ts[iCurLine].F05T_LineNo == F05Ts[iCurLine - 1].F05T_LineNo) ||
                         (T.F05T_LineNo == 0))
                     {
+                        if (T.F05T_LineNo != 0)
+                        {
+                            lstData.Insert(iCurLine, T);
+                        }
                         // All rows for this return and schedule are deleted and written again in
                         // list order. The keys become 100, 200, 300 and so on, which restores the
                         // gaps for later inserts.
