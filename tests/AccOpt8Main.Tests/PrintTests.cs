@@ -214,6 +214,30 @@ namespace AccOpt8Main.Tests
         }
 
         [Fact]
+        public void FileNamedWithoutItsExtensionIsNotOverwrittenUnasked()
+        {
+            // The path is typed without ".csv", which P020Dlg adds; a file of that name is there.
+            string strFile = Path.Combine(Path.GetTempPath(), "prttest" + Guid.NewGuid().ToString("N"));
+            File.WriteAllText(strFile + ".csv", "kept");
+            OPT8PRT opt8Prt = DepositsForExcel();
+            Modal.When<P020Dlg>(d =>
+            {
+                Modal.Find<ComboBox>(d, "cmbForm").SelectedIndex = 1;
+                Modal.Find<TextBox>(d, "txtFilePath").Text = strFile;
+                using (Modal.Answer(DialogResult.No))
+                {
+                    Modal.Click(d, "CmdButton_0");
+                }
+                Modal.Click(d, "CmdButton_1");
+            });
+            new P020Dlg(opt8Prt).ShowDialog();
+
+            Assert.Contains("このﾌｧｲﾙはすでに存在します", Modal.LastMessage);
+            Assert.Equal("kept", File.ReadAllText(strFile + ".csv"));
+            File.Delete(strFile + ".csv");
+        }
+
+        [Fact]
         public void ExcelFormatEndsWithTheNotInstalledMessage()
         {
             // As tab 2's EXCEL出力 (F11): P020Dlg, EXCEL形式, with no Excel registered here.
