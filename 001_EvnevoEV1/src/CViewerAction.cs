@@ -323,6 +323,10 @@ namespace Evnevo.EV1
                                             return;
                                         }
                                             kcErrCode = dload.DoDownloadPattern(E_DOWN_PATTERN.PTN4, data.NendoGuid, uuids, null, 0, _viewer, out outInfo);
+                                            if (kcErrCode == KCAMErrCode.ERR_NONE)
+                                            {
+                                                CCom.SendMsgReqShohyoIinkInfo( outInfo );
+                                            }
                                     }
 
                                     //一時格納中のものを確認
