@@ -255,6 +255,12 @@ namespace Evnevo.EV1
                                             return;
                                         }
                                         errCode = dload.DoDownloadPattern(E_DOWN_PATTERN.PTN4, data.NendoGuid, uuids, null, 0, _viewer, 0, out imgs, true);
+
+                                        //証憑連動情報外部通知
+                                        if (errCode == VCAM.ComDef.KCAMErrCode.KC_OK)
+                                        {
+                                            CCom.SendMsgReqShohyoIinkInfo(imgs);
+                                        }
                                     }
 
                                     // PTN3 then fetches the UUIDs that CCom.GetNonUuids still
