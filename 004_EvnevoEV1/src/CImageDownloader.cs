@@ -387,6 +387,8 @@ namespace Evnevo.EV1
                 // only after the thread has finished.
                 Thread th = new Thread(() =>
                 {
+                    try
+                    {
                     switch (pattern)
                     {
                         case E_DOWN_PATTERN.PTN1:
@@ -448,6 +450,13 @@ namespace Evnevo.EV1
                             ret = _kc.DownloadNotattachImage(_token, _data.Uni_k_code, (int)pattern, nendoId.ToString("N"), GetAtringList(uuids), nendoUuids, kakunoFlag, downloadPath, 0, out arrayTemp, out _kcErrMessage);
                             break;
                     }
+                    }
+                    catch (Exception ex)
+                    {
+                        // An exception here would end the process, so it fails the download instead.
+                        ret = KCAMErrCode.ERROR_WHILE_COMM;
+                        CLog.Instance.OutErrorMsg(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
+                    }
                     CLog.Instance.Out(string.Format("[DownloadNotattachImage]pattern={0},ret={1}", (int)pattern, (int)ret));
                 });
                 th.Start();
@@ -464,8 +473,8 @@ namespace Evnevo.EV1
             }
             catch (Exception ex)
             {
-                // Exceptions thrown on this thread become ERROR_WHILE_COMM. Exceptions thrown
-                // inside the worker thread are not caught here.
+                // Exceptions thrown on this thread become ERROR_WHILE_COMM, as those inside the
+                // worker thread do there.
                 ret = KCAMErrCode.ERROR_WHILE_COMM;
                 CLog.Instance.OutErrorMsg(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
             }
@@ -802,6 +811,8 @@ namespace Evnevo.EV1
                 arrayTemp = null;
                 Thread th = new Thread(() =>
                 {
+                    try
+                    {
                     switch (pattern)
                     {
                         case E_DOWN_PATTERN.PTN1:
@@ -846,6 +857,13 @@ namespace Evnevo.EV1
                             }
                             CCom.DeleteDirectory(tempPath);
                             break;
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        // An exception here would end the process, so it fails the download instead.
+                        ret = KCAMErrCode.ERROR_WHILE_COMM;
+                        CLog.Instance.OutErrorMsg(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
                     }
                     CLog.Instance.Out(string.Format("[DownloadNotattachImageEx]pattern={0},ret={1}", (int)pattern, (int)ret));
                 });
