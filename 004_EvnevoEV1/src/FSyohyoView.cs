@@ -1211,8 +1211,16 @@ namespace Evnevo.EV1
             // InitShow always ends on tab 0, whatever tabNo is given.
             this._actTab = tabNo;
 
+            // Per-entry tab buttons are dropped with their data, so _tabButton matches the two
+            // fixed tabs.
+            for (int cnt = this._tabButton.Count - 1; cnt >= 2; cnt--)
+            {
+                this.pnlタブ内部.Controls.Remove(this._tabButton[cnt]);
+                this._tabButton.RemoveAt(cnt);
+            }
             //タブデータ初期化
             this.InitTabData();
+            this.RefreshTabPotision();
 
             //タブ選択
             this.SelectTab(0, 0);
@@ -1814,7 +1822,7 @@ namespace Evnevo.EV1
                     {
                         targetLeadJoin = dr.LeadJoin;
                     }
-                    if (dr.Uuid == this._thumbs[this._activeThumb].DrSyohyo.Uuid)
+                    if (this._activeThumb < this._thumbs.Count && dr.Uuid == this._thumbs[this._activeThumb].DrSyohyo.Uuid)
                     {
                         selectLeadJoin = dr.LeadJoin;
                     }
