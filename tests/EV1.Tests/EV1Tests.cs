@@ -123,6 +123,28 @@ namespace EV1.Tests
         }
 
         [Fact]
+        public void JournalSentAgainWithFewerVouchers_LosesTheOtherLinks()
+        {
+            string journal = "send 140 SwkSerNo=5 Result=0 denno=3 ";
+            Run(Viewer() +
+                $"{journal}ShohyoKeyCount=2 ShohyoKey={Key(4)},{Key(3)} ShohyoStatus=0,0 select=1,0\nsleep 1500\n" +
+                $"{journal}ShohyoKeyCount=1 ShohyoKey={Key(4)} ShohyoStatus=0 select=1\nsleep 1500\n" + End);
+            Assert.Equal(new[] { Key(4) }, SavedLinks().Where(l => l.Item1 == 5).Select(l => l.Item2));
+        }
+
+        [Fact]
+        public void DownloadThatFails_ShowsTheErrorAndTheViewerGoesOn()
+        {
+            // the service lost E0007's file: its download throws, the box's OK is clicked
+            File.Delete(Path.Combine(Service, "1001/E0007.jpg"));
+            List<string> lines = Run(Viewer() +
+                $"send 128 SwkSerNo=9 Result=0 denno=21 ShohyoKeyCount=1 ShohyoKey={Key(7)} ShohyoStatus=0 select=1\nsleep 3000\n" + End,
+                new Dictionary<string, (int, int)> { ["sent 128 "] = (640, 523) });
+            Assert.NotNull(Received(lines, 117));
+            Assert.Equal("exit", lines.Last());
+        }
+
+        [Fact]
         public void HostRequests_StatusEndJudgeAndDiscard()
         {
             File.WriteAllText(Path.Combine(Service, "1001/links.tsv"), $"0c1d2e3f405162738495a6b7c8d9eaf0\t{Key(1)}\t7\n");
