@@ -38,6 +38,7 @@ namespace Evnevo.EV1.UControl
     }
 
     bool _isThumb;
+    ToolTip _toolTip;
 
     /// <summary>
     /// サムネイル表示するかを取得
@@ -401,8 +402,12 @@ namespace Evnevo.EV1.UControl
     /// <param name="e"></param>
     private void PicImage_MouseHover(object sender, EventArgs e) {
       if (_isThumb) {
-        //ToolTip表示定義
-        ToolTip wToolTip = new ToolTip();
+        //ToolTip表示定義 (最初のホバーで作り、以後は使い回す)
+        if (_toolTip == null) {
+          _toolTip = new ToolTip();
+          Disposed += (s, a) => _toolTip.Dispose();
+        }
+        ToolTip wToolTip = _toolTip;
         if (_drSyohyo != null && _drSyohyo.JoinInfo != "") {
           wToolTip.SetToolTip(this.picImage, _drSyohyo.EviNo + "\n結合先 " + _drSyohyo.LeadJoin);
         }
