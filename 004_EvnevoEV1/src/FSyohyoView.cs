@@ -2754,11 +2754,13 @@ namespace Evnevo.EV1
             }
 
             // If the changed image is on display, its details are redrawn with the new entry
-            // number.
+            // number, and the image itself with its new link state (DispSyohyo reloads it only
+            // for another row or zoom).
             if (this.img証憑.DrSyohyo != null
                 && this.img証憑.DrSyohyo.Uuid == shohyoKey)
             {
                 DispSyohyo(this.img証憑.DrSyohyo, denno);
+                this.img証憑.Refresh();
             }
         }
 
