@@ -473,6 +473,8 @@ namespace Evnevo.VM1EX
                 arrayTemp = null;
                 Thread th = new Thread(() =>
                 {
+                    try
+                    {
                     switch (pattern)
                     {
                         case E_DOWN_PATTERN.PTN1:
@@ -517,6 +519,13 @@ namespace Evnevo.VM1EX
                             }
                             CCom.DeleteDirectory(tempPath);
                             break;
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        // An exception here would end the process, so it fails the download instead.
+                        ret = KCAMErrCode.ERROR_WHILE_COMM;
+                        CLog.Instance.OutErrorMsg(System.Reflection.MethodBase.GetCurrentMethod().Name, ex);
                     }
                     CLog.Instance.Out(string.Format("[DownloadNotattachImageEx]pattern={0},ret={1}", (int)pattern, (int)ret));
                 });
