@@ -38,9 +38,9 @@ namespace Evnevo.EV1.UControl
         private int _fontSizeFunc = 10;
         private Keys _funcKeys;
         private bool _isActive;
-        private Color _actForeColor = Color.CornflowerBlue;
+        private Color _actForeColor = Color.White;
         private Color _actBackColor = Color.CornflowerBlue;
-        private Color _nonActForeColor = Color.Gray;
+        private Color _nonActForeColor = Color.White;
         private Color _nonActBackColor = Color.Gray;
         private E_ICON _icon;
 
