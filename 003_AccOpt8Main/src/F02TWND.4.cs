@@ -333,9 +333,8 @@ namespace AccOpt8Main
                                 , ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             e.Cancel = true;
                             ADX8Dlg.bClosed = true;
-                            // Input mode is restored and the method returns only when the flagged
-                            // combo has focus. Otherwise flow goes on to CheckInputData with
-                            // e.Cancel already set, so the form still stays open.
+                            // Input mode is restored only when the flagged combo has focus; the
+                            // save stops in either case.
                             if (Combo0.Focused)
                             {
                                 Common.SetInputMode(pnInputFrame, pnFunctionBarInput,
@@ -343,6 +342,7 @@ namespace AccOpt8Main
                                     pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         else if (Combo2.SelectedIndex == Combo2.Items.Count - 1)
                         {
@@ -357,6 +357,7 @@ namespace AccOpt8Main
                                     pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
                         else if (Combo1.SelectedIndex == Combo1.Items.Count - 1)
                         {
@@ -371,6 +372,7 @@ namespace AccOpt8Main
                                     pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                                 return;
                             }
+                            return;
                         }
 
                         // On a failed check the form stays open and ADX8Dlg.bClosed tells the
