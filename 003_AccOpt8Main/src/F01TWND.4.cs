@@ -264,7 +264,7 @@ namespace AccOpt8Main
                 paneMaxLengthSubTextBox.Height = ((MaxByteLengthTextBox)sender).Height * 2;
 
                 //サブテキストボックスが画面に表示しきれない時
-                if (paneMaxLengthSubTextBox.PointToScreen(new Point(0, 0)).Y + paneMaxLengthSubTextBox.Height > SystemInformation.WorkingArea.Size.Height)
+                if (((MaxByteLengthTextBox)sender).PointToScreen(new Point(0, 0)).Y + ((MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > SystemInformation.WorkingArea.Size.Height)
                 {
                     // When the panel would run below the working area, it is placed above the
                     // source box instead of below it.

@@ -98,11 +98,11 @@ namespace AccOpt8Main
                 paneMaxLengthSubTextBox.Width = (int)(sw * 1.25);
                 paneMaxLengthSubTextBox.Height = ((ControlHelper.MaxByteLengthTextBox)sender).Height * 2;
 
-                Point screenPoint = paneMaxLengthSubTextBox.PointToScreen(Point.Empty);
+                Point screenPoint = ((ControlHelper.MaxByteLengthTextBox)sender).PointToScreen(Point.Empty);
 
                 // If the pane would pass the bottom of the primary screen's working area, it is
                 // placed above the box; otherwise it sits 4 px below the box.
-                if (screenPoint.Y + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
+                if (screenPoint.Y + ((ControlHelper.MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     paneMaxLengthSubTextBox.Top = ((ControlHelper.MaxByteLengthTextBox)sender).Parent.Top + (((ControlHelper.MaxByteLengthTextBox)sender).Top - (int)((ControlHelper.MaxByteLengthTextBox)sender).Font.Size) - 4;
                 }
