@@ -440,8 +440,11 @@ namespace AccOpt8Main
             InputColumn5.HeaderText = "期末現在高";
             InputColumn6.HeaderText = "摘要";
 
+            imText0.GotFocus -= Combo_GotFocus;
             imText0.GotFocus += Combo_GotFocus;
+            cTxtMoney.GotFocus -= Combo_GotFocus;
             cTxtMoney.GotFocus += Combo_GotFocus;
+            imText1.GotFocus -= Combo_GotFocus;
             imText1.GotFocus += Combo_GotFocus;
 
             foreach (DataGridViewColumn col in grdInputControls.Columns)
@@ -461,6 +464,7 @@ namespace AccOpt8Main
             Combo0.DataSource = lstCBIT1;
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
+            Combo0.GotFocus -= Cbx_GotFocus;
             Combo0.GotFocus += Cbx_GotFocus;
 
             //一連IDによるコンボIDの取得
@@ -470,6 +474,7 @@ namespace AccOpt8Main
             Combo1.DataSource = lstCBIT2;
             Combo1.DisplayMember = "CBIT_ListName";
             Combo1.ValueMember = "CBIT_ListNo";
+            Combo1.GotFocus -= Cbx_GotFocus;
             Combo1.GotFocus += Cbx_GotFocus;
 
             //一連IDによるコンボIDの取得
@@ -479,6 +484,7 @@ namespace AccOpt8Main
             Combo2.DataSource = lstCBIT0;
             Combo2.DisplayMember = "CBIT_ListName";
             Combo2.ValueMember = "CBIT_ListNo";
+            Combo2.GotFocus -= Cbx_GotFocus;
             Combo2.GotFocus += Cbx_GotFocus;
 
             //データグリッド項目配置

@@ -486,14 +486,19 @@ namespace AccOpt8Main
                 InputColumn6.HeaderText = (string)null;
             }
             //------ADD START 2024/03/19
+            imText0.GotFocus -= new EventHandler(Combo_GotFocus);
             imText0.GotFocus += new EventHandler(Combo_GotFocus);
+            imText1.GotFocus -= new EventHandler(Combo_GotFocus);
             imText1.GotFocus += new EventHandler(Combo_GotFocus);
+            cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtMoney.GotFocus += new EventHandler(Combo_GotFocus);
+            imText2.GotFocus -= new EventHandler(Combo_GotFocus);
             imText2.GotFocus += new EventHandler(Combo_GotFocus);
             //------ADD END 2024/03/19
             // --------------ADD START 2024/03/01
             if (bR60301Format)
             {
+                imText3.GotFocus -= new EventHandler(Combo_GotFocus);
                 imText3.GotFocus += new EventHandler(Combo_GotFocus);
             }
             // --------------ADD END 2024/03/01
@@ -515,6 +520,7 @@ namespace AccOpt8Main
             Combo0.DataSource = lstCombo;
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
             InputControls_SizeChange();
 

@@ -474,12 +474,17 @@ namespace AccOpt8Main
                 InputColumn7.HeaderText = null;
             }
 
+            imText0.GotFocus -= this.Combo_GotFocus;
             imText0.GotFocus += this.Combo_GotFocus;
+            imText1.GotFocus -= this.Combo_GotFocus;
             imText1.GotFocus += this.Combo_GotFocus;
+            cTxtMoney.GotFocus -= this.Combo_GotFocus;
             cTxtMoney.GotFocus += this.Combo_GotFocus;
+            imText2.GotFocus -= this.Combo_GotFocus;
             imText2.GotFocus += this.Combo_GotFocus;
             if (bR60301Format)
             {
+                imText3.GotFocus -= this.Combo_GotFocus;
                 imText3.GotFocus += this.Combo_GotFocus;
             }
             // DataGridView のすべての項目をソートしなようにする。
@@ -501,6 +506,7 @@ namespace AccOpt8Main
                 Combo0.DataSource = lstData1;
                 Combo0.DisplayMember = "CBIT_ListName";
                 Combo0.ValueMember = "CBIT_ListNo";
+                Combo0.GotFocus -= this.Cbx_GotFocus;
                 Combo0.GotFocus += this.Cbx_GotFocus;
 
                 // 法人の代表者との関係のコンボボックスを作成する
@@ -510,6 +516,7 @@ namespace AccOpt8Main
                 Combo1.DataSource = lstData2;
                 Combo1.DisplayMember = "CBIT_ListName";
                 Combo1.ValueMember = "CBIT_ListNo";
+                Combo1.GotFocus -= this.Cbx_GotFocus;
                 Combo1.GotFocus += this.Cbx_GotFocus;
             }
             else
@@ -521,6 +528,7 @@ namespace AccOpt8Main
                 Combo0.DataSource = lstData1;
                 Combo0.DisplayMember = "CBIT_ListName";
                 Combo0.ValueMember = "CBIT_ListNo";
+                Combo0.GotFocus -= this.Cbx_GotFocus;
                 Combo0.GotFocus += this.Cbx_GotFocus;
 
                 // 法人の代表者との関係のコンボボックスを作成する
@@ -530,6 +538,7 @@ namespace AccOpt8Main
                 Combo1.DataSource = lstData2;
                 Combo1.DisplayMember = "CBIT_ListName";
                 Combo1.ValueMember = "CBIT_ListNo";
+                Combo1.GotFocus -= this.Cbx_GotFocus;
                 Combo1.GotFocus += this.Cbx_GotFocus;
             }
             InputControls_SizeChange();
