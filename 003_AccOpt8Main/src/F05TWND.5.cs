@@ -669,9 +669,6 @@ namespace AccOpt8Main
 
         private void btnF11Disp_Click(object sender, EventArgs e)
         {
-            this.nTotalMoney = 0;
-            this.nTotalInterest = 0;
-
             int idx = 0;
             int KUIT_StmtNo = 0;
 
