@@ -133,5 +133,36 @@ namespace AccOpt8Main.Tests
             });
             Assert.DoesNotContain(F07T_BLL.GetData(ADX8Dlg.nKDATNo, 7), r => r.F07T_Brand == "F07 new item");
         }
+
+        [Fact]
+        public void LoanTotalsStayRightWhenTheSortIsCancelledAndARowDeleted()
+        {
+            MainDialog.Run(dlg =>
+            {
+                MainDialog.AddRow(dlg, 5, typeof(F05TWND), f =>
+                {
+                    Modal.Find<TextBox>(f, "imText0").Text = "F05 loan";
+                    Modal.Find<TextBox>(f, "cTxtMoney").Text = "400000";
+                    Modal.Find<TextBox>(f, "cTxtInterest").Text = "4000";
+                });
+                MainDialog.Open<F05TWND>(dlg, 5, f =>
+                {
+                    int nRows = F05T_BLL.GetData(ADX8Dlg.nKDATNo, 5).Count;
+                    // F11 並べ替え, cancelled in N040Dlg: the rows and their totals stay as they are.
+                    Modal.When<N040Dlg>(d => Modal.Click(d, "CmdButton_1"));
+                    Modal.Click(f, "btnF11Disp");
+                    // The first row, current since the form opened, is deleted.
+                    using (Modal.Answer(DialogResult.Yes))
+                    {
+                        Modal.Click(f, "btnF4Disp");
+                    }
+                    var lstLeft = F05T_BLL.GetData(ADX8Dlg.nKDATNo, 5);
+                    Assert.Equal(nRows - 1, lstLeft.Count);
+                    Assert.Equal(string.Format("{0:N0}", lstLeft.Sum(r => r.F05T_Money)), Modal.Find<Label>(f, "lblTotalMoney").Text);
+                    Assert.Equal(string.Format("{0:N0}", lstLeft.Sum(r => r.F05T_Interest)), Modal.Find<Label>(f, "lblTotalInterest").Text);
+                    f.Close();
+                });
+            });
+        }
     }
 }
