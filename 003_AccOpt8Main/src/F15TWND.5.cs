@@ -514,6 +514,10 @@ namespace AccOpt8Main
                             (nLineNoIdx == 0 && F15T_List[nLineNoIdx].F15T_LineNo == 1)||
                             (nLineNoIdx != 0 && F15T_List[nLineNoIdx].F15T_LineNo == F15T_List[nLineNoIdx-1].F15T_LineNo) || F15T_Data.F15T_LineNo == 0)
                     {
+                        if (F15T_Data.F15T_LineNo != 0)
+                        {
+                            lstData.Insert(nLineNoIdx, F15T_Data);
+                        }
                         F15T_BLL.DeleteData("F15T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
                         for (int Idx = 0; Idx < F15T_List.Count; Idx++)
                         {

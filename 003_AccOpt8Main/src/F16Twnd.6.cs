@@ -382,6 +382,10 @@ namespace AccOpt8Main
 						// back as 100, 200, 300 and so on. The gaps of 100 leave room for later
 						// inserts between neighbours. The list is then reloaded so it matches the
 						// stored order.
+						if (inputData.F16T_LineNo != 0)
+						{
+							lstData.Insert(index, inputData);
+						}
 						F16T_BLL.DeleteData("F16T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 						int num = list.Count - 1;
 						for (int i = 0; i <= num; i++)

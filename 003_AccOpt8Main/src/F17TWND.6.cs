@@ -872,6 +872,10 @@ namespace AccOpt8Main
                         || (nObjIdx != 0 && lstResultF17T[nObjIdx].F17T_LineNo == lstResultF17T[nObjIdx - 1].F17T_LineNo)
                         || objInsertF17T.F17T_LineNo == 0)
                     {
+                        if (objInsertF17T.F17T_LineNo != 0)
+                        {
+                            lstData.Insert(nObjIdx, objInsertF17T);
+                        }
                         AccOpt8BLL.F17T_BLL.DeleteData("F17T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
                         for (int nIndex = 0; nIndex < lstResultF17T.Count; nIndex++)
                         {

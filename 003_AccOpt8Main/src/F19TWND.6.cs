@@ -841,7 +841,7 @@ namespace AccOpt8Main
 
                     // If the new line number is 0 or equals a neighbour's, it is set to 0 and the
                     // item is put into the list, which triggers the full renumbering below.
-                    // Otherwise the item goes to the database only.
+                    // Otherwise it is put into the list only when the renumbering below runs.
                     if (!((nOldIdx == 0 || objInput.F19T_LineNo != lstData[nOldIdx - 1].F19T_LineNo) && objInput.F19T_LineNo != lstData[nOldIdx].F19T_LineNo) || (objInput.F19T_LineNo == 0))
                     {
                         objInput.F19T_LineNo = 0;
@@ -856,6 +856,10 @@ namespace AccOpt8Main
                         (nOldIdx == 0 && lstData2[nOldIdx].F19T_LineNo == 1) ||
                         (nOldIdx != 0 && lstData2[nOldIdx].F19T_LineNo == lstData2[nOldIdx - 1].F19T_LineNo) || (objInput.F19T_LineNo == 0))
                     {
+                        if (objInput.F19T_LineNo != 0)
+                        {
+                            lstData.Insert(nOldIdx, objInput);
+                        }
                         F19T_BLL.DeleteData("F19T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 
                         for (int i = 0;i < lstData2.Count;i++)

@@ -497,6 +497,10 @@ namespace AccOpt8Main
                     {
                         // All rows of this table are deleted and written again in list order, so
                         // stored line numbers follow grid order with no duplicates.
+                        if (tInput.F20T_LineNo != 0)
+                        {
+                            lstData.Insert(nGrdRowIdx, tInput);
+                        }
                         F20T_BLL.DeleteData("F20T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 
                         for (int zA = 0; zA < oldData.Count; zA++)

@@ -500,6 +500,10 @@ namespace AccOpt8Main
                         (nGrdRowIdx != 0 && tlist[nGrdRowIdx].F21T_LineNo == tlist[nGrdRowIdx - 1].F21T_LineNo) || 
                         tmData.F21T_LineNo == 0)
                     {
+                        if (tmData.F21T_LineNo != 0)
+                        {
+                            lstData.Insert(nGrdRowIdx, tmData);
+                        }
                         AccOpt8BLL.F21T_BLL.DeleteData("F21T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
                         for (int i = 0; i < tlist.Count; i++)
                         {

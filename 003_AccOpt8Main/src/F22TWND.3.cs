@@ -829,6 +829,10 @@ namespace AccOpt8Main
 						||	nGrdRowIdx != 0 && lstTemp[nGrdRowIdx].F22T_LineNo == lstTemp[nGrdRowIdx - 1].F22T_LineNo ||
 						objF22T.F22T_LineNo == 0)
 					{
+						if(objF22T.F22T_LineNo != 0)
+						{
+							lstData.Insert(nGrdRowIdx, objF22T);
+						}
 						AccOpt8BLL.F22T_BLL.DeleteData("F22T", ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
 						for(int i = 0; i < lstTemp.Count; i++)
 						{
