@@ -43,6 +43,7 @@ namespace AccOpt8Main
             if (e.Alt && e.KeyCode == Keys.F4)
             {
                 Close();
+                return;
             }
             // Hand-made undo for the date fields: Ctrl+Z toggles between the text saved in
             // sSaveUndoDateYearInfo and the edited text, so pressing it twice restores the edit

@@ -30,10 +30,9 @@ namespace AccOpt8Main
                     this.Controls.Find(strLastFocusControl, true)[0].Focus();
                 }
             }
-            // Alt+F4 closes the form here. The F4 case below still runs its command for the same
-            // key.
+            // Alt+F4 closes the form here, and the F4 case below does not run for the same key.
             if (e.Alt && e.KeyCode == System.Windows.Forms.Keys.F4)
-            { this.Close(); }
+            { this.Close(); return; }
             // Ctrl+Z in a masked date field switches between two saved texts:
             // sSaveUndoDateYearInfo (the text before editing) and sSaveUndoEditDateYearInfo (the
             // edited text, captured here).
