@@ -96,7 +96,7 @@ namespace AccOpt8Main
                 paneMaxLengthSubTextBox.Height = ((MaxByteLengthTextBox)sender).Height * 2;
                 // If the pane would run past the bottom of the primary screen's working area, it
                 // is placed above the box instead of below.
-                if (paneMaxLengthSubTextBox.PointToScreen(Point.Empty).Y + paneMaxLengthSubTextBox.Height > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height)
+                if (((MaxByteLengthTextBox)sender).PointToScreen(Point.Empty).Y + ((MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     paneMaxLengthSubTextBox.Top = ((MaxByteLengthTextBox)sender).Parent.Top + ((MaxByteLengthTextBox)sender).Top - (int)((MaxByteLengthTextBox)sender).Font.Size - 4;
                 }

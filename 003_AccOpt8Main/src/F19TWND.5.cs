@@ -506,7 +506,7 @@ namespace AccOpt8Main
                 paneMaxLengthSubTextBox.Height = ((MaxByteLengthTextBox)sender).Height * 2;
 
                 //Pane下端が画面からはみ出す場合は、上側に配置する。
-                if (paneMaxLengthSubTextBox.PointToScreen(Point.Empty).Y + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
+                if (((MaxByteLengthTextBox)sender).PointToScreen(Point.Empty).Y + ((MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     paneMaxLengthSubTextBox.Top = ((MaxByteLengthTextBox)sender).Parent.Top + ((MaxByteLengthTextBox)sender).Top - (int)((MaxByteLengthTextBox)sender).Font.Size - 4;
                 }

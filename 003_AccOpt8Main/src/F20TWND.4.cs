@@ -230,7 +230,7 @@ namespace AccOpt8Main
                 // If a pane placed below the box would run past the bottom of the primary screen's
                 // working area, it is placed just above the box instead. Otherwise it goes 4
                 // pixels below the box.
-                if (paneMaxLengthSubTextBox.PointToScreen(System.Drawing.Point.Empty).Y + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
+                if (((MaxByteLengthTextBox)sender).PointToScreen(System.Drawing.Point.Empty).Y + ((MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     paneMaxLengthSubTextBox.Top = ((MaxByteLengthTextBox)sender).Parent.Top + ((MaxByteLengthTextBox)sender).Top - (int)((MaxByteLengthTextBox)sender).Font.Size - 4;
                 }

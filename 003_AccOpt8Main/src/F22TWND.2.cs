@@ -1022,7 +1022,7 @@ namespace AccOpt8Main
                 paneMaxLengthSubTextBox.Height = ((ControlHelper.MaxByteLengthTextBox)sender).Height * 2;
                 // If the popup would extend below the primary screen's working area, it is placed
                 // above the box instead of below it.
-                if (paneMaxLengthSubTextBox.PointToScreen(Point.Empty).Y + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
+                if (((ControlHelper.MaxByteLengthTextBox)sender).PointToScreen(Point.Empty).Y + ((ControlHelper.MaxByteLengthTextBox)sender).Height + 4 + paneMaxLengthSubTextBox.Height > Screen.PrimaryScreen.WorkingArea.Height)
                 {
                     paneMaxLengthSubTextBox.Top = ((ControlHelper.MaxByteLengthTextBox)sender).Parent.Top +
                         ((ControlHelper.MaxByteLengthTextBox)sender).Top - (int)((ControlHelper.MaxByteLengthTextBox)sender).Font.Size - 4;
