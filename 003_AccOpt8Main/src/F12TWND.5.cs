@@ -535,19 +535,22 @@ namespace AccOpt8Main
             {
                 _timer.Interval = 500;
                 _timer.Start();
-                _timer.Tick += (s,t) =>
-                {
-                    _timer.Stop();
-                    if (_clicks == 2)
-                    {
-                        _clicks += 1;
-                    }
-                    else
-                    {
-                        _clicks = 0;
-                    }
-                };
+                _timer.Tick -= MaskedTextBoxTimer_Tick;
+                _timer.Tick += MaskedTextBoxTimer_Tick;
             }            
+        }
+
+        private void MaskedTextBoxTimer_Tick(object s, EventArgs t)
+        {
+            _timer.Stop();
+            if (_clicks == 2)
+            {
+                _clicks += 1;
+            }
+            else
+            {
+                _clicks = 0;
+            }
         }
 
         #region "event-PreviewKeyDownbyArrows"

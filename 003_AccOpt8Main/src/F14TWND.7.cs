@@ -893,29 +893,31 @@ namespace AccOpt8Main
                     _timer.Stop();
                 }
 
-                // Either half of this test is always true, so a timer start and a new Tick handler
-                // happen on every left press. Each press adds one more handler, so several
-                // handlers can run on a single tick.
+                // Either half of this test is always true, so the timer starts on every left
+                // press. Its Tick handler is attached once, so one handler runs on each tick.
                 if ((_clicks != 2) || (_clicks != 3))
                 {
                     _timer.Interval = 500;
                     _timer.Start();
 
-                    // On timeout a pending double click moves on to 3; any other count resets to
-                    // 0, which ends the click sequence.
-                    _timer.Tick += (s, t) =>
-                    {
-                        _timer.Stop();
-                        if (_clicks == 2)
-                        {
-                            _clicks++;
-                        }
-                        else
-                        {
-                            _clicks = 0;
-                        }
-                    };
+                    _timer.Tick -= MaskedTextBoxTimer_Tick;
+                    _timer.Tick += MaskedTextBoxTimer_Tick;
                 }
+            }
+        }
+
+        // On timeout a pending double click moves on to 3; any other count resets to 0, which
+        // ends the click sequence.
+        private void MaskedTextBoxTimer_Tick(object s, EventArgs t)
+        {
+            _timer.Stop();
+            if (_clicks == 2)
+            {
+                _clicks++;
+            }
+            else
+            {
+                _clicks = 0;
             }
         }
         #endregion
