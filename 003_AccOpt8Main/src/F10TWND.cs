@@ -496,14 +496,19 @@ namespace AccOpt8Main
                 txtInputTekiyo.HeaderText = "摘要";
             }
             //V2.14 ⑥GotFocus(フォーカスを取得)時のイベント                                                          
+            imText0.GotFocus -= new EventHandler(Combo_GotFocus);
             imText0.GotFocus += new EventHandler(Combo_GotFocus);
+            imText1.GotFocus -= new EventHandler(Combo_GotFocus);
             imText1.GotFocus += new EventHandler(Combo_GotFocus);
+            cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtMoney.GotFocus += new EventHandler(Combo_GotFocus);
+            imText2.GotFocus -= new EventHandler(Combo_GotFocus);
             imText2.GotFocus += new EventHandler(Combo_GotFocus);
             // The registration-number box is hooked up only in the new layout, because the old
             // layout keeps it disabled.
             if (bR60301Format)
             {
+                imText3.GotFocus -= new EventHandler(Combo_GotFocus);
                 imText3.GotFocus += new EventHandler(Combo_GotFocus);
             }
 
@@ -530,6 +535,7 @@ namespace AccOpt8Main
             Combo0.DataSource = lstItem;
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
             //コントロールのサイズを変更する
             InputControls_SizeChange();

@@ -449,14 +449,19 @@ namespace AccOpt8Main
                 InputColumn6.HeaderText = "摘要";
             }
 
+            imText0.GotFocus -= this.Combo_GotFocus;
             imText0.GotFocus += this.Combo_GotFocus;
+            imText1.GotFocus -= this.Combo_GotFocus;
             imText1.GotFocus += this.Combo_GotFocus;
+            cTxtMoney.GotFocus -= this.Combo_GotFocus;
             cTxtMoney.GotFocus += this.Combo_GotFocus;
+            imText2.GotFocus -= this.Combo_GotFocus;
             imText2.GotFocus += this.Combo_GotFocus;
 
             // 令和6年4月1日以降改正対応
             if (bR60301Format)
             {
+                imText3.GotFocus -= this.Combo_GotFocus;
                 imText3.GotFocus += this.Combo_GotFocus;
             }
 
@@ -486,6 +491,7 @@ namespace AccOpt8Main
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
 
+            Combo0.GotFocus -= this.Cbx_GotFocus;
             Combo0.GotFocus += this.Cbx_GotFocus;
 
             // 令和6年4月1日以降改正対応
@@ -505,6 +511,7 @@ namespace AccOpt8Main
             Combo1.DisplayMember = "CBIT_ListName";
             Combo1.ValueMember = "CBIT_ListNo";
 
+            Combo1.GotFocus -= this.Cbx_GotFocus;
             Combo1.GotFocus += this.Cbx_GotFocus;
 
             InputControls_SizeChange();

@@ -402,8 +402,9 @@ namespace AccOpt8Main
             imMask0.Top = lableImMask0.Top + (lableImMask0.Height - imMask0.Height) / 2;
             imMask0.Left = lableImMask0.Left + 2;
             imMask0.Width = lableImMask0.Width - 5;
-            // A handler is added on every call, so each layout pass attaches one more GotFocus
+            // The handler is removed before it is added, so layout passes leave one GotFocus
             // subscription.
+            imMask0.GotFocus -= new EventHandler(Combo_GotFocus);
             imMask0.GotFocus += new EventHandler(Combo_GotFocus);
 
             //年マスクを動的に設定する

@@ -386,8 +386,9 @@ namespace AccOpt8Main
             InputColumn2.HeaderText = "所得の種類";
             InputColumn3.HeaderText = "期末現在高";
 
-            // Each build adds these GotFocus handlers again, so building the frame more than once
-            // makes the handlers run more than once.
+            // Each build removes these GotFocus handlers before adding them, so building the frame
+            // more than once leaves one of each.
+            cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtMoney.GotFocus += new EventHandler(Combo_GotFocus);
 
             foreach (DataGridViewColumn col in grdInputControls.Columns)
@@ -410,6 +411,7 @@ namespace AccOpt8Main
             }
 
             // Add GotFocus event for last data.
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
 
             //Set Input Controls

@@ -456,13 +456,18 @@ namespace AccOpt8Main
                 InputColumn5.HeaderText = "金額";
             }
 
+            imText0.GotFocus -= Combo_GotFocus;
             imText0.GotFocus += Combo_GotFocus;
+            imText1.GotFocus -= Combo_GotFocus;
             imText1.GotFocus += Combo_GotFocus;
+            imText2.GotFocus -= Combo_GotFocus;
             imText2.GotFocus += Combo_GotFocus;
             if (bR60301Format)
             {
+                imText3.GotFocus -= Combo_GotFocus;
                 imText3.GotFocus += Combo_GotFocus;
             }
+            cTxtMoney.GotFocus -= Combo_GotFocus;
             cTxtMoney.GotFocus += Combo_GotFocus;
 
             foreach (DataGridViewColumn col in grdInputControls.Columns)
@@ -489,6 +494,7 @@ namespace AccOpt8Main
             Combo0.DataSource = lstCBIT;
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
+            Combo0.GotFocus -= Cbx_GotFocus;
             Combo0.GotFocus += Cbx_GotFocus;
 
             InputControls_SizeChange();

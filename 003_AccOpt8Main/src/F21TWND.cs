@@ -467,13 +467,18 @@ namespace AccOpt8Main
                 this.InputColumn4.HeaderText = "所在地（住所）";
                 this.InputColumn5.HeaderText = "金額";
             }
+            this.imText0.GotFocus -= new EventHandler(Combo_GotFocus);
             this.imText0.GotFocus += new EventHandler(Combo_GotFocus);
+            this.imText1.GotFocus -= new EventHandler(Combo_GotFocus);
             this.imText1.GotFocus += new EventHandler(Combo_GotFocus);
+            this.imText2.GotFocus -= new EventHandler(Combo_GotFocus);
             this.imText2.GotFocus += new EventHandler(Combo_GotFocus);
             if (bR60301Format)
             {
+                this.imText3.GotFocus -= new EventHandler(Combo_GotFocus);
                 this.imText3.GotFocus += new EventHandler(Combo_GotFocus);
             }
+            this.cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
             this.cTxtMoney.GotFocus += new EventHandler(Combo_GotFocus);
 
             foreach (DataGridViewColumn objCol in grdInputControls.Columns)
@@ -501,6 +506,7 @@ namespace AccOpt8Main
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
 
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
 
             // 科目、取引の内容、登録番号、相手先、所在地、金額のサイズ、位置調整

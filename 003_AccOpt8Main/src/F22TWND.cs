@@ -364,10 +364,13 @@ namespace AccOpt8Main
             InputColumn3.HeaderText = "金額";
             InputColumn4.HeaderText = "摘要";
 
-            // Handlers are added with +=, so each call to this method adds one more handler to
-            // these events and to Combo0.GotFocus below.
+            // Each handler is removed before it is added, here and for Combo0.GotFocus below, so
+            // calling this method again leaves one of each.
+            imText0.GotFocus -= new EventHandler(Combo_GotFocus);
             imText0.GotFocus += new EventHandler(Combo_GotFocus);
+            cTxtMoney.GotFocus -= new EventHandler(Combo_GotFocus);
             cTxtMoney.GotFocus += new EventHandler(Combo_GotFocus);
+            imText1.GotFocus -= new EventHandler(Combo_GotFocus);
             imText1.GotFocus += new EventHandler(Combo_GotFocus); 
 
             foreach (DataGridViewColumn c in grdInputControls.Columns)
@@ -383,6 +386,7 @@ namespace AccOpt8Main
             Combo0.DataSource = lstComboData;
             Combo0.DisplayMember = "CBIT_ListName";
             Combo0.ValueMember = "CBIT_ListNo";
+            Combo0.GotFocus -= new EventHandler(Cbx_GotFocus);
             Combo0.GotFocus += new EventHandler(Cbx_GotFocus);
             //入力欄コントロールのサイズ変更
             InputControls_SizeChange();
