@@ -700,8 +700,8 @@ namespace AccOpt8Main
             int nUtiwakeID = 0;
             int nSTMT_No = 0;
             bool bMoneySort = false;
-            // bSorting stays true for the whole sort handling and is reset only at the end; the
-            // early returns leave it set.
+            // bSorting stays true for the whole sort handling and is reset at the end and before
+            // each early return.
             bSorting = true;
             int nRtn = 0;
             grdTWND.Focus();
@@ -725,6 +725,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
                     TWND_ReLoad(); 
@@ -766,6 +767,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
                         TWND_ReLoad(); 

@@ -884,6 +884,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
                     TWND_ReLoad();
@@ -924,6 +925,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
                         TWND_ReLoad();

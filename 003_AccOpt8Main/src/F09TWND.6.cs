@@ -56,6 +56,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
                     // The reload uses the sort conditions just stored for this schedule. Selection
@@ -98,6 +99,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
                         TWND_ReLoad();

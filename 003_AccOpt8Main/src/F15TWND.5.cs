@@ -56,6 +56,7 @@ namespace AccOpt8Main
                         {
                             this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        this.bSorting = false;
                         return;
                     }
                     else
@@ -98,6 +99,7 @@ namespace AccOpt8Main
                                 {
                                     this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                                 }
+                                this.bSorting = false;
                                 return;
                             }
                             else
@@ -145,7 +147,7 @@ namespace AccOpt8Main
                     }
                 }
             }
-            // bSorting is set at the start and cleared here. The early returns leave it set.
+            // bSorting is set at the start and cleared here and before each early return.
             this.bSorting = false;
             this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
             if (this.grdTWND.CurrentRow.Index >= this.lstData.Count * 2)

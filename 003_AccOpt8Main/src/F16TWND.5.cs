@@ -618,7 +618,8 @@ namespace AccOpt8Main
             int nEditNo = 0;
             int nNewNo = 0;
             bool bSort = false;
-            // bSorting stays true for the whole sort operation. The early returns leave it set.
+            // bSorting stays true for the whole sort operation and is cleared at its end and before
+            // each early return.
             bSorting = true;
             int nRet = 0;
             grdTWND.Focus();
@@ -645,6 +646,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
 
@@ -683,6 +685,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
 

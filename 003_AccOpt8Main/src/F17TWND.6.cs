@@ -448,6 +448,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
                     TWND_ReLoad();
@@ -488,6 +489,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
                         TWND_ReLoad();

@@ -373,6 +373,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                         }
+                        bSorting = false;
                         return;
                     }
 
@@ -419,6 +420,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
                             }
+                            bSorting = false;
                             return;
                         }
 

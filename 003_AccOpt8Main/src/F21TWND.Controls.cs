@@ -180,6 +180,7 @@ namespace AccOpt8Main
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);     //ファンクションバーの制御
                         }
+                        bSorting = false;
                         return;
                     }
 
@@ -224,6 +225,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);     //ファンクションバーの制御
                             }
+                            bSorting = false;
                             return;
                         }
 

@@ -558,6 +558,7 @@ namespace AccOpt8Main
 						SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 						if(grdTWND.CurrentRow.Index == lstData.Count) 
 							SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
+						bSorting = false;
 						return;
 					}
 					TWND_ReLoad();
@@ -594,6 +595,7 @@ namespace AccOpt8Main
 							SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 							if(grdTWND.CurrentRow.Index == lstData.Count)
 								SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
+							bSorting = false;
 							return;
 						}
 						TWND_ReLoad();
