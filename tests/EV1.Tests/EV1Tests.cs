@@ -30,7 +30,7 @@ namespace EV1.Tests
             "on 124 send 125 Use=0 IEProxy=0\n" +
             $"on 126 send 127 Result=1 JimushoCode=1234 UserId=ev1user Password={password}\n" +
             $"on 112 send 113 Uni_k_code=1001 NendoGuid=0c1d2e3f405162738495a6b7c8d9eaf0 ShohyoKeyCount=1 ShohyoKey={Key(4)}\n" +
-            $"start {Root}/004_EvnevoEV1/bin/Release/net48/EV1.exe /H{{hwnd}} /APV8.0 /IFV{ifv} {mode}\n";
+            $"start {Root}/EvnevoEV1/bin/Release/net48/EV1.exe /H{{hwnd}} /APV8.0 /IFV{ifv} {mode}\n";
 
         /// <summary>
         /// Viewer start-up until the tabs are shown; the host answers Ctrl+Space with journal 7.

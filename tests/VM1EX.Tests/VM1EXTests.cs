@@ -33,7 +33,7 @@ namespace VM1EX.Tests
             $"on 126 send 127 {cert}\n" +
             $"on 112 send 113 Uni_k_code=1001 NendoGuid=0c1d2e3f405162738495a6b7c8d9eaf0 ShohyoKeyCount=1 ShohyoKey={Key(4)}\n" +
             "on 136 send 137 Result=1 RiyuCode=0\n" +
-            $"start {Root}/005_EvnevoVM1EX/bin/Release/net48/VM1EX.exe /H{{hwnd}} /APV{apv} /IFV{ifv}\n";
+            $"start {Root}/EvnevoVM1EX/bin/Release/net48/VM1EX.exe /H{{hwnd}} /APV{apv} /IFV{ifv}\n";
 
         static string Shown => Start() + "wait 143\nsleep 2000\n";
 
