@@ -109,7 +109,6 @@ namespace AccOpt8BLL
         /// <returns></returns>
         public static string GetTableNameByUtiwakeID(int nKDATNo, int nUtiwakeID)
         {
-            KUIT objKUIT = new KUIT();
             // Uses the first matching row. If there is no match, indexing Rows[0] throws.
             return Convert.ToString(KUIT_DAL.DetailKUIT_DAL(nKDATNo, nUtiwakeID).Rows[0]["KUIT_TableName"]);
         }

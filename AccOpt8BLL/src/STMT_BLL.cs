@@ -58,7 +58,6 @@ namespace AccOpt8BLL
         /// <returns></returns>
         public static string GetFieldNoBySortNo(int nSTMT_KUIT_EditID, int nSTMT_SortNo)
         {
-            STMT objSTMT = new STMT();
             // Only the first matching row is used. If no row matches, indexing Rows[0] throws.
             return Convert.ToString(STMT_DAL.DetailSTMT_DALBySortNo(nSTMT_KUIT_EditID, nSTMT_SortNo).Rows[0]["STMT_FieldNo"]);
         }

@@ -82,7 +82,6 @@ namespace AccOpt8BLL
         /// <returns></returns>
         public static int GetTLMTCount(int nEditID)
         {
-            List<TLMT> tLMTList = new List<TLMT>();
             // Counts the same set that LoadTLMT reads, which is the rows fetched with item number
             // 0.
             return TLMT_DAL.GetTLMTInfoByTLMT_No(nEditID, 0).Rows.Count;

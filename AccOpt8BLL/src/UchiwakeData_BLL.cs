@@ -439,8 +439,6 @@ namespace AccOpt8BLL
             string strField = string.Empty;
             string strMoneyField;
 
-            new SqlHelper.DBConnection();
-
             DataTable dtblMstIFMT;
             int moneyCnt = 0;
 
