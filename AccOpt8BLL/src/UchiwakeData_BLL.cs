@@ -629,7 +629,7 @@ namespace AccOpt8BLL
                 {
                     if (IFMT_BLL.lstIFMT[i].IFMT_Attribute3 == 1)
                     {
-                        lst.Add((int)IFMT_BLL.lstIFMT[i].IFMT_Attribute1);
+                        lst.Add(IFMT_BLL.lstIFMT[i].IFMT_Attribute1);
                     }
                     else
                     {
