@@ -252,16 +252,16 @@ namespace AccOpt8BLL
         /// <summary>
         /// Copy Table 
         /// </summary>
-        /// <param name="lFormKdatNo"></param>
+        /// <param name="lFromKdatNo"></param>
         /// <param name="lToKdatNo"></param>
         /// <returns>０：正常、−１：エラー</returns>
-        public long copyTable(long lFormKdatNo, long lToKdatNo)
+        public long copyTable(long lFromKdatNo, long lToKdatNo)
         {
             // Any nonzero result or exception is reduced to -1, so the original error code is
             // lost.
             try
             {
-                long ret = DB.copyTable(lFormKdatNo, lToKdatNo);
+                long ret = DB.copyTable(lFromKdatNo, lToKdatNo);
 
                 if (ret != 0)
                 {
@@ -278,12 +278,12 @@ namespace AccOpt8BLL
             }
         }
 
-        public long masterCopyTable(long lFormKdatNo, long lToKdatNo)
+        public long masterCopyTable(long lFromKdatNo, long lToKdatNo)
         {
             // Like copyTable, this gives 0 on success and -1 for any failure or exception.
             try
             {
-                long ret = DB.MasterCopyTable(lFormKdatNo, lToKdatNo);
+                long ret = DB.MasterCopyTable(lFromKdatNo, lToKdatNo);
 
                 if (ret != 0)
                 {

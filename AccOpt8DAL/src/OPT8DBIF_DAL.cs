@@ -397,23 +397,23 @@ namespace AccOpt8DAL
         /// <summary>
         /// データの全ての行をコピーする（コピー先の行は置き換える）
         /// </summary>
-        /// <param name="lFormKdatNo">コピー元データNo</param>
+        /// <param name="lFromKdatNo">コピー元データNo</param>
         /// <param name="lToKdatNo">コピー先データNo</param>
         /// <returns>0:正常 -1:異常</returns>
-        public long copyTable(long lFormKdatNo, long lToKdatNo)
+        public long copyTable(long lFromKdatNo, long lToKdatNo)
         {
-            return CopyTables(DATA_TABLES, lFormKdatNo, lToKdatNo);
+            return CopyTables(DATA_TABLES, lFromKdatNo, lToKdatNo);
         }
 
         /// <summary>
         /// データのマスタ（内訳書情報・コンボリスト）をコピーする（コピー先の行は置き換える）
         /// </summary>
-        /// <param name="lFormKdatNo">コピー元データNo</param>
+        /// <param name="lFromKdatNo">コピー元データNo</param>
         /// <param name="lToKdatNo">コピー先データNo</param>
         /// <returns>0:正常 -1:異常</returns>
-        public long MasterCopyTable(long lFormKdatNo, long lToKdatNo)
+        public long MasterCopyTable(long lFromKdatNo, long lToKdatNo)
         {
-            return CopyTables(MASTER_TABLES, lFormKdatNo, lToKdatNo);
+            return CopyTables(MASTER_TABLES, lFromKdatNo, lToKdatNo);
         }
 
         /// <summary>
@@ -544,7 +544,7 @@ namespace AccOpt8DAL
         /// <summary>
         /// テーブルの行をデータNoを変えてコピーする
         /// </summary>
-        private static long CopyTables(string[] lstTables, long lFormKdatNo, long lToKdatNo)
+        private static long CopyTables(string[] lstTables, long lFromKdatNo, long lToKdatNo)
         {
             try
             {
@@ -554,7 +554,7 @@ namespace AccOpt8DAL
                     string strRest = string.Concat(lstColumns.GetRange(1, lstColumns.Count - 1).ConvertAll(c => "," + c));
                     Execute("DELETE FROM " + strTable + " WHERE " + lstColumns[0] + " = @To", P("@To", lToKdatNo));
                     Execute("INSERT INTO " + strTable + " (" + lstColumns[0] + strRest + ") SELECT @To" + strRest + " FROM " + strTable
-                        + " WHERE " + lstColumns[0] + " = @From", P("@To", lToKdatNo), P("@From", lFormKdatNo));
+                        + " WHERE " + lstColumns[0] + " = @From", P("@To", lToKdatNo), P("@From", lFromKdatNo));
                 }
                 return 0;
             }
