@@ -18,7 +18,7 @@ namespace AccOpt8BLL
         /// reflect the last query built.
         /// </summary>
         public static string[] TitleFieldName = new string[4];
-        public static int nTitleFileName = 0;
+        public static int nTitleFieldName = 0;
         public static int nMoneyField = 0;
         public static int[] IndexMoneyField = null;
         #endregion
@@ -173,7 +173,7 @@ namespace AccOpt8BLL
             strSQL = strSumQuery + strFromQuery + strNewSqlString_LEFT[0] + strNewSqlString_LEFT[1] + strNewSqlString_LEFT[2] + strNewSqlString_LEFT[3] + strWhereQuery + strWhere2Query + strGroupQuery + strSortQuery;
             // Keeps the grouped column names and their count for the caller's titles.
             TitleFieldName = strCellStr;
-            nTitleFileName = nCellStrLen;
+            nTitleFieldName = nCellStrLen;
             return strSQL;
         }
 

@@ -112,7 +112,7 @@ namespace AccOpt8Main
             {
                 for (int i = 0; i < dt.Columns.Count; i++)
                 {
-                    for (int j = 0; j < UchiwakeData_BLL.nTitleFileName; j++)
+                    for (int j = 0; j < UchiwakeData_BLL.nTitleFieldName; j++)
                     {
                         if (dt.Columns[i].ColumnName.ToString() == UchiwakeData_BLL.TitleFieldName[j])
                         {
@@ -203,7 +203,7 @@ namespace AccOpt8Main
         private void CreateGridTotalNull()
         {
             nColumnCount = 0;
-            for (int i = 0; i < UchiwakeData_BLL.nTitleFileName; i++)
+            for (int i = 0; i < UchiwakeData_BLL.nTitleFieldName; i++)
             {
                 grdTotal.Columns.Add("col" + i.ToString(), UchiwakeData_BLL.TitleFieldName[i]);
                 nColumnCount++;
