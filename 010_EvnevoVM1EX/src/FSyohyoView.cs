@@ -845,7 +845,6 @@ namespace Evnevo.VM1EX {
         /// <param name="shohyoKey"></param>
         private void SelectThumb(Guid shohyoKey) {
             // The thumbnail list is searched, so the index found is an index into _thumbs.
-            int tabIndex = 0;
             for (int i = 0; i < this._thumbs.Count; i++) {
                 // Uuid is stored in the "N" form: 32 hex digits without hyphens.
                 if (this._thumbs[i].DrSyohyo.Uuid == shohyoKey.ToString("N")) {
