@@ -350,10 +350,9 @@ namespace Evnevo.VM1EX.UControl
                     _toolTip = new ToolTip();
                     Disposed += (s, a) => _toolTip.Dispose();
                 }
-                ToolTip tp = _toolTip;
                 if (_drSyohyo != null && _drSyohyo.JoinInfo != "")
                 {
-                    tp.SetToolTip(picImage, _drSyohyo.EviNo + "\n" + "結合先 " + _drSyohyo.LeadJoin);
+                    _toolTip.SetToolTip(picImage, _drSyohyo.EviNo + "\n" + "結合先 " + _drSyohyo.LeadJoin);
                 }
             }
         }
