@@ -678,7 +678,7 @@ namespace Evnevo.VM1EX {
             DT_REQ_SWK_NARROW prm = new DT_REQ_SWK_NARROW() {
                 ShohyoKey = new Guid(row.Uuid).ToByteArray(),
             };
-            CCom.SendMsg(this._data.HandleMa1, 136, prm, null);
+            CCom.SendMsg(this._data.HandleMa1, CComDef.ID_REQ_SWK_NARROW, prm, null);
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace Evnevo.VM1EX
                 {
                     switch ( msg.id )
                     {
-                        case 110:
+                        case CComDef.ID_REQ_STATUS:
                         {
                             cLog.Out( $"[ACT ]{name}" );
 
@@ -80,7 +80,7 @@ namespace Evnevo.VM1EX
                             CCom.SendMsgStatus( EV_STATUS.StartOk, "起動処理完了" );
                             break;
                         }
-                        case 128:
+                        case CComDef.ID_NOTICE_SWK:
                         {
                             cLog.Out( $"[ACT ]{name}" );
 
@@ -119,7 +119,7 @@ namespace Evnevo.VM1EX
                             _viewer.DoAction( E_ACTION.MOVE_SELECT, param );
                             break;
                         }
-                        case 114:
+                        case CComDef.ID_REQ_END_JUDGE:
                         {
                             cLog.Out( $"[ACT ]{name}" );
                             // Answers the host's end query with 115. Result 1 means normal, so the
@@ -129,10 +129,10 @@ namespace Evnevo.VM1EX
                             send.RiyuCode = 0;
                             send.Riyu = "";
 
-                            CCom.SendMsg( cd.HandleMa1, 115, send, null, null, null, null, null );
+                            CCom.SendMsg( cd.HandleMa1, CComDef.ID_NOTICE_END_JUDGE, send, null, null, null, null, null );
                             break;
                         }
-                        case 116:
+                        case CComDef.ID_REQ_END:
                         {
                             cLog.Out( $"[ACT ]{name}" );
 
@@ -141,7 +141,7 @@ namespace Evnevo.VM1EX
                             ApplicationExit();
                             break;
                         }
-                        case 100:
+                        case CComDef.ID_SEND_KEYS:
                         {
                             DT_SEND_KEYS send = new DT_SEND_KEYS();
                             Marshal.PtrToStructure( msg.data, send );
@@ -156,7 +156,7 @@ namespace Evnevo.VM1EX
                             break;
                         }
                         #region ----- 証憑リンク情報通知 -----
-                        case 113:
+                        case CComDef.ID_NOTICE_LINK_INFO:
                         {
                             cLog.Out( $"[ACT ]{name}" );
 
@@ -390,7 +390,7 @@ namespace Evnevo.VM1EX
 
                                 // Sent even when there are no entries (SwkCount 0), so the host
                                 // always gets an answer to the link notice.
-                                CCom.SendMsg( cd.HandleMa1, 143, sendHead, sendHeadCounts, sendKeyArrays, sendNoCounts, sendNoArrays, sendSwkItems );
+                                CCom.SendMsg( cd.HandleMa1, CComDef.ID_REQ_SEND_AUTO_SWK, sendHead, sendHeadCounts, sendKeyArrays, sendNoCounts, sendNoArrays, sendSwkItems );
                             }
                             else   // 異常
                             {
@@ -407,7 +407,7 @@ namespace Evnevo.VM1EX
                         }
                         #endregion
                         #region ----- 仕訳リンク情報通知 -----
-                        case 119:
+                        case CComDef.ID_NOTICE_LINK_TEMP:
                         {
                             cLog.Out( $"[ACT ]{name}" );
                             DT_NOTICE_LINK_TEMP resv = new DT_NOTICE_LINK_TEMP();
@@ -428,7 +428,7 @@ namespace Evnevo.VM1EX
                         }
                         #endregion
                         #region ----- リンク仮申請確定通知⇒状態変化 -----
-                        case 121:
+                        case CComDef.ID_NOTICE_LINK_CAN_TEMP:
                         {
                             cLog.Out( $"[ACT ]{name}" );
                             DT_NOTICE_LINK_TEMP resv = new DT_NOTICE_LINK_TEMP();
@@ -448,7 +448,7 @@ namespace Evnevo.VM1EX
                         }
                         #endregion
                         #region ----- プロキシ情報通知 -----
-                        case 125:
+                        case CComDef.ID_NOTICE_PROXY_INFO:
                         {
                             cLog.Out( $"[ACT ]{name}" );
 
@@ -487,7 +487,7 @@ namespace Evnevo.VM1EX
                         #endregion
 
                         #region ----- KC認証情報通知 -----
-                        case 127:
+                        case CComDef.ID_NOTICE_KC_CERT:
                         {
                             cLog.Out( $"[ACT ]{name}" );
 
@@ -553,7 +553,7 @@ namespace Evnevo.VM1EX
                         #endregion
 
                         #region ----- 仕訳絞り込み完了通知 -----
-                        case 137:
+                        case CComDef.ID_NOTICE_SWK_NARROW:
                         {
                             cLog.Out( $"[ACT ]{name}" );
 
@@ -580,7 +580,7 @@ namespace Evnevo.VM1EX
                         #endregion
 
                         #region ----- リンク仮申請確定（複数件）通知⇒状態変化 -----
-                        case 144:
+                        case CComDef.ID_NOTICE_SEND_AUTO_SWK:
                         {
                             cLog.Out( $"[ACT ]{name}" );
                             DT_NOTICE_SEND_AUTO_SWK_HEAD resv = new DT_NOTICE_SEND_AUTO_SWK_HEAD();
@@ -692,7 +692,7 @@ namespace Evnevo.VM1EX
                         #endregion
 
                         #region ----- フィードバック仕訳通知 -----
-                        case 151:
+                        case CComDef.ID_NOTICE_FEEDBACK:
                         {
                             cLog.Out( $"[ACT ]{name}" );
                             DT_NOTICE_FEEDBACK_HEAD head = new DT_NOTICE_FEEDBACK_HEAD();
@@ -1061,7 +1061,7 @@ namespace Evnevo.VM1EX
             }
 
             // 保持メモリ開放指示
-            CCom.SendMsg( cd.HandleMa1, 117, IntPtr.Zero, null, null, null, null, null );
+            CCom.SendMsg( cd.HandleMa1, CComDef.ID_NOTICE_VIEW_END, IntPtr.Zero, null, null, null, null, null );
 
             // タスクトレイ削除
             if ( cd != null && cd.Task != null )

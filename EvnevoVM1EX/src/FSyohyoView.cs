@@ -305,7 +305,7 @@ namespace Evnevo.VM1EX
             // 証憑ビューワー閉鎖を通知する
             MSG level1Msg = new MSG();
             // Message 116 tells the viewer action handler that this window has closed.
-            level1Msg.id = 116;
+            level1Msg.id = CComDef.ID_REQ_END;
             CViewerAction viewerAction = new CViewerAction();
             viewerAction.Action(level1Msg);
         }
@@ -474,7 +474,7 @@ namespace Evnevo.VM1EX
             // narrow its journal rows to this voucher. The reply is expected to come back as
             // NOTICE_SWK_NARROW, which calls SetFocusThumbnail.
             msg.ShohyoKey = new Guid(dr.Uuid).ToByteArray();
-            CCom.SendMsg(_data.HandleMa1, 136, msg, null, null, null, null, null);
+            CCom.SendMsg(_data.HandleMa1, CComDef.ID_REQ_SWK_NARROW, msg, null, null, null, null, null);
         }
 
         /// <summary>
@@ -1208,7 +1208,7 @@ namespace Evnevo.VM1EX
 
             DT_REQ_SWK_NARROW msg = new DT_REQ_SWK_NARROW();
             msg.ShohyoKey = new Guid(dr.Uuid).ToByteArray();
-            CCom.SendMsg(_data.HandleMa1, 136, msg, null, null, null, null, null);
+            CCom.SendMsg(_data.HandleMa1, CComDef.ID_REQ_SWK_NARROW, msg, null, null, null, null, null);
         }
 
         /// <summary>
