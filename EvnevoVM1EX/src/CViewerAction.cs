@@ -225,7 +225,7 @@ namespace Evnevo.VM1EX
 
                             // 取得成功もしくは証憑データが0件だったらViewerの表示をさせる
                             if ( ( dload.KcErrCode == KCAMErrCode.NORMAL )
-                              || ( ( int )dload.KcErrCode == 20073 ) )
+                              || ( dload.KcErrCode == KCAMErrCode.KCVS_E_SHOHYO_NOT_EXIST ) )
                             {
                                 // The viewer is shown before the suggested entries are sent, so
                                 // the host's answer finds the viewer ready.

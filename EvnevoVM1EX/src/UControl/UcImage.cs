@@ -564,15 +564,15 @@ namespace Evnevo.VM1EX.UControl
             // Maps raw status values to tint colours; any unlisted value falls back to the no-link
             // colour.
             if (_drSyohyo == null) return CComDef.C_IMG_COLOR_NONE;
-            switch (_drSyohyo.status)
+            switch ((E_SYOHYO_STATUS)_drSyohyo.status)
             {
-                case -1:
+                case E_SYOHYO_STATUS.NONE:
                     return CComDef.C_IMG_COLOR_NONE;
-                case 0:
+                case E_SYOHYO_STATUS.DECIDE:
                     return CComDef.C_IMG_COLOR_DECIDE;
-                case 1:
+                case E_SYOHYO_STATUS.KARI_DECIDE:
                     return CComDef.C_IMG_COLOR_KARI_DECIDE;
-                case 2:
+                case E_SYOHYO_STATUS.KARI_CAN:
                     return CComDef.C_IMG_COLOR_KARI_CAN;
                 default:
                     return CComDef.C_IMG_COLOR_NONE;
