@@ -229,7 +229,7 @@ namespace Evnevo.VM1EX
                 //メッセージデータ取得用のメモリを確保する
                 IntPtr pDataColl = Marshal.AllocHGlobal((int)cds.cbData);
                 //コピーデータ（構造体定義部）からメッセージ本文を取得する
-                CopyMemory((IntPtr)cds.lpData, pDataColl, (int)cds.cbData);
+                CopyMemory(cds.lpData, pDataColl, (int)cds.cbData);
 
                 data.id = (int)cds.dwData;
 
@@ -376,7 +376,7 @@ namespace Evnevo.VM1EX
                 DsSyohyo ds = CData.Instance.DsSyohyo;
                 DsSyohyo.DaImageDataTable tbl = ds.DaImage;
                 // Edited equal to 1 gives status 0; any other value gives -1.
-                short status = ((int)inf.Edited == 1) ? (short)0 : (short)-1;
+                short status = (inf.Edited == 1) ? (short)0 : (short)-1;
                 DsSyohyo.DaImageRow row = tbl.NewDaImageRow();
                 // Looks up an existing row by company code and uuid, so calling this again for the
                 // same image updates the row instead of adding a duplicate.
@@ -706,7 +706,7 @@ namespace Evnevo.VM1EX
                 {
                     string strUuid = uuid.ToString("N");
                     string expr = string.Format("uuid='{0}'", strUuid);
-                    DataRow[] rows = (DataRow[])CData.Instance.DsSyohyo.DaImage.Select(expr);
+                    DataRow[] rows = CData.Instance.DsSyohyo.DaImage.Select(expr);
                     if (rows == null || rows.Length == 0)
                     {
                         return false;

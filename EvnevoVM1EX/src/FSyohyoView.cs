@@ -631,7 +631,7 @@ namespace Evnevo.VM1EX
 
             // The first tick comes after the 100 ms interval set by OnStartDownloadTimerStart;
             // after that the timer slows to the configured wait.
-            timGetImage.Interval = (int)Evnevo.VM1EX.Properties.Settings.Default.GetFileTimerWait;
+            timGetImage.Interval = Evnevo.VM1EX.Properties.Settings.Default.GetFileTimerWait;
         }
 
         #region マルチスレッド対応
