@@ -748,19 +748,19 @@ namespace Evnevo.VM1EX
 
                     case E_ACTION.DECIDE_LINK_TEMP:
                         DT_NOTICE_LINK_TEMP dt_notice = (DT_NOTICE_LINK_TEMP)param.param;
-                        PRM_LINK_UPDATE prm_CAN = new PRM_LINK_UPDATE();
+                        PRM_LINK_UPDATE prm_notice = new PRM_LINK_UPDATE();
 
                         // A notice whose SwkSerNo and denno are both 0 is ignored, so no link is
                         // made without a target row.
                         if (dt_notice.SwkSerNo != 0 || dt_notice.denno != 0)
                         {
-                            prm_CAN.swkSerNo = dt_notice.SwkSerNo;
+                            prm_notice.swkSerNo = dt_notice.SwkSerNo;
                             // denno is narrowed to short; values outside the short range wrap.
-                            prm_CAN.denno = (short)dt_notice.denno;
-                            prm_CAN.shohyoKey = dt_notice.ShohyoKey;
-                            prm_CAN.status = E_SYOHYO_STATUS.KARI_DECIDE;
+                            prm_notice.denno = (short)dt_notice.denno;
+                            prm_notice.shohyoKey = dt_notice.ShohyoKey;
+                            prm_notice.status = E_SYOHYO_STATUS.KARI_DECIDE;
                             // ステータスを変更する
-                            LinkStatusUpdate(prm_CAN);
+                            LinkStatusUpdate(prm_notice);
                         }
                         break;
 
@@ -769,13 +769,13 @@ namespace Evnevo.VM1EX
 
                         if (dt_CAN_notice.SwkSerNo != 0 || dt_CAN_notice.denno != 0)
                         {
-                            PRM_LINK_UPDATE prm_notice = new PRM_LINK_UPDATE();
-                            prm_notice.swkSerNo = dt_CAN_notice.SwkSerNo;
-                            prm_notice.denno = (short)dt_CAN_notice.denno;
-                            prm_notice.shohyoKey = dt_CAN_notice.ShohyoKey;
-                            prm_notice.status = E_SYOHYO_STATUS.KARI_CAN;
+                            PRM_LINK_UPDATE prm_CAN = new PRM_LINK_UPDATE();
+                            prm_CAN.swkSerNo = dt_CAN_notice.SwkSerNo;
+                            prm_CAN.denno = (short)dt_CAN_notice.denno;
+                            prm_CAN.shohyoKey = dt_CAN_notice.ShohyoKey;
+                            prm_CAN.status = E_SYOHYO_STATUS.KARI_CAN;
                             // ステータスを変更する
-                            LinkStatusUpdate(prm_notice);
+                            LinkStatusUpdate(prm_CAN);
                             // サムネイルを再描画する
                             ShowThumbs(true);
                         }
