@@ -23,9 +23,9 @@ namespace Evnevo.VM1EX
     /// <summary>起動時にMA1へ送る要求</summary>
     public struct EV_ORDER
     {
-        public const int VIEWER_VERSION = CComDef.ID_REQ_PROXY_INFO;        // GW情報取得要求
-        public const int SIZE_FLAG = CComDef.ID_REQ_KC_CERT;                // 証明書情報取得要求
-        public const int QA_RCV_DENPYO_LIST = CComDef.ID_REQ_LINK_INFO;     // リンク情報問合要求
+        public const int REQ_PROXY_INFO = CComDef.ID_REQ_PROXY_INFO;        // GW情報取得要求
+        public const int REQ_KC_CERT = CComDef.ID_REQ_KC_CERT;              // 証明書情報取得要求
+        public const int REQ_LINK_INFO = CComDef.ID_REQ_LINK_INFO;          // リンク情報問合要求
     }
 
     #region 通信データ（文字列は固定長、証憑キーは16バイトのGUID）

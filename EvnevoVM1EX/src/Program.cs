@@ -90,16 +90,16 @@ namespace Evnevo.VM1EX {
                 // Each request to the host must return 1; any other result ends startup without
                 // running the form, and the finally block still saves and cleans up.
                 CCom.SendMsgStatus(EV_STATUS.StartOk, "起動OK");
-                // バージョン送受信
-                if (CCom.SendMsg(cData.HandleMa1, EV_ORDER.VIEWER_VERSION, null) != 1) {
+                // GW情報取得要求
+                if (CCom.SendMsg(cData.HandleMa1, EV_ORDER.REQ_PROXY_INFO, null) != 1) {
                     return;
                 }
-                // タスク側にサイズボタンの状態を送信
-                if (CCom.SendMsg(cData.HandleMa1, EV_ORDER.SIZE_FLAG, null) != 1) {
+                // 証明書情報取得要求
+                if (CCom.SendMsg(cData.HandleMa1, EV_ORDER.REQ_KC_CERT, null) != 1) {
                     return;
                 }
                 // 一覧取得の要求コマンド送信
-                if (CCom.SendMsg(cData.HandleMa1, EV_ORDER.QA_RCV_DENPYO_LIST, null) != 1) {
+                if (CCom.SendMsg(cData.HandleMa1, EV_ORDER.REQ_LINK_INFO, null) != 1) {
                     return;
                 }
                 Application.Run(fSyohyoView);
