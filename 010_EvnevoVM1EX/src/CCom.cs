@@ -571,11 +571,11 @@ namespace Evnevo.VM1EX
         /// <param name="status">紐付けステータス</param>
         public static void MakeLinkData(int SwkSerNo, int denno, byte[] shohyoKey, E_SYOHYO_STATUS status)
         {
-            var kuf = CData.Instance;
+            var cData = CData.Instance;
 
             try
             {
-                var ds = kuf.DsSyohyo;
+                var ds = cData.DsSyohyo;
                 var linkTable = ds.DaLink;
                 // The 16-byte key is written as 32 hex digits with no hyphens, the same form as
                 // the Uuid column.
@@ -597,7 +597,7 @@ namespace Evnevo.VM1EX
                         linkRow.Uuid = key;
                         linkRow.SwkSerNo = SwkSerNo;
                         linkRow.denno = denno;
-                        linkRow.UniKCd = kuf.Uni_c_code;
+                        linkRow.UniKCd = cData.Uni_c_code;
                         linkRow.status = (short)status;
                         linkTable.Rows.Add(linkRow);
                     }
@@ -638,17 +638,17 @@ namespace Evnevo.VM1EX
         /// <param name="shohyoKey">証憑キー</param>
         public static void DeleteLinkData(int SwkSerNo, byte[] shohyoKey)
         {
-            var kuf = CData.Instance;
+            var cData = CData.Instance;
 
             try
             {
                 string key = new Guid(shohyoKey).ToString("N");
 
                 // 紐付けデータを削除
-                foreach (DsSyohyo.DaLinkRow row in kuf.DsSyohyo.DaLink)
+                foreach (DsSyohyo.DaLinkRow row in cData.DsSyohyo.DaLink)
                 {
                     // Only the first row matching company, serial number and key is deleted.
-                    if (row.UniKCd == kuf.Uni_c_code && row.SwkSerNo == SwkSerNo && row.Uuid == key)
+                    if (row.UniKCd == cData.Uni_c_code && row.SwkSerNo == SwkSerNo && row.Uuid == key)
                     {
                         row.Delete();
                         break;
@@ -662,7 +662,7 @@ namespace Evnevo.VM1EX
                 }
 
                 // AcceptChanges drops the deleted rows from the table.
-                kuf.DsSyohyo.AcceptChanges();
+                cData.DsSyohyo.AcceptChanges();
             }
             catch (Exception ex)
             {
@@ -677,13 +677,13 @@ namespace Evnevo.VM1EX
         /// <returns>ステータス</returns>
         public static short GetImageStatus(string uuid)
         {
-            var kuf = CData.Instance;
+            var cData = CData.Instance;
 
             string filter = string.Format("Uuid='{0}'", uuid);
 
             // Links are sorted ascending by status, so the first row holds the minimum. The filter
             // does not include the company code.
-            DataRow[] select = kuf.DsSyohyo.DaLink.Select(filter, "status");
+            DataRow[] select = cData.DsSyohyo.DaLink.Select(filter, "status");
             if (select == null || select.Length == 0)
             {
                 // 該当行がない場合
@@ -705,12 +705,12 @@ namespace Evnevo.VM1EX
         {
             try
             {
-                var kuf = CData.Instance;
+                var cData = CData.Instance;
 
                 // 同一キーが存在するか検索
-                string filter = string.Format("Kind={0} and UniKCd={1} and Uuid='{2}'", (int)1, kuf.Uni_c_code, uuid);
+                string filter = string.Format("Kind={0} and UniKCd={1} and Uuid='{2}'", (int)1, cData.Uni_c_code, uuid);
 
-                DataRow[] select = kuf.DsSyohyo.DaImage.Select(filter);
+                DataRow[] select = cData.DsSyohyo.DaImage.Select(filter);
 
                 if (select != null && select.Length != 0)
                 {

@@ -775,15 +775,15 @@ namespace Evnevo.VM1EX
             if (!Directory.Exists(destPath)) return;
             DirectoryInfo dir = new DirectoryInfo(soucePath);
             FileInfo[] fiArr = dir.GetFiles();
-            foreach (FileInfo finn in fiArr)
+            foreach (FileInfo fi in fiArr)
             {
                 try
                 {
-                    string destFile = Path.Combine(destPath, finn.Name);
+                    string destFile = Path.Combine(destPath, fi.Name);
                     // SVFファイル名の拡張子判定
                     string destFile2 = ChgExt(destFile);
                     // A target file with the same name is overwritten.
-                    finn.CopyTo(destFile2, true);
+                    fi.CopyTo(destFile2, true);
                 }
                 catch (Exception e)
                 {
