@@ -781,9 +781,8 @@ namespace Evnevo.VM1EX
                 {
                     string destFile = Path.Combine(destPath, fi.Name);
                     // SVFファイル名の拡張子判定
-                    string destFile2 = ChgExt(destFile);
                     // A target file with the same name is overwritten.
-                    fi.CopyTo(destFile2, true);
+                    fi.CopyTo(ChgExt(destFile), true);
                 }
                 catch (Exception e)
                 {

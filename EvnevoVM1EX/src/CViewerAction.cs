@@ -109,8 +109,7 @@ namespace Evnevo.VM1EX
                                 keys[ i ] = new Guid( item.ShohyoKey );
                             }
 
-                            string buf = $"[ACT ]{name} : SwkSerNo={head.SwkSerNo}, Result={head.Result}, isEdit={head.isEdit}, denno={head.denno}, ShohyoKeyCount={head.ShohyoKeyCount}";
-                            cLog.Out( buf );
+                            cLog.Out( $"[ACT ]{name} : SwkSerNo={head.SwkSerNo}, Result={head.Result}, isEdit={head.isEdit}, denno={head.denno}, ShohyoKeyCount={head.ShohyoKeyCount}" );
 
                             // Viewerへアクション通知
                             object [ ] param = { head, items };
