@@ -708,7 +708,7 @@ namespace Evnevo.VM1EX
                 var cData = CData.Instance;
 
                 // 同一キーが存在するか検索
-                string filter = string.Format("Kind={0} and UniKCd={1} and Uuid='{2}'", (int)1, cData.Uni_c_code, uuid);
+                string filter = string.Format("Kind={0} and UniKCd={1} and Uuid='{2}'", CComDef.C_KIND_SHOHYO, cData.Uni_c_code, uuid);
 
                 DataRow[] select = cData.DsSyohyo.DaImage.Select(filter);
 

@@ -542,7 +542,7 @@ namespace Evnevo.VM1EX
                 // 32 hex digits with no hyphens, which is the format stored in Uuid.
                 string uuid = new Guid(shohyoKey).ToString("N");
                 // 仕訳証憑ビューにデータあり？
-                string expr = string.Format("Kind=1 and uuid='{0}'", uuid);
+                string expr = string.Format("Kind={0} and uuid='{1}'", CComDef.C_KIND_SHOHYO, uuid);
                 DataRow[] rows = CData.Instance.DsSyohyo.DaImage.Select(expr);
                 // A link is recorded only when the image is already in the view table with Kind=1;
                 // otherwise only the view status is refreshed.
