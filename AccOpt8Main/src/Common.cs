@@ -182,7 +182,7 @@ namespace AccOpt8Main
         /// <summary>この処理を行う場合は、勘定科目内訳書を起動している利用者がいないことを確認した上で、\n実行してください。\n勘定科目内訳書の全データの利用者情報の初期化を行いますか？\n「いいえ」を選択すると、現在選択中のデータの利用者情報のみ初期化されます。</summary>
         public const string MSG_INITIALIZE_USER_INFORMATION = "この処理を行う場合は、勘定科目内訳書を起動している利用者がいないことを確認した上で、\n実行してください。\n勘定科目内訳書の全データの利用者情報の初期化を行いますか？\n「いいえ」を選択すると、現在選択中のデータの利用者情報のみ初期化されます。";
 
-        //Bug10245 この機能は単独では起動できない
+        // この機能は単独では起動できない
         /// <summary>この機能は単独では起動できません。</summary>
         public const string MSG_COMMAND_ANALIZE_ERROR = "この機能は単独では起動できません。";
         #endregion
@@ -1339,7 +1339,6 @@ namespace AccOpt8Main
         public static void ShowN020Dialog(ref ComboBox objCbx, byte nCbxID, bool isShowAddAcountRow, string strCollumnName, string strAddAccountRowText = "", int txtEditValuelength = 16)
         {
             N020Dlg frmN020 = null;
-            // Bugtracker 3403
             frmN020 = new N020Dlg(objCbx, nCbxID, isShowAddAcountRow, strCollumnName, txtEditValuelength);
 
             // On OK the combo is replaced by the dialog's list; on cancel the earlier text is
@@ -1538,7 +1537,7 @@ namespace AccOpt8Main
         public static void InItWindowState(Form frm)
         {
             int nCurScreenWidth = 0;
-            //Bug5882 : Minimum Form Goes To Weirld Location (2006/12/20)
+            //Minimum Form Goes To Weirld Location (2006/12/20)
             frm.MaximumSize = Screen.PrimaryScreen.WorkingArea.Size;
             // A stored width of zero means no saved window position, so a size is chosen from the
             // screen and the form is centred.
@@ -1619,8 +1618,6 @@ namespace AccOpt8Main
         /// <param name="strTitle"></param>
         public static void ErrMessage(int nErrNo, string strTitle)
         {
-            #region Bug5661
-            // Bugtracker #3193
             if (nErrNo < 900)
             {
                 switch (nErrNo)
@@ -1664,7 +1661,6 @@ namespace AccOpt8Main
                         break;
                 }
             }
-            #endregion
         }
 
         /// <summary>
