@@ -1678,7 +1678,7 @@ namespace AccOpt8Main
             {
                 // GetDataStatus returns SYSON when the record exists and SYSZERO when not, and
                 // both are treated as a conflict; only other codes count as OK.
-                nRcd = GetDataStatus((int)ADX8Dlg.nKDATNo, ref nUseStatus);
+                nRcd = GetDataStatus(ADX8Dlg.nKDATNo, ref nUseStatus);
                 switch (nRcd)
                 {
                     case SYSON:

@@ -1000,7 +1000,7 @@ namespace AccOpt8Main
                     case 0:
                         lstF81TData[i].F81T_Kubun = 1;
                         lstF81TData[i].F81T_LineNo = 1;
-                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate.Text.ToString(), UtiwakeSho_Define.DateType.YYYYMMDD);
+                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate.Text, UtiwakeSho_Define.DateType.YYYYMMDD);
                         // decimal.Parse accepts the thousands separators and leading minus
                         // produced by N0 formatting, e.g. "-1,234" gives -1234.
                         lstF81TData[i].F81T_Money = decimal.Parse(txtNumber_0.Text);
@@ -1008,19 +1008,19 @@ namespace AccOpt8Main
                     case 1:
                         lstF81TData[i].F81T_Kubun = 1;
                         lstF81TData[i].F81T_LineNo = 2;
-                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate1.Text.ToString(), UtiwakeSho_Define.DateType.YYYYMMDD);
+                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate1.Text, UtiwakeSho_Define.DateType.YYYYMMDD);
                         lstF81TData[i].F81T_Money = decimal.Parse(txtNumber_1.Text);
                         break;
                     case 2:
                         lstF81TData[i].F81T_Kubun = 2;
                         lstF81TData[i].F81T_LineNo = 1;
-                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate2.Text.ToString(), UtiwakeSho_Define.DateType.YYYYMMDD);
+                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate2.Text, UtiwakeSho_Define.DateType.YYYYMMDD);
                         lstF81TData[i].F81T_Money = decimal.Parse(txtNumber_2.Text);
                         break;
                     case 3:
                         lstF81TData[i].F81T_Kubun = 2;
                         lstF81TData[i].F81T_LineNo = 2;
-                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate3.Text.ToString(), UtiwakeSho_Define.DateType.YYYYMMDD);
+                        lstF81TData[i].F81T_Date = Common.ConvertDateStringToNumber(mskTxtDate3.Text, UtiwakeSho_Define.DateType.YYYYMMDD);
                         lstF81TData[i].F81T_Money = decimal.Parse(txtNumber_3.Text);
                         break;
                 }
@@ -1432,10 +1432,10 @@ namespace AccOpt8Main
 
             if ((this.ActiveControl is CurrencyTextBox) || (this.ActiveControl is FloatTextBox))
             {
-                sCalcInput = this.ActiveControl.Text.ToString();
+                sCalcInput = this.ActiveControl.Text;
                 // The current amount seeds the calculator; double.Parse accepts thousands
                 // separators here.
-                calcNumber = double.Parse(this.ActiveControl.Text.ToString());
+                calcNumber = double.Parse(this.ActiveControl.Text);
             }
 
             running.strCalcInput = calcNumber.ToString();

@@ -638,11 +638,11 @@ namespace AccOpt8Main
             {
                 string sTmp = string.Empty;
                 int ByteToSend = 0;
-                int iUtiwakeCnt = (int)allRecord[(int)ADX8Dlg.nUtiwakeID - 1];
+                int iUtiwakeCnt = allRecord[ADX8Dlg.nUtiwakeID - 1];
                 // Page count is derived from the record total and the per-page line limit, e.g. 25
                 // records with a limit of 10 give 2 full pages plus a remainder of 5, so 3 pages.
-                int nRemainder = (int)allRecord[(int)ADX8Dlg.nUtiwakeID - 1] % ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
-                int nTotalPage = (int)allRecord[(int)ADX8Dlg.nUtiwakeID - 1] / ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
+                int nRemainder = allRecord[ADX8Dlg.nUtiwakeID - 1] % ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
+                int nTotalPage = allRecord[ADX8Dlg.nUtiwakeID - 1] / ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
 
                 if (nRemainder > 0)
                 {
@@ -651,7 +651,7 @@ namespace AccOpt8Main
                 }
                 // With no records the division gives 0 pages, so at least one page is still
                 // reported so the header block is written.
-                if (allRecord[(int)ADX8Dlg.nUtiwakeID - 1] == 0)
+                if (allRecord[ADX8Dlg.nUtiwakeID - 1] == 0)
                 {
                     nTotalPage = 1;
                 }
@@ -660,7 +660,7 @@ namespace AccOpt8Main
                 // divide evenly, e.g. 20 records with a limit of 10 give 10 rows on page 2, not 0.
                 if (nPageNo == nTotalPage)
                 {
-                    if (nRemainder == 0 && allRecord[(int)ADX8Dlg.nUtiwakeID - 1] > 0)
+                    if (nRemainder == 0 && allRecord[ADX8Dlg.nUtiwakeID - 1] > 0)
                     {
                         iUtiwakeCnt = ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
                     }
@@ -857,14 +857,14 @@ namespace AccOpt8Main
             }
             else if (nCSVIndex == 1)
             {
-                int nRemainder = (int)allRecord[(int)ADX8Dlg.nUtiwakeID - 1] % ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
-                int nTotalPage = (int)allRecord[(int)ADX8Dlg.nUtiwakeID - 1] / ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
+                int nRemainder = allRecord[ADX8Dlg.nUtiwakeID - 1] % ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
+                int nTotalPage = allRecord[ADX8Dlg.nUtiwakeID - 1] / ADX8Dlg.lstKUIT[ADX8Dlg.nUtiwakeID - 1].KUIT_MaxLineCnt;
 
                 if (nRemainder > 0)
                 {
                     nTotalPage = nTotalPage + 1;
                 }
-                if (allRecord[(int)ADX8Dlg.nUtiwakeID - 1] == 0)
+                if (allRecord[ADX8Dlg.nUtiwakeID - 1] == 0)
                 {
                     nTotalPage = 1;
                 }

@@ -34,7 +34,7 @@ namespace AccOpt8Main.ControlHelper
     protected virtual void OnPaste(System.EventArgs e) {
       // Slashes in the clipboard text are dropped, so a pasted "yyyy/mm/dd" arrives as bare digits
       // and the box's own separators are kept.
-      string strInsert = ((string)System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.Text));
+      string strInsert = System.Windows.Forms.Clipboard.GetText(System.Windows.Forms.TextDataFormat.Text);
       strInsert = strInsert.Replace("/","");
       if (strInsert.Length == 0) {
         return;

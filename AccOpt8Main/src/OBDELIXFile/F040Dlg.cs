@@ -253,7 +253,7 @@ namespace AccOpt8Main.OBDELIXFile
 				// 介護事業所
 				nKaisyano = OPT8FILE.FILEKDAT.KDAT_No;
 				// 入力チェック
-				iRet = FileNameCheck((string)txtFileName.Text ,"", ref strCabFName,ref strUsrPName);
+				iRet = FileNameCheck(txtFileName.Text ,"", ref strCabFName,ref strUsrPName);
 				if (iRet == -2)
 				{
 					txtFileName.Focus();
