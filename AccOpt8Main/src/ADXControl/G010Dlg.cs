@@ -41,7 +41,7 @@ namespace AccOpt8Main.ADXControl
             {
                 // Precedence groups this as (boxed int sender equal to 127) or key value 127;
                 // either one drives a progress update.
-                if ((sender is int) && (int)sender == 127 || e.KeyValue == 127)
+                if ((sender is int) && (int)sender == OPT8SYS.PRGBAR_MSG || e.KeyValue == OPT8SYS.PRGBAR_MSG)
                 {
                     this.lblFormTitle.Text = OPT8SYS.PrgBarTitle;
 

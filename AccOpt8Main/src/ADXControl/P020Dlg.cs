@@ -672,7 +672,7 @@ namespace AccOpt8Main.ADXControl
             // MyKugiriChar, MyKakomiChar, MyFileName and bSeparateFile, which are set by
             // CmdButton_0_Click and FileNameCheck, so it depends on a successful OK having run
             // first. bSeparateFile is reset afterwards so the next export starts as a single file.
-            if (((sender is Int32) && ((int)sender == 127)) || (e.KeyValue == 127))
+            if (((sender is Int32) && ((int)sender == OPT8SYS.PRGBAR_MSG)) || (e.KeyValue == OPT8SYS.PRGBAR_MSG))
             {
                 bool bClose = false;
                 // === ファイル保存ダイアログの表示 ====

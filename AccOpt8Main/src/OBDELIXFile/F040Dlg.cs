@@ -331,7 +331,7 @@ namespace AccOpt8Main.OBDELIXFile
 				// The import itself runs here, when key value 127 arrives either as the KeyValue
 				// or as an Int32 sender. OkBut(true) shows the progress bar, then the dialog
 				// closes.
-				if((sender is Int32 && (Int32)sender == 127) || e.KeyValue == 127)
+				if((sender is Int32 && (Int32)sender == OPT8SYS.PRGBAR_MSG) || e.KeyValue == OPT8SYS.PRGBAR_MSG)
 				{
 					OkBut(true);
 					iRet = OPT8SYS.PrgBarSet(0,2,
