@@ -678,7 +678,7 @@ namespace AccOpt8Main
                 strDateInput2 = strDateInput2.Trim();
                 if (string.IsNullOrEmpty(strDateInput2))
                 {
-                    return 0;
+                    return SYSOK;
                 }
                 // Input is expected with slashes at fixed places ("yyyy/mm/dd"); partial input is
                 // padded so that the fixed offsets below stay in range.

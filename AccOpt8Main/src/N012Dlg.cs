@@ -1149,7 +1149,7 @@ namespace AccOpt8Main
                 dateText = dateText.Replace("/", string.Empty);
                 dateText = dateText.Replace(".", string.Empty);
 
-                if (dateJudged == -7)
+                if (dateJudged == (int)Common.CheckDateTimeInputErrorCode.DATEERROR_EMPTY)
                 {
                     string ATray = Common.ConvertToDateTime(System.DateTime.Now.ToString("yyyyMMdd", CultureInfo.InvariantCulture), Common.EDateType.EDateTypeSura,"/");
                 }
@@ -1157,7 +1157,7 @@ namespace AccOpt8Main
                 string strTextBoxText = string.Empty;
 
                 // Code -6 shows the general date error and selects the day field (8,2).
-                if (dateJudged == -6)
+                if (dateJudged == (int)Common.CheckDateTimeInputErrorCode.DATEERROR_OUTOFDATERANGE)
                 {
                     MessageBox.Show(this, "登録できません。\r\n日付の入力が間違っています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     strTextBoxText = (this.Controls.Find(mskTextBoxNameTmp, true)[0]).Text;
@@ -1183,7 +1183,7 @@ namespace AccOpt8Main
                 }
 
                 // 西暦で４桁入力されていない場合
-                if (dateJudged == -5)
+                if (dateJudged == (int)Common.CheckDateTimeInputErrorCode.DATEERROR_NONEFORWESTERNYEAR)
                 {
                     MessageBox.Show(this, "西暦年を４桁で入力してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     strTextBoxText = (this.Controls.Find(mskTextBoxNameTmp, true)[0]).Text;
@@ -1205,7 +1205,7 @@ namespace AccOpt8Main
                 }
 
                 // 日付が正しくない場合
-                if (dateJudged == -4)
+                if (dateJudged == (int)Common.CheckDateTimeInputErrorCode.DATEERROR_UNNECESSARYINPUT)
                 {
                     MessageBox.Show(this, "登録できません。\r\n日付の入力が間違っています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     strTextBoxText = (this.Controls.Find(mskTextBoxNameTmp, true)[0]).Text;
@@ -1227,7 +1227,7 @@ namespace AccOpt8Main
                 }
 
                 // 元号が正しく入力されていない場合
-                if (dateJudged == -3)
+                if (dateJudged == (int)Common.CheckDateTimeInputErrorCode.DATEERROR_EMPTYERA)
                 {
                     MessageBox.Show(this, "元号を入力してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     strTextBoxText = (this.Controls.Find(mskTextBoxNameTmp, true)[0]).Text;
@@ -1249,7 +1249,7 @@ namespace AccOpt8Main
                 }
 
                 // 月が正しくない場合
-                if (dateJudged == -2)
+                if (dateJudged == (int)Common.CheckDateTimeInputErrorCode.DATEERROR_INVILIDDATE)
                 {
                     MessageBox.Show(this, "登録できません。\r\n日付の入力が間違っています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     strTextBoxText = (this.Controls.Find(mskTextBoxNameTmp, true)[0]).Text;
