@@ -22,7 +22,7 @@ namespace AccOpt8Main
             // Returns true when any field listed in strFieldNo differs from the previous row,
             // which is when a new subtotal group starts. The name reads the other way, so go by
             // the code when calling it.
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             // Options 1 and 2 choose the mark text. Any other non-zero option leaves strSameValue
             // empty, so repeated cells then print blank instead of a mark.
@@ -46,7 +46,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format)))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     int nMiniTotalIndex = 0;
                     //ミニ計を使うかどうか
                     foreach (var item in UchiwakeData_BLL.GetListIndexMoney(nEditID))
@@ -90,7 +90,7 @@ namespace AccOpt8Main
             }
             // The subtotal slots have already been added here, so callers must not add them again
             // for this row.
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F09T
@@ -100,7 +100,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F09TSameValue(int EditID, F09T preValue, F09T curValue, ref F09T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -118,7 +118,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format)))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // One entry per differing field, so two changed grouping fields on one row add
                     // two zeros.
                     miniTotal1.Add(0);
@@ -143,7 +143,7 @@ namespace AccOpt8Main
                 prtValue.F09T_Tekiyo = curValue.F09T_Tekiyo == preValue.F09T_Tekiyo && curValue.F09T_Tekiyo != string.Empty &&
     !bSkipSame ? prtValue.F09T_Tekiyo = strSameValue : curValue.F09T_Tekiyo;
             }
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F10T
@@ -153,7 +153,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F10TSameValue(int EditID, F10T preValue, F10T curValue, ref F10T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -169,7 +169,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format)))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // One zero in miniTotal1 per differing grouping field, as in F09T.
                     miniTotal1.Add(0);
                 }
@@ -193,7 +193,7 @@ namespace AccOpt8Main
                 prtValue.F10T_Tekiyo = curValue.F10T_Tekiyo == preValue.F10T_Tekiyo && curValue.F10T_Tekiyo != string.Empty &&
 !bSkipSame ? prtValue.F10T_Tekiyo = strSameValue : curValue.F10T_Tekiyo;
             }
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F11T
@@ -203,7 +203,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F11TSameValue(int EditID, F11T preValue, F11T curValue, ref F11T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -219,7 +219,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format)))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // One zero in miniTotal1 per differing grouping field, as in F09T.
                     miniTotal1.Add(0);
                 }
@@ -244,7 +244,7 @@ namespace AccOpt8Main
                 prtValue.F11T_Deal = curValue.F11T_Deal == preValue.F11T_Deal && curValue.F11T_Deal != string.Empty &&
 !bSkipSame ? prtValue.F11T_Deal = strSameValue : curValue.F11T_Deal;
             }
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F12T
@@ -254,7 +254,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F12TSameValue(int EditID, F12T preValue, F12T curValue, ref F12T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -272,7 +272,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex])) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]))))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // One zero in miniTotal1 per differing grouping field, as in F09T.
                     miniTotal1.Add(0);
                 }
@@ -298,7 +298,7 @@ namespace AccOpt8Main
                 prtValue.F12T_Kind = curValue.F12T_Kind == preValue.F12T_Kind && curValue.F12T_Kind != string.Empty &&
         !bSkipSame ? prtValue.F12T_Kind = strSameValue : curValue.F12T_Kind;
             }
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F18T
@@ -308,7 +308,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F18TSameValue(int EditID, F18T preValue, F18T curValue, ref F18T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -325,7 +325,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format)))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // One zero in miniTotal1 per differing grouping field, as in F09T.
                     miniTotal1.Add(0);
                 }
@@ -350,7 +350,7 @@ namespace AccOpt8Main
                 prtValue.F18T_Tekiyo = curValue.F18T_Tekiyo == preValue.F18T_Tekiyo && curValue.F18T_Tekiyo != string.Empty &&
 !bSkipSame ? prtValue.F18T_Tekiyo = strSameValue : curValue.F18T_Tekiyo;
             }
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F13T
@@ -360,7 +360,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F13TSameValue(int EditID, F13T preValue, F13T curValue, ref F13T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -378,7 +378,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex])) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]))))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // Same per-column subtotal slot scheme as F08T, keyed by nKeyDictMiniTotal.
                     int nMiniTotalIndex = 0;
                     //ミニ計を使うかどうか
@@ -409,7 +409,7 @@ namespace AccOpt8Main
                 prtValue.F13T_Tanpo = curValue.F13T_Tanpo == preValue.F13T_Tanpo && curValue.F13T_Tanpo != string.Empty &&
         !bSkipSame ? prtValue.F13T_Tanpo = strSameValue : curValue.F13T_Tanpo;
             }
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F14T
@@ -419,7 +419,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F14TSameValue(int EditID, F14T preValue, F14T curValue, ref F14T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -436,7 +436,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]), bR60301Format)))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // Same per-column subtotal slot scheme as F08T, keyed by nKeyDictMiniTotal.
                     int nMiniTotalIndex = 0;
                     //ミニ計を使うかどうか
@@ -468,7 +468,7 @@ namespace AccOpt8Main
                 prtValue.F14T_Address = curValue.F14T_Address == preValue.F14T_Address && curValue.F14T_Address != string.Empty &&
         !bSkipSame ? prtValue.F14T_Address = strSameValue : curValue.F14T_Address;
             }
-            return isSameLine;
+            return bDiffValue;
         }
         /// <summary>
         /// F15T
@@ -478,7 +478,7 @@ namespace AccOpt8Main
         /// <param name="prtValue"></param>
         bool F15TSameValue(int EditID, F15T preValue, F15T curValue, ref F15T prtValue, string strFieldNo, bool bSkipSame)
         {
-            bool isSameLine = false;
+            bool bDiffValue = false;
             string strSameValue = string.Empty;
             if (prtParam.nSameLineOPT == 1)
             {
@@ -497,7 +497,7 @@ namespace AccOpt8Main
                 if (curValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex])) !=
                 (preValue.GetValueByIFMTNo<string>(int.Parse(fieldList[nIndex]))))
                 {
-                    isSameLine = true;
+                    bDiffValue = true;
                     // Same per-column subtotal slot scheme as F08T, keyed by nKeyDictMiniTotal.
                     int nMiniTotalIndex = 0;
                     //ミニ計を使うかどうか
@@ -531,7 +531,7 @@ namespace AccOpt8Main
                 prtValue.F15T_Tekiyo = curValue.F15T_Tekiyo == preValue.F15T_Tekiyo && curValue.F15T_Tekiyo != string.Empty &&
         !bSkipSame ? prtValue.F15T_Tekiyo = strSameValue : curValue.F15T_Tekiyo;
             }
-            return isSameLine;
+            return bDiffValue;
         }
 
         #endregion
