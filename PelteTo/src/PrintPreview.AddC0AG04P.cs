@@ -35,11 +35,11 @@ namespace PelteTo
                   // This rounds the page count up so a partial last page still gets a record. For
                   // example, 23 lines at 10 per page give 23 / 10 + 1 = 3 pages, while 30 lines
                   // give exactly 3.
-                  nDataCnt = (int)(lstC0AG14P.Count / nF20T_MaxLineCnt) + 1;
+                  nDataCnt = lstC0AG14P.Count / nF20T_MaxLineCnt + 1;
               }
               else
               {
-                  nDataCnt = (int)(lstC0AG14P.Count / nF20T_MaxLineCnt);
+                  nDataCnt = lstC0AG14P.Count / nF20T_MaxLineCnt;
               }
 
               if (idx != 0)
@@ -163,11 +163,11 @@ namespace PelteTo
               {
                   // This rounds up in the same way as the first branch. For example, 15 lines at
                   // 10 per page give 15 / 10 + 1 = 2 pages.
-                  nDataCnt = (int)(lstC0AG24P.Count / nF21T_MaxLineCnt) + 1;
+                  nDataCnt = lstC0AG24P.Count / nF21T_MaxLineCnt + 1;
               }
               else
               {
-                  nDataCnt = (int)(lstC0AG24P.Count / nF21T_MaxLineCnt);
+                  nDataCnt = lstC0AG24P.Count / nF21T_MaxLineCnt;
               }
               if (idx != 0)
               {

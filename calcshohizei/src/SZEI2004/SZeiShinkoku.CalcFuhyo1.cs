@@ -847,7 +847,7 @@ namespace calcshohizei.SZEI2004
 
             // Row 8 is zeroed and hidden first, so that a value from an earlier run cannot remain
             // when blnHantei2 is false.
-            shinkokuDat.Fuhyo1_1After2018.details[(int)eRows.No_8].kin[3] = (decimal)0;
+            shinkokuDat.Fuhyo1_1After2018.details[(int)eRows.No_8].kin[3] = 0;
             shinkokuDat.Fuhyo1_1After2018.details[(int)eRows.No_8].SetInvisible(S_SIWAKE.TaxRate.Percent10);
             //95%未満
             if (blnHantei2)
@@ -869,7 +869,7 @@ namespace calcshohizei.SZEI2004
             if (taxInfo.IsKeikaSochi)
             {
 
-                shinkokuDat.Fuhyo1_2After2018.details[(int)eRows.No_8].kin[2] = (decimal)0;
+                shinkokuDat.Fuhyo1_2After2018.details[(int)eRows.No_8].kin[2] = 0;
                 shinkokuDat.Fuhyo1_2After2018.details[(int)eRows.No_8].SetInvisible(S_SIWAKE.TaxRate.Percent8);
 
                 if (blnHantei2)
