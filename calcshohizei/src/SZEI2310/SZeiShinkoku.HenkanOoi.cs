@@ -61,7 +61,7 @@ namespace calcshohizei.SZEI2310
                 Henkan8 = ZeiCalc(Henkan8, 63, 1080);
                 Goukei8 = Goukei8 - Henkan8;
                 Goukei8 = SetRound(Goukei8, 2, 0);
-                //#2972 マイナスの場合は出来ない
+                //マイナスの場合は出来ない
                 if (nFuhyo == SZeiReportBase.ReportTypeAfter2023.Fuhyo5_2 && Goukei8 < 0)
                 {
                     return true;
@@ -304,7 +304,7 @@ namespace calcshohizei.SZEI2310
                 Henkan8 += ZeiCalc(taxInfo.mKzUrgHen1_Komi8, 63, 1080);
                 Goukei8 = Goukei8 - Henkan8;
                 Goukei8 = SetRound(Goukei8, 2, 0);
-                //#2972 マイナスの場合は出来ない
+                //マイナスの場合は出来ない
                 if (nFuhyo == SZeiReportBase.ReportTypeAfter2023.Fuhyo5_2 && Goukei8 < 0)
                 {
                     return true;
