@@ -91,9 +91,8 @@ namespace PelteTo {
                   this.rptDoc.SetDataSource( lstC0AA14P );
                   break;
                case 12:
-                  // The converted list must be built before it is bound. The argument 36 is passed
-                  // through unchanged.
-                  AddC0AA24P_Convert ( 36 );
+                  // The converted list must be built before it is bound.
+                  AddC0AA24P_Convert ( F12T_MaxLineCnt );
                   this.rptDoc.SetDataSource( lstC0AA24P_Convert );
                   break;
                case 13:
