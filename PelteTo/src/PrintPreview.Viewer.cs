@@ -209,7 +209,7 @@ namespace PelteTo {
       }
 
       // 2021.03.25
-      // BugFixed (Support Request Numder 49) : プレビュー画面の表示がおかしくなる
+      // BugFixed : プレビュー画面の表示がおかしくなる
       public void hideTheTabControl() {
          foreach ( Control c in crystalReportViewer1.Controls ) {
             if ( c is CrystalDecisions.Windows.Forms.PageView ) {
@@ -599,7 +599,7 @@ namespace PelteTo {
       }
 
       // 2021.03.31
-      // BugFixed (Support Request Numder 70) : ESC展開を繰り返すと、前回分の印刷情報を引きずる
+      // BugFixed : ESC展開を繰り返すと、前回分の印刷情報を引きずる
       public void ClearData( int nEditID ) {
          // The aliases have to match those in SetDataSource, so the data from the previous run is
          // cleared before the same code is used again.
