@@ -134,9 +134,7 @@ namespace Evnevo.CalcDecimalDotNet
             
             // Truncate moves toward zero, so a negative quotient is cut upward in value and a
             // positive one downward.
-            decimal convDecimal = decimal.Truncate(value * keta) / keta;
-
-            return convDecimal;
+            return decimal.Truncate(value * keta) / keta;
         }
     }
 

@@ -222,8 +222,7 @@ namespace calcshohizei
 		public bool GetKanben3()
 		{
 			// Before any calculation has created an engine, every rule getter reports false.
-			bool retVal = (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben3();
-			return retVal;
+			return (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben3();
 		}
 
 		/// <summary>
@@ -232,8 +231,7 @@ namespace calcshohizei
 		/// <returns></returns>
 		public bool GetKanben5()
 		{
-			bool retVal = (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben5();
-			return retVal;
+			return (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben5();
 		}
 
 		/// <summary>
@@ -242,8 +240,7 @@ namespace calcshohizei
 		/// <returns></returns>
 		public bool GetKanben8()
 		{
-			bool retVal = (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben8();
-			return retVal;
+			return (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben8();
 		}
 		/// <summary>
 		/// 付表規定(付表8経過用)
@@ -251,8 +248,7 @@ namespace calcshohizei
 		/// <returns></returns>
 		public bool GetKanben8Kei()
 		{
-			bool retVal = (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben8Kei();
-			return retVal;
+			return (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben8Kei();
 		}
 		/// <summary>
 		/// 付表規定(付表10用)
@@ -260,8 +256,7 @@ namespace calcshohizei
 		/// <returns></returns>
 		public bool GetKanben10()
 		{
-			bool retVal = (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben10();
-			return retVal;
+			return (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanben10();
 		}
 
 		/// <summary>
@@ -270,8 +265,7 @@ namespace calcshohizei
 		/// <returns></returns>
 		public bool GetKanbenTotal5_1()
 		{
-			bool retVal = (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanbenTotal5_1();
-			return retVal;
+			return (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanbenTotal5_1();
 		}
 
 		/// <summary>
@@ -280,8 +274,7 @@ namespace calcshohizei
 		/// <returns></returns>
 		public bool GetKanbenTotal5_2()
 		{
-			bool retVal = (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanbenTotal5_2();
-			return retVal;
+			return (sZeiShinkoku == null) ? false : this.sZeiShinkoku.GetKanbenTotal5_2();
 		}
 		#endregion
 	}
