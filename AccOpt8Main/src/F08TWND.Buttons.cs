@@ -73,7 +73,6 @@ namespace AccOpt8Main
                             dbMoney = Math.Floor(dbMoney);
                         }
 
-                        //# issue [3523]
                         dbMoney = Math.Ceiling(dbMoney);
                         cTxtMoney.Text = string.Format("{0:N0}", dbMoney); ;
 
@@ -91,7 +90,6 @@ namespace AccOpt8Main
                         {
                             dbPrice = Math.Floor(dbPrice);
                         }
-                        //# issue [3523]
                         dbPrice = Math.Ceiling(dbPrice);
 
                         cTxtPrice.Text = string.Format("{0:N0}", dbPrice);
@@ -109,7 +107,6 @@ namespace AccOpt8Main
                             dbBook = Math.Floor(dbBook);
                         }
 
-                        //# issue [3523]
                         dbBook = Math.Ceiling(dbBook);
 
                         cTxtBook.Text = string.Format("{0:N0}", dbBook);
@@ -181,7 +178,6 @@ namespace AccOpt8Main
                             dbMoney = Math.Floor(dbMoney);
                         }
 
-                        //# issue [3523]
                         dbMoney = Math.Ceiling(dbMoney);
 
                         cTxtMoney.Text = string.Format("{0:N0}", dbMoney);
@@ -201,7 +197,6 @@ namespace AccOpt8Main
                             dbPrice = Math.Floor(dbPrice);
                         }
 
-                        //# issue [3523]
                         dbPrice = Math.Ceiling(dbPrice);
 
                         cTxtPrice.Text = string.Format("{0:N0}", dbPrice);
@@ -218,7 +213,6 @@ namespace AccOpt8Main
                         {
                             dbBook = Math.Floor(dbBook);
                         }
-                        //# issue [3523]
                         dbBook = Math.Ceiling(dbBook);
 
                         cTxtBook.Text = string.Format("{0:N0}", dbBook);
@@ -453,7 +447,6 @@ namespace AccOpt8Main
                     if (nNewPosIdx == 0) { tInputData.F08T_LineNo = GetNewLineNo(-1, nLineIdx); }    // up
                     if (nNewPosIdx == 1) { tInputData.F08T_LineNo = GetNewLineNo(+1, nLineIdx); }    // down
 
-                    //# issue [16661]
                     //# 枝番号をインプットした物が 帳面と前項目取出しの中間になるかチェック 
                     if (nLineIdx >= 1 && tInputData.F08T_LineNo == lstData[nLineIdx - 1].F08T_LineNo ||
                         tInputData.F08T_LineNo == lstData[nLineIdx].F08T_LineNo ||

@@ -285,7 +285,7 @@ namespace AccOpt8Main
 
             CreateGrdInputControls();
 
-            //[issue.no.265]末尾にﾌｫｰｶｽがあってF3で末尾だった場合のﾌｫｰｶｽ移動をしたら全体にずれるのを修正
+            //末尾にﾌｫｰｶｽがあってF3で末尾だった場合のﾌｫｰｶｽ移動をしたら全体にずれるのを修正
             grdTWND.FirstDisplayedScrollingRowIndex = this.grdTWND.SelectedRows[0].Index;
             SetCurRowInputData(grdTWND.CurrentRow.Index);
             Common.SetGridBackground(grdTWND, 1);
