@@ -32,7 +32,7 @@ namespace AccOpt8Main
                 // The Shift layout is not shown while a copy or move is waiting for its paste, or
                 // while F11 shows the undo label. Switching then would hide the buttons that
                 // finish or cancel that pending action.
-                if (btnF5Disp.Text != "貼り付け" && btnF6Disp.Text != "貼り付け" && btnF11Disp.Text != "元に戻す") //20160114 add #1962 for 制限バイト数
+                if (btnF5Disp.Text != "貼り付け" && btnF6Disp.Text != "貼り付け" && btnF11Disp.Text != "元に戻す") //20160114 add for 制限バイト数
                 {
                     Common.SetShiftMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, btnF5Shift);
                 }
@@ -1648,7 +1648,7 @@ namespace AccOpt8Main
                     if (e.Control)
                     {
                         //コピー
-                        if (this.pnFunctionBarDisp.Visible == true && btnF5Disp.Text == "コピー") //20160114 upd #1962 for 制限バイト数
+                        if (this.pnFunctionBarDisp.Visible == true && btnF5Disp.Text == "コピー") //20160114 upd for 制限バイト数
                         {
                             // Starts the row copy through the F5 display button.
                             btnF5Disp.PerformClick();
@@ -1684,7 +1684,7 @@ namespace AccOpt8Main
                     if (e.Control)
                     {
                         //移動
-                        if (this.pnFunctionBarDisp.Visible == true && btnF6Disp.Text == "移動") //20160114 upd #1962 for 制限バイト数
+                        if (this.pnFunctionBarDisp.Visible == true && btnF6Disp.Text == "移動") //20160114 upd for 制限バイト数
                         {
                             // Starts the row move through the F6 display button.
                             btnF6Disp.PerformClick();
@@ -1722,7 +1722,7 @@ namespace AccOpt8Main
                     if (e.Control && this.pnFunctionBarDisp.Visible == true)
                     {
                         //元に戻す
-                        if (btnF5Disp.Text == "貼り付け") //20160114 upd #1962 for 制限バイト数
+                        if (btnF5Disp.Text == "貼り付け") //20160114 upd for 制限バイト数
                         {
                             // Finishes a pending copy.
                             btnF5Disp.PerformClick();
@@ -1730,7 +1730,7 @@ namespace AccOpt8Main
                             break;
                         }
                         // Checked only when no copy is pending.
-                        if (btnF6Disp.Text == "貼り付け") //20160114 upd #1962 for 制限バイト数
+                        if (btnF6Disp.Text == "貼り付け") //20160114 upd for 制限バイト数
                         {
                             // Finishes a pending move.
                             btnF6Disp.PerformClick();
