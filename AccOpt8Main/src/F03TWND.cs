@@ -321,7 +321,7 @@ namespace AccOpt8Main
                 Column3.HeaderText = "相手先所在地（住所）";
                 Column4.HeaderText = "期末現在高";
                 Column5.HeaderText = "摘要";
-                Column6.HeaderText = (string)null;
+                Column6.HeaderText = null;
                 // The older layout has one column fewer; the percentages 5+15+20+25+15 add up to
                 // 80% and Column5 takes the rest, while Column6 is hidden at zero width.
                 Column0.Width = grdTWND.Width * 5 / 100;
@@ -483,7 +483,7 @@ namespace AccOpt8Main
                 InputColumn3.HeaderText = "相手先所在地（住所）";
                 InputColumn4.HeaderText = "期末現在高";
                 InputColumn5.HeaderText = "摘要";
-                InputColumn6.HeaderText = (string)null;
+                InputColumn6.HeaderText = null;
             }
             //------ADD START 2024/03/19
             imText0.GotFocus -= new EventHandler(Combo_GotFocus);

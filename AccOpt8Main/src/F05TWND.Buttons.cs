@@ -899,13 +899,13 @@ namespace AccOpt8Main
                     {
                         // The first row gets half of the current first key. For example, a first
                         // key of 100 gives 50, and a first key of 1 gives 0.
-                        nNewLineNo = (int)lstData[0].F05T_LineNo / 2;
+                        nNewLineNo = lstData[0].F05T_LineNo / 2;
                     }
                     else
                     {
                         if (lstData.Count == 1)
                         {
-                            nNewLineNo = (int)lstData[0].F05T_LineNo / 2;
+                            nNewLineNo = lstData[0].F05T_LineNo / 2;
                         }
                         else
                         {
@@ -913,11 +913,11 @@ namespace AccOpt8Main
                             {
                                 // Here nCurLine equals the row count, so the average of the last
                                 // two keys is used. At least two rows are needed.
-                                nNewLineNo = (int)(lstData[nCurLine - 1].F05T_LineNo + lstData[nCurLine - 2].F05T_LineNo) / 2;
+                                nNewLineNo = (lstData[nCurLine - 1].F05T_LineNo + lstData[nCurLine - 2].F05T_LineNo) / 2;
                             }
                             else
                             {
-                                nNewLineNo = (int)(lstData[nCurLine].F05T_LineNo + lstData[nCurLine - 1].F05T_LineNo) / 2;
+                                nNewLineNo = (lstData[nCurLine].F05T_LineNo + lstData[nCurLine - 1].F05T_LineNo) / 2;
                             }
                         }
                     }
@@ -932,20 +932,20 @@ namespace AccOpt8Main
                         {
                             // The index Count - 2 needs at least two rows. With only one row this
                             // index is out of range.
-                            nNewLineNo = (int)(lstData[lstData.Count - 1].F05T_LineNo + lstData[lstData.Count - 2].F05T_LineNo) / 2;
+                            nNewLineNo = (lstData[lstData.Count - 1].F05T_LineNo + lstData[lstData.Count - 2].F05T_LineNo) / 2;
                         }
                         else
                         {
                             // Appending after the last row adds 100 to its key. For example, a
                             // last key of 700 gives 800.
-                            nNewLineNo = (int)lstData[lstData.Count - 1].F05T_LineNo + 100;
+                            nNewLineNo = lstData[lstData.Count - 1].F05T_LineNo + 100;
                         }
                     }
                     else
                     {
                         if (lstData.Count == 1)
                         {
-                            nNewLineNo = (int)lstData[0].F05T_LineNo + 100;
+                            nNewLineNo = lstData[0].F05T_LineNo + 100;
                         }
                         else
                         {
@@ -953,11 +953,11 @@ namespace AccOpt8Main
                             {
                                 // On the insert path this averages the row above with the current
                                 // row, so the new key sorts before the current row.
-                                nNewLineNo = (int)(lstData[nCurLine - 1].F05T_LineNo + lstData[nCurLine].F05T_LineNo) / 2;
+                                nNewLineNo = (lstData[nCurLine - 1].F05T_LineNo + lstData[nCurLine].F05T_LineNo) / 2;
                             }
                             else
                             {
-                                nNewLineNo = (int)(lstData[nCurLine].F05T_LineNo + lstData[nCurLine + 1].F05T_LineNo) / 2;
+                                nNewLineNo = (lstData[nCurLine].F05T_LineNo + lstData[nCurLine + 1].F05T_LineNo) / 2;
                             }
                         }
                     }
@@ -971,7 +971,7 @@ namespace AccOpt8Main
                     }
                     else
                     {
-                        nNewLineNo = (int)lstData[lstData.Count - 1].F05T_LineNo + 100;
+                        nNewLineNo = lstData[lstData.Count - 1].F05T_LineNo + 100;
                     }
                     break;
             }

@@ -685,8 +685,8 @@ namespace AccOpt8Main
             if (btnF11Disp.Text != "元に戻す")
             {
                 // ボタンが「並べ替え」ラベルの場合
-                idx = (int)(ADX8Dlg.nUtiwakeID - 1);
-                N040Dlg frmN040 = new N040Dlg((int)ADX8Dlg.lstKUIT[idx].KUIT_EditID);
+                idx = ADX8Dlg.nUtiwakeID - 1;
+                N040Dlg frmN040 = new N040Dlg(ADX8Dlg.lstKUIT[idx].KUIT_EditID);
                 frmN040.ShowDialog();
                 if (frmN040.dlgResult == DialogResult.OK)
                 {
@@ -733,8 +733,8 @@ namespace AccOpt8Main
                 }
                 else if (frmN041.dlgResult == DialogResult.Retry)
                 {
-                    idx = (int)(ADX8Dlg.nUtiwakeID - 1);
-                    N040Dlg frmN040 = new N040Dlg((int)ADX8Dlg.lstKUIT[idx].KUIT_EditID);
+                    idx = ADX8Dlg.nUtiwakeID - 1;
+                    N040Dlg frmN040 = new N040Dlg(ADX8Dlg.lstKUIT[idx].KUIT_EditID);
 
                     frmN040.ShowDialog();
 

@@ -126,16 +126,16 @@ namespace AccOpt8Main
                                     // control.
                                     if (txtMaxByteLengthSubTextBox.Visible == true)
                                     {
-                                        this.Controls.Find((string)strLastFocusControl, true)[0].Focus();
+                                        this.Controls.Find(strLastFocusControl, true)[0].Focus();
                                         // If the sub text box changed the text, the caret goes to
                                         // the start. Otherwise the whole text is selected.
                                         if (bMaxByteLengthTextBoxIsChange)
                                         {
-                                            ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find((string)strLastFocusControl, true)[0]).SelectionStart = 0;
+                                            ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find(strLastFocusControl, true)[0]).SelectionStart = 0;
                                         }
                                         else
                                         {
-                                            ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find((string)strLastFocusControl, true)[0]).SelectAll();
+                                            ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find(strLastFocusControl, true)[0]).SelectAll();
                                         }
                                         break;
                                     }
@@ -238,14 +238,14 @@ namespace AccOpt8Main
                                 }
                                 else if (e.Alt)
                                 {
-                                    this.Controls.Find((string)strLastFocusControl, true)[0].Focus();
+                                    this.Controls.Find(strLastFocusControl, true)[0].Focus();
                                     if (bMaxByteLengthTextBoxIsChange)
                                     {
-                                        ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find((string)strLastFocusControl, true)[0]).SelectionStart = 0;
+                                        ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find(strLastFocusControl, true)[0]).SelectionStart = 0;
                                     }
                                     else
                                     {
-                                        ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find((string)strLastFocusControl, true)[0]).SelectAll();
+                                        ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find(strLastFocusControl, true)[0]).SelectAll();
                                     }
                                     break;
                                 }
@@ -603,8 +603,8 @@ namespace AccOpt8Main
                             {
                                 if (txtMaxByteLengthSubTextBox.Focused == true)
                                 {
-                                    this.Controls.Find((string)strLastFocusControl, true)[0].Focus();
-                                    ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find((string)strFocusBeforeLastFocusControl, true)[0]).Select(
+                                    this.Controls.Find(strLastFocusControl, true)[0].Focus();
+                                    ((ControlHelper.MaxByteLengthTextBox)this.Controls.Find(strFocusBeforeLastFocusControl, true)[0]).Select(
                                             txtMaxByteLengthSubTextBox.SelectionStart, 0);
                                 }
                                 else if (this.ActiveControl.Name.Equals(imText2.Name))

@@ -148,7 +148,7 @@ namespace AccOpt8Main
                 txtMaxByteLengthSubTextBox.MaxByteLength = ((MaxByteLengthTextBox)sender).MaxByteLength;
                 txtMaxByteLengthSubTextBox.Font = ((MaxByteLengthTextBox)sender).Font;
                 txtMaxByteLengthSubTextBox.Text = ((MaxByteLengthTextBox)sender).Text;
-                txtMaxByteLengthSubTextBox.Height = (int)((MaxByteLengthTextBox)sender).Height * 5 / 4;
+                txtMaxByteLengthSubTextBox.Height = ((MaxByteLengthTextBox)sender).Height * 5 / 4;
                 bMaxByteLengthTextBoxIsChange = false;
                 paneMaxLengthSubTextBox.Visible = true;
                 txtMaxByteLengthSubTextBox.Visible = true;

@@ -243,11 +243,11 @@ namespace AccOpt8Main
                         // プラスの場合は、小数点以下を切り捨て、マイナスの場合には切り上げを行う
                         if (score > 0)
                         {
-                            score = (double)Math.Floor(score);
+                            score = Math.Floor(score);
                         }
                         else
                         {
-                            score = (double)Math.Ceiling(score);
+                            score = Math.Ceiling(score);
                         }
                         cTxtMoney.Text = string.Format("{0:N0}", score);
                         // The N0 text may be at most 14 characters, such as "99,999,999,999". A

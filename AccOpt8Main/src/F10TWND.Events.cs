@@ -518,7 +518,7 @@ namespace AccOpt8Main
             nGrdRowIdx = grdTWND.CurrentRow.Index;
             int i = nGrdRowIdx;
             // The index equal to lstData.Count is the blank last row, which has no data to delete.
-            if (i == (int)lstData.Count)
+            if (i == lstData.Count)
             {
                 return;
             }
@@ -534,7 +534,7 @@ namespace AccOpt8Main
                 lblTotal.Text = String.Format("{0:N0}", nTotalValue);
 
                 DeleteGridData(i);
-                lstData.RemoveAt((int)i);
+                lstData.RemoveAt(i);
 
                 Common.SetGridBackground(this.grdTWND, 1);
 
@@ -546,7 +546,7 @@ namespace AccOpt8Main
                 }
             }
             // When no data remains, the selection goes to row 0, which is then the blank row.
-            if ((int)lstData.Count == 0)
+            if (lstData.Count == 0)
             {
                 nGrdRowIdx = 0;
             }
@@ -610,7 +610,7 @@ namespace AccOpt8Main
                         nCopyOrMoveRow = nGrdRowIdx;
                         // This keeps a reference to the row in the list, not a copy, so later
                         // changes to that row also show in the data being copied.
-                        objCopyOrMoveData = lstData[(int)nCopyOrMoveRow];
+                        objCopyOrMoveData = lstData[nCopyOrMoveRow];
                     }
                     break;
             }
@@ -644,8 +644,8 @@ namespace AccOpt8Main
                                 // pasted again, so the index must be taken before RemoveAt shifts
                                 // the rows below it.
                                 F10T_BLL.DeleteByLineNo(objCopyOrMoveData.F10T_KDAT_No, objCopyOrMoveData.F10T_KUIT_UtiwakeID, objCopyOrMoveData.F10T_LineNo);
-                                DeleteGridData((int)nCopyOrMoveRow);
-                                lstData.RemoveAt((int)nCopyOrMoveRow);
+                                DeleteGridData(nCopyOrMoveRow);
+                                lstData.RemoveAt(nCopyOrMoveRow);
                                 GridPasteDataOfMoveRow(objCopyOrMoveData, i, objN014.nDialogResult);
 
                                 // A line number of 0 means the moved row got no free number, so
@@ -680,7 +680,7 @@ namespace AccOpt8Main
                         bCopyOrMove = true;
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         nCopyOrMoveRow = nGrdRowIdx;
-                        objCopyOrMoveData = lstData[(int)nCopyOrMoveRow];
+                        objCopyOrMoveData = lstData[nCopyOrMoveRow];
                     }
                     break;
             }
