@@ -25,7 +25,7 @@ namespace AccOpt8Main
         /// </summary>
         private void btnF11Disp_Click(object sender, EventArgs e)
         {
-            int nGrdIdx = 0;
+            int nUtiwakeIdx = 0;
             int nStmtNo = 0;
             bool bMoneySort = false;
             bSorting = true;
@@ -38,13 +38,13 @@ namespace AccOpt8Main
             if (btnF11Disp.Text != "元に戻す")
             {
                 // nUtiwakeID is 1-based, so the lstKUIT index is one less.
-                nGrdIdx = ADX8Dlg.nUtiwakeID - 1;
-                N040Dlg df040Dlg = new N040Dlg(ADX8Dlg.lstKUIT[nGrdIdx].KUIT_EditID);
+                nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+                N040Dlg df040Dlg = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                 df040Dlg.ShowDialog();
                 if (df040Dlg.dlgResult == DialogResult.OK)
                 {
-                    nStmtNo = ADX8Dlg.lstKUIT[nGrdIdx].KUIT_STMT_No;
-                    bMoneySort = ADX8Dlg.lstKUIT[nGrdIdx].KUIT_MoneySort;
+                    nStmtNo = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                    bMoneySort = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                     // With no statement number and no money sort there is nothing to reorder. The
                     // bar is unmasked and the handler returns without reloading.
                     if (nStmtNo == 0 && bMoneySort == false)
@@ -80,13 +80,13 @@ namespace AccOpt8Main
                 else if (df041Dlg.dlgResult == DialogResult.Retry)
                 {
                     btnF11Disp.Text = "元に戻す";
-                    nGrdIdx = ADX8Dlg.nUtiwakeID - 1;
-                    N040Dlg df040Dlg = new N040Dlg(ADX8Dlg.lstKUIT[nGrdIdx].KUIT_EditID);
+                    nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+                    N040Dlg df040Dlg = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                     df040Dlg.ShowDialog();
                     if (df040Dlg.dlgResult == DialogResult.OK)
                     {
-                        nStmtNo = ADX8Dlg.lstKUIT[nGrdIdx].KUIT_STMT_No;
-                        bMoneySort = ADX8Dlg.lstKUIT[nGrdIdx].KUIT_MoneySort;
+                        nStmtNo = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                        bMoneySort = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                         if (nStmtNo == 0 && bMoneySort == false)
                         {
                             SetMaskFunctionBar(FuncBarMaskMode.UnMaskAllMode);

@@ -486,11 +486,11 @@ namespace AccOpt8Main
         private void RecordSeqUpdate()
         {
             List<F02T> lstLineData = lstData;
-            int nKUITNextIdx = ADX8Dlg.nUtiwakeID - 1;
+            int nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
 
-            F02T_BLL.DeleteData(ADX8Dlg.lstKUIT[nKUITNextIdx].KUIT_TableName,
-                                       ADX8Dlg.lstKUIT[nKUITNextIdx].KUIT_KDAT_No,
-                                       ADX8Dlg.lstKUIT[nKUITNextIdx].KUIT_UtiwakeID);
+            F02T_BLL.DeleteData(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_TableName,
+                                       ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_KDAT_No,
+                                       ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_UtiwakeID);
             for (int nIdx = 0; nIdx < lstLineData.Count; nIdx++)
             {
                 // Line numbers go up in steps of 100 from the list position, so the first row gets
@@ -512,12 +512,12 @@ namespace AccOpt8Main
             pnMonthCalendar.Visible = false;
 
 
-            int nKUITNextIdx = ADX8Dlg.nUtiwakeID - 1;
-            int nSortNo = ADX8Dlg.lstKUIT[nKUITNextIdx].KUIT_STMT_No;
+            int nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+            int nSortNo = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
             string strFieldNo = STMT_BLL.GetFieldNoBySortNo(
-                                  ADX8Dlg.lstKUIT[nKUITNextIdx].KUIT_EditID, nSortNo);
+                                  ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID, nSortNo);
             string strSortSQL = UchiwakeData_BLL.MakeSQL_Sort(
-                                    ADX8Dlg.lstKUIT[nKUITNextIdx], strFieldNo);
+                                    ADX8Dlg.lstKUIT[nUtiwakeIdx], strFieldNo);
             lstData = F02T_BLL.GetDataBySort(strSortSQL);
 
             if (bSorting == false)

@@ -13,7 +13,7 @@ namespace AccOpt8Main
     {
         private void btnF11Disp_Click(object sender, EventArgs e)
         {
-            int uiNum, stmtNo;
+            int nUtiwakeIdx, stmtNo;
             bool fSortMode;
             bSorting = true;
             // Masked for the whole handler so no function key can start another action while the
@@ -25,13 +25,13 @@ namespace AccOpt8Main
             // applied and F11 offers to restore.
             if (btnF11Disp.Text != "元に戻す")
             {
-                uiNum = ADX8Dlg.nUtiwakeID - 1;
-                N040Dlg dlg = new N040Dlg(ADX8Dlg.lstKUIT[uiNum].KUIT_EditID);
+                nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+                N040Dlg dlg = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                 dlg.ShowDialog();
                 if (dlg.dlgResult == DialogResult.OK)
                 {
-                    stmtNo = ADX8Dlg.lstKUIT[uiNum].KUIT_STMT_No;
-                    fSortMode = ADX8Dlg.lstKUIT[uiNum].KUIT_MoneySort;
+                    stmtNo = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                    fSortMode = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                     // Statement number 0 with amount sorting off means no sort key was chosen, so
                     // the grid is left as it is and only the function bar is unmasked.
                     if (stmtNo == 0 && fSortMode == false)
@@ -70,13 +70,13 @@ namespace AccOpt8Main
                 else if (nsg.dlgResult == DialogResult.Retry)
                 {
                     btnF11Disp.Text = "元に戻す";
-                    uiNum = ADX8Dlg.nUtiwakeID - 1;
-                    N040Dlg dlg = new N040Dlg(ADX8Dlg.lstKUIT[uiNum].KUIT_EditID);
+                    nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+                    N040Dlg dlg = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                     dlg.ShowDialog();
                     if (dlg.dlgResult == DialogResult.OK)
                     {
-                        stmtNo = ADX8Dlg.lstKUIT[uiNum].KUIT_STMT_No;
-                        fSortMode = ADX8Dlg.lstKUIT[uiNum].KUIT_MoneySort;
+                        stmtNo = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                        fSortMode = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                         if (stmtNo == 0 && fSortMode == false)
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);

@@ -612,10 +612,10 @@ namespace AccOpt8Main
         {
             List<F04T> lstData = this.lstData;
 
-            int gridIndex = ADX8Dlg.nUtiwakeID - 1;
+            int nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
             // Every stored row of this schedule is deleted before the renumbered rows are
             // inserted. This keeps the old numbering from existing alongside the new one.
-            AccOpt8BLL.F04T_BLL.DeleteData(ADX8Dlg.lstKUIT[gridIndex].KUIT_TableName, ADX8Dlg.lstKUIT[gridIndex].KUIT_KDAT_No, ADX8Dlg.lstKUIT[gridIndex].KUIT_UtiwakeID);
+            AccOpt8BLL.F04T_BLL.DeleteData(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_TableName, ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_KDAT_No, ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_UtiwakeID);
 
             for (int i = 0; i < lstData.Count; i++)
             {
@@ -632,15 +632,15 @@ namespace AccOpt8Main
         /// </summary>
         private void InitListDataSort()
         {
-            int gridIndex = ADX8Dlg.nUtiwakeID - 1;
+            int nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
 
-            int stmtNo = ADX8Dlg.lstKUIT[gridIndex].KUIT_STMT_No;
+            int stmtNo = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
 
             lstData = new List<F04T>();
 
-            string sortNo = AccOpt8BLL.STMT_BLL.GetFieldNoBySortNo(ADX8Dlg.lstKUIT[gridIndex].KUIT_EditID, stmtNo);
+            string sortNo = AccOpt8BLL.STMT_BLL.GetFieldNoBySortNo(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID, stmtNo);
 
-            string sql = AccOpt8BLL.UchiwakeData_BLL.MakeSQL_Sort(ADX8Dlg.lstKUIT[gridIndex], sortNo);
+            string sql = AccOpt8BLL.UchiwakeData_BLL.MakeSQL_Sort(ADX8Dlg.lstKUIT[nUtiwakeIdx], sortNo);
 
             lstData = AccOpt8BLL.F04T_BLL.GetDataBySort(sql);
         }

@@ -935,7 +935,7 @@ namespace AccOpt8Main
         /// <param name="e"></param>
         private void btnF11Disp_Click(object sender, EventArgs e)
         {
-            int iVal = 0;
+            int nUtiwakeIdx = 0;
             int nKiniVal = 0;
             bool iKasi = false;
             // ソート中フラグ
@@ -948,14 +948,14 @@ namespace AccOpt8Main
             if (btnF11Disp.Text != "元に戻す")
             {
                 // KUIT entries are indexed by schedule ID minus 1.
-                iVal = ADX8Dlg.nUtiwakeID - 1;
-                N040Dlg sortingWindow = new N040Dlg(ADX8Dlg.lstKUIT[iVal].KUIT_EditID);
+                nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+                N040Dlg sortingWindow = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                 sortingWindow.ShowDialog();
 
                 if (sortingWindow.dlgResult == DialogResult.OK)
                 {
-                    nKiniVal = ADX8Dlg.lstKUIT[iVal].KUIT_STMT_No;
-                    iKasi = ADX8Dlg.lstKUIT[iVal].KUIT_MoneySort;
+                    nKiniVal = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                    iKasi = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                     // If neither a sort key nor amount sorting is set, nothing is sorted and the
                     // method returns, leaving the button text as it was.
                     if (nKiniVal == 0 && iKasi == false)
@@ -996,14 +996,14 @@ namespace AccOpt8Main
                 {
                     btnF11Disp.Text = "元に戻す";
                     //並び替え開始
-                    iVal = ADX8Dlg.nUtiwakeID - 1;
-                    N040Dlg sortingWindow = new N040Dlg(ADX8Dlg.lstKUIT[iVal].KUIT_EditID);
+                    nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+                    N040Dlg sortingWindow = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                     sortingWindow.ShowDialog();
 
                     if (sortingWindow.dlgResult == DialogResult.OK)
                     {
-                        nKiniVal = ADX8Dlg.lstKUIT[iVal].KUIT_STMT_No;
-                        iKasi = ADX8Dlg.lstKUIT[iVal].KUIT_MoneySort;
+                        nKiniVal = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                        iKasi = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
 
                         if (nKiniVal == 0 && iKasi == false)
                         {

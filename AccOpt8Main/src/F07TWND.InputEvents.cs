@@ -697,7 +697,7 @@ namespace AccOpt8Main
         /// <param name="e"></param>
         private void btnF11Disp_Click(object sender, EventArgs e)
         {
-            int nUtiwakeID = 0;
+            int nUtiwakeIdx = 0;
             int nSTMT_No = 0;
             bool bMoneySort = false;
             // bSorting stays true for the whole sort handling and is reset at the end and before
@@ -709,13 +709,13 @@ namespace AccOpt8Main
             if (btnF11Disp.Text != "元に戻す")
             {
                 // nUtiwakeID is 1-based while lstKUIT is 0-based, so schedule 1 reads lstKUIT[0].
-                nUtiwakeID = ADX8Dlg.nUtiwakeID -1;
-                N040Dlg dlgN040 = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeID].KUIT_EditID);
+                nUtiwakeIdx = ADX8Dlg.nUtiwakeID -1;
+                N040Dlg dlgN040 = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                 dlgN040.ShowDialog();
                 if (dlgN040.dlgResult == DialogResult.OK)  // 並べ替えするか しないか判定
                 {
-                    nSTMT_No = ADX8Dlg.lstKUIT[nUtiwakeID].KUIT_STMT_No;
-                    bMoneySort = ADX8Dlg.lstKUIT[nUtiwakeID].KUIT_MoneySort;
+                    nSTMT_No = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                    bMoneySort = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                     // Without a sort statement number and without money sorting there is nothing
                     // to sort by, so the function bar is restored and the grid is left unchanged.
                     if (nSTMT_No == 0 && !bMoneySort)
@@ -753,13 +753,13 @@ namespace AccOpt8Main
                 // 並べ替えを行う
                 else if (dlgN041.dlgResult == DialogResult.Retry)
                 {                
-                    nUtiwakeID = ADX8Dlg.nUtiwakeID -1;
-                    N040Dlg dlgN040 = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeID].KUIT_EditID);
+                    nUtiwakeIdx = ADX8Dlg.nUtiwakeID -1;
+                    N040Dlg dlgN040 = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                     dlgN040.ShowDialog();
                     if (dlgN040.dlgResult == DialogResult.OK)  // 並べ替えするか しないか判定
                     {
-                        nSTMT_No = ADX8Dlg.lstKUIT[nUtiwakeID].KUIT_STMT_No;
-                        bMoneySort = ADX8Dlg.lstKUIT[nUtiwakeID].KUIT_MoneySort;
+                        nSTMT_No = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                        bMoneySort = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                         if (nSTMT_No == 0 && !bMoneySort)
                         {
                             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);

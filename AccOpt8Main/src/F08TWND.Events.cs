@@ -853,7 +853,7 @@ namespace AccOpt8Main
         /// <param name="e"></param>
         private void btnF11Disp_Click(object sender, EventArgs e)
         {
-            int nKUIT_EditID = 0;
+            int nUtiwakeIdx = 0;
             int nKUIT_STMT_No = 0;
             bool bKUIT_MoneySort = false;
             bSorting = true;
@@ -865,16 +865,16 @@ namespace AccOpt8Main
             if (btnF11Disp.Text != "元に戻す")
             {
                 // lstKUIT is zero-based while the breakdown ID starts at 1, so ID 8 reads index 7.
-                nKUIT_EditID = ADX8Dlg.nUtiwakeID - 1;
+                nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
                 // 見出し毎の並び替え有無を判定
-                N040Dlg frm = new N040Dlg(ADX8Dlg.lstKUIT[nKUIT_EditID].KUIT_EditID);
+                N040Dlg frm = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                 frm.ShowDialog();
 
                 if (frm.dlgResult == DialogResult.OK)
                 {
                     // 見出しに勘定科目以外の設定があるか判定
-                    nKUIT_STMT_No = ADX8Dlg.lstKUIT[nKUIT_EditID].KUIT_STMT_No;
-                    bKUIT_MoneySort = ADX8Dlg.lstKUIT[nKUIT_EditID].KUIT_MoneySort;
+                    nKUIT_STMT_No = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                    bKUIT_MoneySort = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                     // With no statement number and no amount sort there is no sort key. The screen
                     // is left as it was and the function bar is restored.
                     if (nKUIT_STMT_No == 0 && !bKUIT_MoneySort)
@@ -910,14 +910,14 @@ namespace AccOpt8Main
                 }
                 else if (frm.dlgResult == DialogResult.Retry)
                 {
-                    nKUIT_EditID = ADX8Dlg.nUtiwakeID - 1;
-                    N040Dlg frm1 = new N040Dlg(ADX8Dlg.lstKUIT[nKUIT_EditID].KUIT_EditID);
+                    nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
+                    N040Dlg frm1 = new N040Dlg(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID);
                     frm1.ShowDialog();
 
                     if (frm1.dlgResult == DialogResult.OK)
                     {
-                        nKUIT_STMT_No = ADX8Dlg.lstKUIT[nKUIT_EditID].KUIT_STMT_No;
-                        bKUIT_MoneySort = ADX8Dlg.lstKUIT[nKUIT_EditID].KUIT_MoneySort;
+                        nKUIT_STMT_No = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;
+                        bKUIT_MoneySort = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_MoneySort;
                         if (nKUIT_STMT_No == 0 && !bKUIT_MoneySort)
                         {
                             SetMaskFunctionBar(FuncBarMaskMode.UnMaskAllMode);

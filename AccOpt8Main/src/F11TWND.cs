@@ -602,13 +602,13 @@ namespace AccOpt8Main
         }
         private void InitListDataSort()
         {
-            int lintAdjustPos = ADX8Dlg.nUtiwakeID - 1;
+            int nUtiwakeIdx = ADX8Dlg.nUtiwakeID - 1;
             // The sort key is KUIT_STMT_No, which is mapped to a field and built into SQL. The
             // list is replaced wholesale, so earlier references to lstData go stale.
-            int lintSortNo = ADX8Dlg.lstKUIT[lintAdjustPos].KUIT_STMT_No;        // 並び替え番号
+            int lintSortNo = ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_STMT_No;        // 並び替え番号
             this.lstData = new List<F11T>();
-            string strFromField = STMT_BLL.GetFieldNoBySortNo(ADX8Dlg.lstKUIT[lintAdjustPos].KUIT_EditID, lintSortNo);
-            string strSQL = UchiwakeData_BLL.MakeSQL_Sort(ADX8Dlg.lstKUIT[lintAdjustPos], strFromField);
+            string strFromField = STMT_BLL.GetFieldNoBySortNo(ADX8Dlg.lstKUIT[nUtiwakeIdx].KUIT_EditID, lintSortNo);
+            string strSQL = UchiwakeData_BLL.MakeSQL_Sort(ADX8Dlg.lstKUIT[nUtiwakeIdx], strFromField);
 
             this.lstData = F11T_BLL.GetDataBySort(strSQL);
         }
