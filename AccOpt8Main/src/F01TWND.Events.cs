@@ -882,10 +882,10 @@ namespace AccOpt8Main
 
             // The function bar is masked while the print dialog is open.
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
-            N060Dlg downDlg = new N060Dlg();
+            N060Dlg dlgN060 = new N060Dlg();
             //出金伝票dlg
-            downDlg.opt8Prt.SetF01TData(lstData);
-            downDlg.ShowDialog();
+            dlgN060.opt8Prt.SetF01TData(lstData);
+            dlgN060.ShowDialog();
 
             // After the dialog, the bar is unmasked and then re-masked according to the data. With
             // an empty list only the null-data buttons apply. On the trailing empty row only the
@@ -911,8 +911,8 @@ namespace AccOpt8Main
 
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
 
-            N050Dlg downDlg = new N050Dlg();
-            downDlg.ShowDialog();
+            N050Dlg dlgN050 = new N050Dlg();
+            dlgN050.ShowDialog();
 
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 

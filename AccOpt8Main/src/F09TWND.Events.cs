@@ -1251,8 +1251,8 @@ namespace AccOpt8Main
             SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
 
             //ソフト登録情報ダイアログを表示
-            N050Dlg aBoutDialog = new N050Dlg();
-            aBoutDialog.ShowDialog();
+            N050Dlg dlgN050 = new N050Dlg();
+            dlgN050.ShowDialog();
 
             SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 
