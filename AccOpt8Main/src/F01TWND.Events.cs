@@ -644,7 +644,7 @@ namespace AccOpt8Main
                 Dotimer.Enabled = false;
 
                 //  規定位置に追加する場合
-                if ((dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1))
+                if ((dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT))
                 {
                     nGrdRowIdx = grdTWND.CurrentRow.Index;
                     int nIndex = nGrdRowIdx;
@@ -735,7 +735,7 @@ namespace AccOpt8Main
                 Dotimer.Enabled = false;
 
                 //  規定位置に追加する場合
-                if (dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1)
+                if (dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                 {
                     nGrdRowIdx = grdTWND.CurrentRow.Index;
                     int nIndex = nGrdRowIdx;
@@ -834,11 +834,11 @@ namespace AccOpt8Main
             // nNewPosIdx keeps the chosen position for use after the row is saved.
             switch (dlgN014.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     InsertGridNewRow(nIndex);
                     break;
 
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     // Inserting after the current row moves the working index to the new row.
                     // Inserting before leaves the index on the new row because it takes the
                     // current position.

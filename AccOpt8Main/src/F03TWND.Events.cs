@@ -623,7 +623,7 @@ namespace AccOpt8Main {
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
                     // 挿入
-                    if (objN014Dlg.nDialogResult == 0 || objN014Dlg.nDialogResult == 1) {
+                    if (objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT) {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nGrdRowIdxTemp = nGrdRowIdx;
 
@@ -687,7 +687,7 @@ namespace AccOpt8Main {
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
                     //「挿入」　キャンセル時は実行しない
-                    if (objN014Dlg.nDialogResult == 0 || objN014Dlg.nDialogResult == 1) {
+                    if (objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT) {
                         // 対象行と操作行が異なっているなら移動
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nGrdRowIdxTemp = nGrdRowIdx;
@@ -755,10 +755,10 @@ namespace AccOpt8Main {
             // value cancels and restores the function bar.
             nNewPosIdx = objN014Dlg.nDialogResult;
             switch (objN014Dlg.nDialogResult) {
-                case (0): //挿入「上」選択時
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE: //挿入「上」選択時
                     InsertGridNewRow(nGrdRowIdxTemp);
                     break;
-                case (1): //追加「下」選択時
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT: //追加「下」選択時
                     InsertGridNewRow(nGrdRowIdxTemp + 1);
                     // For "below", nGrdRowIdx is advanced so it points at the new row, not the row
                     // it was added under.

@@ -314,7 +314,7 @@ namespace AccOpt8Main
 
                     // A result of 0 or 1 means before or after the current row. Any other result
                     // cancels the paste but still restores the function bar.
-                    if (objN014Dlg.nDialogResult == 0 || objN014Dlg.nDialogResult == 1)
+                    if (objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nCurrRowIdx = nGrdRowIdx;
@@ -393,7 +393,7 @@ namespace AccOpt8Main
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
 
-                    if (objN014Dlg.nDialogResult == 0 || objN014Dlg.nDialogResult == 1)
+                    if (objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nCurrRowIdx = nGrdRowIdx;
@@ -473,10 +473,10 @@ namespace AccOpt8Main
 
             switch (objN014Dlg.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     InsertGridNewRow(nCurrRowIdx);
                     break;
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     InsertGridNewRow(nCurrRowIdx + 1);
                     // After inserting below, the edited row is the one after the original current
                     // row.

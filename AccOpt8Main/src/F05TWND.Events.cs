@@ -451,7 +451,7 @@ namespace AccOpt8Main
                     Dotimer.Enabled = false;
                     // Dialog result 0 or 1 chooses where the row is pasted. Any other result
                     // cancels the paste, but copy mode still ends.
-                    if (frmN014.nDialogResult == 0 || frmN014.nDialogResult == 1)
+                    if (frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         var selectedRowIndex = nGrdRowIdx / 2;
@@ -519,7 +519,7 @@ namespace AccOpt8Main
                     bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    if (frmN014.nDialogResult == 0 || frmN014.nDialogResult == 1)
+                    if (frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
 
@@ -599,10 +599,10 @@ namespace AccOpt8Main
             // other result cancels the insert and restores the function bar.
             switch (frmN014.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     this.InsertGridNewRow(idx);
                     break;
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     InsertGridNewRow(idx + 1);
                     nGrdRowIdx += 2;
                     break;

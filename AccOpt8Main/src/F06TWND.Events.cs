@@ -624,7 +624,7 @@ namespace AccOpt8Main
 
                     // The dialog result is 0 to insert before the current row and 1 to insert
                     // after it; anything else is a cancel.
-                    if (pasteDlg.nDialogResult == 0 || pasteDlg.nDialogResult == 1)
+                    if (pasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || pasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int iGrdRowIdx = nGrdRowIdx;
@@ -720,7 +720,7 @@ namespace AccOpt8Main
                     bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    if (pasteDlg.nDialogResult == 0 || pasteDlg.nDialogResult == 1)
+                    if (pasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || pasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int iGrdRowIdx = nGrdRowIdx;
@@ -826,10 +826,10 @@ namespace AccOpt8Main
 
             switch (posSelDlg.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     InsertGridNewRow(iCursorPos);
                     break;
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     InsertGridNewRow(iCursorPos + 1);
                     // When inserting after the cursor, the saved index follows the new row.
                     nGrdRowIdx++;

@@ -442,7 +442,7 @@ namespace AccOpt8Main
                     Dotimer.Enabled = false;
                     // Only results 0 and 1, the before and after positions, paste; any other
                     // result leaves the data untouched.
-                    if (dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1)
+                    if (dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nSelRowIdx = nGrdRowIdx / 2;
@@ -531,7 +531,7 @@ namespace AccOpt8Main
                     this.bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    if (dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1)
+                    if (dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nSelRowIdx = nGrdRowIdx / 2;
@@ -612,10 +612,10 @@ namespace AccOpt8Main
             switch (dlgN014.nDialogResult)
             {
                 // [貼付位置=前]
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     this.InsertGridNewRow(nSelRowIdx);
                     break;
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     // Inserting after the selected entry places the new pair two grid rows further
                     // down, so the cursor advances by two to stay on the new row.
                     this.InsertGridNewRow(nSelRowIdx + 1);

@@ -549,7 +549,7 @@ namespace AccOpt8Main
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
                     // 前行または次行が選ばれたとき
-                    if (dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1)
+                    if (dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nIdx = nGrdRowIdx / 2;
@@ -655,7 +655,7 @@ namespace AccOpt8Main
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
                     // 前行または次行が選ばれたとき
-                    if (dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1)
+                    if (dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int nIdx = nGrdRowIdx / 2;
@@ -748,11 +748,11 @@ namespace AccOpt8Main
             nNewPosIdx = dlg.nDialogResult;
             switch (dlg.nDialogResult)
             {
-                case 0:      // 前行
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:      // 前行
                     InsertGridNewRow(nIdx);
                     break;
 
-                case 1:     // 次行
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:     // 次行
                     InsertGridNewRow(nIdx + 1);
                     // Inserting after the current record moves the cursor down one pair, which is
                     // two grid rows.

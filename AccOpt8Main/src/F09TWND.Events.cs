@@ -917,7 +917,7 @@ namespace AccOpt8Main
 
                     // Only 0 (above) and 1 (below) trigger a paste; any other dialog result still
                     // ends copy mode and stops the blink timer.
-                    if (objPasteDlg.nDialogResult == 0 || objPasteDlg.nDialogResult == 1) //上方または下方が選択された場合のみ貼り付けを行う
+                    if (objPasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objPasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT) //上方または下方が選択された場合のみ貼り付けを行う
                     { 
                         // 選択状態行へ移動
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
@@ -1038,7 +1038,7 @@ namespace AccOpt8Main
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
 
-                    if (objPasteDlg.nDialogResult == 0 || objPasteDlg.nDialogResult == 1) //上方または下方が選択された場合のみ貼り付けを行う
+                    if (objPasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objPasteDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT) //上方または下方が選択された場合のみ貼り付けを行う
                     { 
                         // 選択状態行へ移動
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
@@ -1156,13 +1156,13 @@ namespace AccOpt8Main
             switch (objPasteDlg.nDialogResult)
             {
                 // 上方（現在の行を空ける）
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     // Inserting at the current list index pushes the current row down, so the
                     // selected grid row already points at the new empty row.
                     InsertGridNewRow(nRowIdx);
                     break;
                 //下方（現在の行の下に、空の行を挿入）
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     //選択行が次の行になるように更新
                     InsertGridNewRow(nRowIdx + 1);
 

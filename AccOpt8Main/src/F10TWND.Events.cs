@@ -569,7 +569,7 @@ namespace AccOpt8Main
                         Dotimer.Enabled = false;
                         // Results 0 and 1 mean paste above or below the current row; any other
                         // result cancels the paste.
-                        if (objN014.nDialogResult == 0 || objN014.nDialogResult == 1)
+                        if (objN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                         {
                             nGrdRowIdx = grdTWND.CurrentRow.Index;
                             int i = nGrdRowIdx;
@@ -630,7 +630,7 @@ namespace AccOpt8Main
                         Dotimer.Stop();
                         Dotimer.Enabled = false;
 
-                        if (objN014.nDialogResult == 0 || objN014.nDialogResult == 1)
+                        if (objN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                         {
                             nGrdRowIdx = grdTWND.CurrentRow.Index;
                             int i = nGrdRowIdx;
@@ -701,12 +701,12 @@ namespace AccOpt8Main
             // and unmasks the function bar.
             switch (objN014.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     {
                         InsertGridNewRow(i);
                     }
                     break;
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     {
                         InsertGridNewRow(i + 1);
                         // After inserting below, the index moves to the new row.

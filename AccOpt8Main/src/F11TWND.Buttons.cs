@@ -381,7 +381,7 @@ namespace AccOpt8Main
 
                     // The dialog returns 0 to paste above and 1 to paste below. Any other result
                     // pastes nothing but still ends the copy mode.
-                    if ((dlg.nDialogResult == 0) || (dlg.nDialogResult == 1))
+                    if ((dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE) || (dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT))
                     {
                         // ﾀﾞｲｱﾛｸﾞの戻り値によって貼り付け処理をする
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
@@ -463,7 +463,7 @@ namespace AccOpt8Main
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
 
-                    if ((dlg.nDialogResult == 0) || (dlg.nDialogResult == 1))
+                    if ((dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE) || (dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT))
                     {
                         // ﾀﾞｲｱﾛｸﾞの戻り値によって貼り付け処理をする
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
@@ -555,11 +555,11 @@ namespace AccOpt8Main
 
             switch (dlg7.nDialogResult)
             {
-                case 0: // 上に挿入
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE: // 上に挿入
                     this.InsertGridNewRow(idx);
                     break;
 
-                case 1: // 下に挿入
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT: // 下に挿入
                     this.InsertGridNewRow(idx + 1);
                     // After inserting below, the working index is moved onto the new row, which is
                     // now at idx + 1.
