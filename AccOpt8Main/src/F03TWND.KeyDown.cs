@@ -1005,7 +1005,7 @@ namespace AccOpt8Main
             //データグリッドビューに情報を表示
             grdTWND.AllowUserToAddRows = false;
             // Rows[i] must already exist; this loop only fills cells and does not add rows.
-            for (i = 0; i < Convert.ToInt32(lstData.Count); i++)
+            for (i = 0; i < lstData.Count; i++)
             {
 
                 grdTWND.Rows[i].Height = ADX8Dlg.objSysFont.Height + 6;        // システムフォントの高さ+6の高さ応じて自動行高さ調整
@@ -1072,7 +1072,7 @@ namespace AccOpt8Main
             }
 
             //末尾行
-            int nlstCount = Convert.ToInt32(lstData.Count);
+            int nlstCount = lstData.Count;
             this.SetGridNewRow(nlstCount);
 
             // 再描画をON(追加処理終了時に再描画を有効に設定)
