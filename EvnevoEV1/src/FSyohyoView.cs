@@ -2625,10 +2625,10 @@ namespace Evnevo.EV1
         /// <param name="result"></param>
         private void LinkStatusUpdate(PRM_LINK_UPDATE prm)
         {
-            SyohyoData.DsSyohyo.DaImageRow tagertRow =
+            SyohyoData.DsSyohyo.DaImageRow targetRow =
                         CCom.GetViewDataByUuid(new Guid(prm.shohyoKey).ToString("N"));
             // Unknown image keys are ignored before any link data is changed.
-            if (tagertRow == null)
+            if (targetRow == null)
             {
                 return;
             }
@@ -2652,7 +2652,7 @@ namespace Evnevo.EV1
                     }
                     break;
             }
-            this.RedrawImage(tagertRow.Uuid, prm.denno);
+            this.RedrawImage(targetRow.Uuid, prm.denno);
         }
 
         /// <summary>
@@ -2683,11 +2683,11 @@ namespace Evnevo.EV1
                         }
                         break;
                 }
-                SyohyoData.DsSyohyo.DaImageRow tagertRow =
+                SyohyoData.DsSyohyo.DaImageRow targetRow =
                             CCom.GetViewDataByUuid(new Guid(prm.shohyoKey).ToString("N"));
-                if (tagertRow != null)
+                if (targetRow != null)
                 {
-                    this.RedrawImage(tagertRow.Uuid, prm.denno);
+                    this.RedrawImage(targetRow.Uuid, prm.denno);
                 }
             }
         }
