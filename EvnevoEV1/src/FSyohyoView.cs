@@ -297,7 +297,7 @@ namespace Evnevo.EV1
             // the viewer is gone. isClose is set first, so RestImgFile stops invoking into this
             // form.
             MSG msg = new MSG();
-            msg.id = 116;
+            msg.id = MSGID.ID_REQ_END;
             CViewerAction action = new CViewerAction();
             action.Action(msg);
         }
@@ -964,7 +964,7 @@ namespace Evnevo.EV1
                             CViewerAction cva = new CViewerAction();
                             MSG msg = new MSG()
                             {
-                                id = 904, // ダウンロード要求  
+                                id = MSGID.IDW_DOWNLOAD_IMG, // ダウンロード要求  
                             };
                             cva.Action(msg);
                         }
@@ -1423,7 +1423,7 @@ namespace Evnevo.EV1
             // routed to the refine view. ChangeLinkAsk sends the same message with mode 1 to get
             // link handling instead.
             CData.Instance.Mode_ReqCurSwk = 0; // Mode_ReqCurSwk = REFINE_MODE
-            CCom.SendMsg(this._data.HandleMa1, 0x8a, null, null);
+            CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_CUR_SWK, null, null);
         }
 
         private void SyohyoRefineShow(object[] param)
@@ -2206,7 +2206,7 @@ namespace Evnevo.EV1
             prmAutoPaste.OnOff = (short)(this._data.AutoPaste ? 1 : 0);
             // The new auto-attach state is sent to the main program before the button is updated.
             // Synchronized display follows the same order below.
-            CCom.SendMsg(this._data.HandleMa1, 0x82, prmAutoPaste, null);
+            CCom.SendMsg(this._data.HandleMa1, MSGID.ID_NOTICE_AUTO_PASTE, prmAutoPaste, null);
             this.btn自動貼付.SetActive(this._data.AutoPaste);
         }
 
@@ -2221,7 +2221,7 @@ namespace Evnevo.EV1
             DT_NOTICE_GEARING prmGearing = new DT_NOTICE_GEARING();
             prmGearing.OnOff = (short)(this._data.Gearing ? 1 : 0);
             prmGearing.Type = 0;
-            CCom.SendMsg(this._data.HandleMa1, 0x81, prmGearing, null);
+            CCom.SendMsg(this._data.HandleMa1, MSGID.ID_NOTICE_GEARING, prmGearing, null);
             this.btn連動表示.SetActive(this._data.Gearing);
 
             // The entry-number color depends on the synchronized-display setting, so it is
@@ -2244,7 +2244,7 @@ namespace Evnevo.EV1
             DT_REQ_SWK_NARROW swk = new DT_REQ_SWK_NARROW();
             // The key goes out as the Guid's raw 16-byte form, built from the "N"-format string.
             swk.ShohyoKey = new Guid(dr.Uuid).ToByteArray();
-            CCom.SendMsg(this._data.HandleMa1, 0x88, swk, null);
+            CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_SWK_NARROW, swk, null);
         }
 
         /// <summary>
@@ -2260,7 +2260,7 @@ namespace Evnevo.EV1
             // Mode 1 makes the reply go to ChangeLink. The request is only sent while an image is
             // on display.
             CData.Instance.Mode_ReqCurSwk = 1; // Mode_ReqCurSwk = AUTO_PASTE_MODE
-            CCom.SendMsg(this._data.HandleMa1, 0x8a, null, null);
+            CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_CUR_SWK, null, null);
         }
 
         /// <summary>
@@ -2304,7 +2304,7 @@ namespace Evnevo.EV1
                             items2.Add(item2);
                         }
                         
-                        CCom.SendMsg(this._data.HandleMa1, 0xa1, head2, items2);
+                        CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_TEMP_MULTI, head2, items2);
                         if (this._data.Mode_ReqCurSwk_AutoPaste > 0)
                         {
                             // Each auto-attach attempt uses up one remaining run, even when there
@@ -2319,7 +2319,7 @@ namespace Evnevo.EV1
                         prm.PasteKbn = 1; // 末尾連動
                         prm.ShohyoKey = new Guid(dr.Uuid).ToByteArray();
                         prm.ShohyoNo = dr.EviNo;
-                        CCom.SendMsg(this._data.HandleMa1, 0x76, prm, null);
+                        CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_TEMP, prm, null);
                     }
                 }
                 //自動貼付の残り回数を減らす
@@ -2360,7 +2360,7 @@ namespace Evnevo.EV1
                         item2.ShohyoNo = dr2.EviNo;
                         items2.Add(item2);
                     }
-                    CCom.SendMsg(this._data.HandleMa1, 0xa1, head2, items2);
+                    CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_TEMP_MULTI, head2, items2);
                 }
                 else
                 {
@@ -2368,7 +2368,7 @@ namespace Evnevo.EV1
                     prm.PasteKbn = 0; // 通常連動
                     prm.ShohyoKey = new Guid(dr.Uuid).ToByteArray();
                     prm.ShohyoNo = dr.EviNo;
-                    CCom.SendMsg(this._data.HandleMa1, 0x76, prm, null);
+                    CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_TEMP, prm, null);
                 }
             }
         }
@@ -2804,7 +2804,7 @@ namespace Evnevo.EV1
                                 prm.PasteKbn = 0; // 通常連動
                                 prm.ShohyoKey = new Guid(row.Uuid).ToByteArray();
                                 prm.ShohyoNo = row.EviNo;
-                                CCom.SendMsg(this._data.HandleMa1, 0x78, prm, null);
+                                CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_CAN_TEMP, prm, null);
                                 return 2;
                             }
                         case 2:
@@ -2814,7 +2814,7 @@ namespace Evnevo.EV1
                                 prm.PasteKbn = 0; // 通常連動
                                 prm.ShohyoKey = new Guid(row.Uuid).ToByteArray();
                                 prm.ShohyoNo = row.EviNo;
-                                CCom.SendMsg(this._data.HandleMa1, 0x76, prm, null);
+                                CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_TEMP, prm, null);
                                 return 1;
                             }
                     }
@@ -2866,7 +2866,7 @@ namespace Evnevo.EV1
                                     item2.ShohyoNo = dr2.EviNo;
                                     items2.Add(item2);
                                 }
-                                CCom.SendMsg(this._data.HandleMa1, 0xa3, head2, items2);
+                                CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_CAN_TEMP_MULTI, head2, items2);
                                 return 2;
                             }
                         case 2:
@@ -2883,7 +2883,7 @@ namespace Evnevo.EV1
                                     item2.ShohyoNo = dr2.EviNo;
                                     items2.Add(item2);
                                 }
-                                CCom.SendMsg(this._data.HandleMa1, 0xa1, head2, items2);
+                                CCom.SendMsg(this._data.HandleMa1, MSGID.ID_REQ_LINK_TEMP_MULTI, head2, items2);
                                 return 1;
                             }
                     }

@@ -179,9 +179,9 @@ namespace Evnevo.EV1
                 if (cd.StartMode != E_START_MODE.DELETE)
                 {
                     // UIパネル処理状態初期化通知（処理状態を出す前に、これを出すと、起動OKでスピードボタン活性状態となる、それへの対策）
-                    if (CCom.SendMsg(cd.HandleMa1, 124, null, null) != 1 ||
+                    if (CCom.SendMsg(cd.HandleMa1, MSGID.ID_REQ_PROXY_INFO, null, null) != 1 ||
                         // 起動状態通知
-                        CCom.SendMsg(cd.HandleMa1, 126, null, null) != 1)
+                        CCom.SendMsg(cd.HandleMa1, MSGID.ID_REQ_KC_CERT, null, null) != 1)
                     {
                         return;
                     }
@@ -196,7 +196,7 @@ namespace Evnevo.EV1
 
                         cd.RunStatus = E_RUN_STATUS.RUN_VIEW;
                         // 起動状態通知
-                        if (CCom.SendMsg(cd.HandleMa1, 112, null, null) != 1) return;
+                        if (CCom.SendMsg(cd.HandleMa1, MSGID.ID_REQ_LINK_INFO, null, null) != 1) return;
 
                         // メッセージループ
                         Application.Run(viewer0);
@@ -215,7 +215,7 @@ namespace Evnevo.EV1
                             cd.RunStatus = E_RUN_STATUS.RUN_DELETE;
 
                             // メインスレッドへ自動ore処理を開始させる為の指示要求
-                            cd.Task.AddTask(new MSG { id = 901 });
+                            cd.Task.AddTask(new MSG { id = MSGID.IDW_DELETE });
 
                             sw = Stopwatch.StartNew();
                             while (cd.RunStatus == E_RUN_STATUS.RUN_DELETE)
@@ -251,7 +251,7 @@ namespace Evnevo.EV1
                             cd.RunStatus = E_RUN_STATUS.RUN_STORE;
 
                             // メインスレッドへ自動store処理を開始させる為の指示要求
-                            cd.Task.AddTask(new MSG { id = 902 });
+                            cd.Task.AddTask(new MSG { id = MSGID.IDW_STORE });
 
                             sw = Stopwatch.StartNew();
                             while (cd.RunStatus == E_RUN_STATUS.RUN_STORE)
@@ -286,7 +286,7 @@ namespace Evnevo.EV1
                             cd.RunStatus = E_RUN_STATUS.RUN_GET;
 
                             // メインスレッドへ自動set処理を開始させる為の指示要求
-                            cd.Task.AddTask(new MSG { id = 903 });
+                            cd.Task.AddTask(new MSG { id = MSGID.IDW_GET });
 
                             sw = Stopwatch.StartNew();
                             while (cd.RunStatus == E_RUN_STATUS.RUN_GET)
