@@ -594,7 +594,7 @@ namespace Evnevo.EV1
 
                         break;
 
-                    case 116: //画面終了通知を受け取る
+                    case MSGID.ID_REQ_END: //画面終了通知を受け取る
                         log.Out(string.Format( "[ACT ]{0}", msgName ) );
                         ApplicationExit();
                         break;
@@ -1453,7 +1453,7 @@ namespace Evnevo.EV1
             }
 
             //終了通知
-            CCom.SendMsg( data.HandleMa1 , 117 , IntPtr.Zero , null );
+            CCom.SendMsg( data.HandleMa1 , MSGID.ID_NOTICE_VIEW_END , IntPtr.Zero , null );
 
             if ( data != null && data.Task != null )
             {

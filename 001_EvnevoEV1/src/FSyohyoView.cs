@@ -240,7 +240,7 @@ namespace Evnevo.EV1
         {
             // Notifies the viewer action handler with message 116 after the window has closed.
             MSG msg = new MSG();
-            msg.id = 116;
+            msg.id = MSGID.ID_REQ_END;
             CViewerAction viewerAction = new CViewerAction();
             viewerAction.Action(msg);
         }
@@ -1002,7 +1002,7 @@ namespace Evnevo.EV1
             // Mode 0 tells the reply handler that the current-entry reply is for narrowing to
             // linked vouchers. ChangeLinkAsk sends the same message 138 with mode 1.
             CData.Instance.Mode_ReqCurSwk = 0;
-            CCom.SendMsg(_data.HandleMa1, 138, null, null);
+            CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_CUR_SWK, null, null);
         }
 
 
@@ -1715,7 +1715,7 @@ namespace Evnevo.EV1
 
             DT_NOTICE_AUTO_PASTE nap = new DT_NOTICE_AUTO_PASTE();
             nap.OnOff = (short)(_data.AutoPaste ? 1 : 0);
-            CCom.SendMsg(_data.HandleMa1, 130, nap, null);
+            CCom.SendMsg(_data.HandleMa1, MSGID.ID_NOTICE_AUTO_PASTE, nap, null);
 
             btn自動貼付.SetActive(_data.AutoPaste);
         }
@@ -1730,7 +1730,7 @@ namespace Evnevo.EV1
             DT_NOTICE_GEARING gearing = new DT_NOTICE_GEARING();
             gearing.OnOff = (short)(_data.Gearing ? 1 : 0);
             gearing.Type = 0;
-            CCom.SendMsg(_data.HandleMa1, 129, gearing, null);
+            CCom.SendMsg(_data.HandleMa1, MSGID.ID_NOTICE_GEARING, gearing, null);
 
             btn連動表示.SetActive(_data.Gearing);
             SetDennoColor();
@@ -1748,7 +1748,7 @@ namespace Evnevo.EV1
             // The voucher key is sent as the GUID's raw bytes, not as the "N" string stored in the
             // row.
             narrow.ShohyoKey = new Guid(row.Uuid).ToByteArray();
-            CCom.SendMsg(_data.HandleMa1, 136, narrow, null);
+            CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_SWK_NARROW, narrow, null);
         }
 
         private void ChangeLinkAsk()
@@ -1761,7 +1761,7 @@ namespace Evnevo.EV1
             // Mode 1 marks the current-entry reply as a link change. The reply comes back as
             // SYOHYO_LINK_CHANGE and is handled in ChangeLink.
             CData.Instance.Mode_ReqCurSwk = 1;
-            CCom.SendMsg(_data.HandleMa1, 138, null, null);
+            CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_CUR_SWK, null, null);
         }
 
         private void ChangeLink(object[] param)
@@ -1847,7 +1847,7 @@ namespace Evnevo.EV1
                     link.dent_shubetsu = row.dent_shubetsu;
                     link.predict_id = row.predict_id;
                     link.transaction_no = row.transaction_no;
-                    CCom.SendMsg(_data.HandleMa1, 118, link, null);
+                    CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_LINK_TEMP, link, null);
                 }
 
                 // One pending auto-paste request is used up per reply, even when there was no
@@ -1902,7 +1902,7 @@ namespace Evnevo.EV1
                 link.PasteKbn = 0;
                 link.ShohyoKey = new Guid(sendRow.Uuid).ToByteArray();
                 link.ShohyoNo = sendRow.EviNo;
-                CCom.SendMsg(_data.HandleMa1, 118, link, null);
+                CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_LINK_TEMP, link, null);
             }
         }
 
@@ -2301,7 +2301,7 @@ namespace Evnevo.EV1
                                 link.PasteKbn = 0;
                                 link.ShohyoKey = new Guid(row.Uuid).ToByteArray();
                                 link.ShohyoNo = row.EviNo;
-                                CCom.SendMsg(_data.HandleMa1, 120, link, null);
+                                CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_LINK_CAN_TEMP, link, null);
                                 return 2;
                             }
                         case 2:
@@ -2310,7 +2310,7 @@ namespace Evnevo.EV1
                                 link.PasteKbn = 0;
                                 link.ShohyoKey = new Guid(row.Uuid).ToByteArray();
                                 link.ShohyoNo = row.EviNo;
-                                CCom.SendMsg(_data.HandleMa1, 118, link, null);
+                                CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_LINK_TEMP, link, null);
                                 return 1;
                             }
                     }
@@ -2345,7 +2345,7 @@ namespace Evnevo.EV1
                                 link.PasteKbn = 0;
                                 link.ShohyoKey = new Guid(sendRow.Uuid).ToByteArray();
                                 link.ShohyoNo = sendRow.EviNo;
-                                CCom.SendMsg(_data.HandleMa1, 120, link, null);
+                                CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_LINK_CAN_TEMP, link, null);
                                 return 2;
                             }
                         case 2:
@@ -2354,7 +2354,7 @@ namespace Evnevo.EV1
                                 link.PasteKbn = 0;
                                 link.ShohyoKey = new Guid(sendRow.Uuid).ToByteArray();
                                 link.ShohyoNo = sendRow.EviNo;
-                                CCom.SendMsg(_data.HandleMa1, 118, link, null);
+                                CCom.SendMsg(_data.HandleMa1, MSGID.ID_REQ_LINK_TEMP, link, null);
                                 return 1;
                             }
                     }
