@@ -252,7 +252,7 @@ namespace Evnevo.EV1
                 // which is how GetMessage treats WParam on the way in. SendMessage blocks until
                 // the receiver has handled the message, so the buffers are only freed after the
                 // receiver is done with them.
-                result = SendMessage(hwnd, (int)WM.WM_COPYDATA, CData.Instance.HandleViewer, ptrCopy);
+                result = SendMessage(hwnd, WM.WM_COPYDATA, CData.Instance.HandleViewer, ptrCopy);
             }
             catch (Exception ex)
             {
@@ -290,7 +290,7 @@ namespace Evnevo.EV1
                 // this message is being handled, so the payload is copied into a fresh buffer.
                 COPYDATASTRUCT wkSt = (COPYDATASTRUCT)Marshal.PtrToStructure(m.LParam, typeof(COPYDATASTRUCT));
                 IntPtr ptr = Marshal.AllocHGlobal((Int32)wkSt.cbData);
-                CopyMemory((IntPtr)wkSt.lpData, ptr, (int)wkSt.cbData);
+                CopyMemory(wkSt.lpData, ptr, (int)wkSt.cbData);
                 msg.id = (int)wkSt.dwData;
                 msg.size = (int)wkSt.cbData;
                 // msg.data is a new global allocation owned by the caller, who must release it

@@ -1321,7 +1321,7 @@ namespace Evnevo.EV1
                 tab.SetFont();
                 tab.SetActive(false);
                 tab.ButtonClick += BtnTab_Click;
-                this.pnlタブ内部.Controls.Add((Control)tab);
+                this.pnlタブ内部.Controls.Add(tab);
                 wLeft += width;
                 this._tabButton.Add(tab);
             }
@@ -1483,7 +1483,7 @@ namespace Evnevo.EV1
                     tab.BackColor = Color.Gray;
                     tab.SetFont();
                     tab.ButtonClick += BtnTab_Click;
-                    this.pnlタブ内部.Controls.Add((Control)tab);
+                    this.pnlタブ内部.Controls.Add(tab);
                     tab.BringToFront();
                     this._tabButton.Add(tab);
                     // Because both lists grew by one, the new tab's index is the last button
@@ -1731,7 +1731,7 @@ namespace Evnevo.EV1
                         startPoint.X = (valueImgSize.Width + 5) * col_pos + 10;
                         cImg.SetBounds(startPoint.X, startPoint.Y, valueImgSize.Width, valueImgSize.Height, BoundsSpecified.All);
                         col_pos++;
-                        this.pnlサムネイル_IMG用.Controls.Add((Control)cImg);
+                        this.pnlサムネイル_IMG用.Controls.Add(cImg);
                         cImg.pnlMain.AutoScroll = false;
                         cImg.Visible = true;
                         // Each thumbnail loads its picture only after it is placed and made
@@ -2540,7 +2540,7 @@ namespace Evnevo.EV1
             }
 
             //コントロール削除
-            this.pnlタブ内部.Controls.Remove((Control)tab);
+            this.pnlタブ内部.Controls.Remove(tab);
             // The thumbnail list is cleared before the data is removed. SelectTab below rebuilds
             // it for whichever tab becomes active.
             this.RemoveThumbImageControls();
