@@ -177,9 +177,9 @@ namespace AccOpt8Main
             grdTWND.ClearSelection();
             grdTWND_SelectionChanged(grdTWND, e);
             Common.SetGridBackground(grdTWND, 1);
-            /* 2021/07/26 Issues2411（事業所得用） Start */
+            /* 2021/07/26 （事業所得用） Start */
             InputControls_SizeChange();
-            /* 2021/07/26 Issues2411（事業所得用） End */
+            /* 2021/07/26 （事業所得用） End */
         }
 
         private void btnF5Shift_Click(object sender, EventArgs e)
@@ -235,7 +235,7 @@ namespace AccOpt8Main
                 tempCheck = true;
                 strCalcResult = calcForm.strCalcResult;//計算機の結果を取得する。
 
-                /* 2021/06/14 Issues2505（共通－金額入力/計算機能） Start */
+                /* 2021/06/14 （共通－金額入力/計算機能） Start */
                 switch (this.ActiveControl.Name)
                 {
                     case "cTxtMoney":
@@ -262,7 +262,7 @@ namespace AccOpt8Main
                     default:
                         break;
                 }
-                /* 2021/06/14 Issues2505（共通－金額入力/計算機能） End */
+                /* 2021/06/14 （共通－金額入力/計算機能） End */
             }
             // ActiveControl must be a TextBox here, or the cast throws. The caret is placed after
             // the last character.
