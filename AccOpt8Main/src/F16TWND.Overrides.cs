@@ -522,7 +522,7 @@ namespace AccOpt8Main
                 Combo3.Focus();
             }
 
-            Boolean opendStatus = true;
+            Boolean bNotOpen = true;
             FormCollection fc = Application.OpenForms;
 
             // N013Dlg is shown only when no form of that name is open, so a second copy is never
@@ -531,11 +531,11 @@ namespace AccOpt8Main
             {
                 if (frm.Name == "N013Dlg")
                 {
-                    opendStatus = false;
+                    bNotOpen = false;
                     break;
                 }
             }
-            if (opendStatus)
+            if (bNotOpen)
             {
                 N013Dlg n013dlg = new N013Dlg();
                 n013dlg.StartPosition = FormStartPosition.CenterParent;
