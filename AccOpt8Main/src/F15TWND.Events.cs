@@ -491,8 +491,8 @@ namespace AccOpt8Main
         /// </summary>
         private void lblTotalMoney_TextChanged(object sender, EventArgs e)
         {
-            string _TotalMemney = string.Format("{0:N0}", nTotalMoney);
-            if (_TotalMemney.Length > 15)
+            string _TotalMoney = string.Format("{0:N0}", nTotalMoney);
+            if (_TotalMoney.Length > 15)
             {
                 lblTotalMoney.Text = "***************";
             }

@@ -485,7 +485,7 @@ namespace AccOpt8Main
         private void InitListDataSort()
         {
             int _nIndex = AccOpt8Main.ADX8Dlg.nUtiwakeID - 1;
-            string _strSortFiledName;
+            string _strSortFieldName;
             string _strSql;
             // The sort kind comes from this schedule's STMT_No. It is mapped to a field name and
             // then to SQL for the sorted read.
@@ -494,9 +494,9 @@ namespace AccOpt8Main
             //ListData初期化
             lstData = new List<F22T>();
 
-            _strSortFiledName = AccOpt8BLL.STMT_BLL.GetFieldNoBySortNo(
+            _strSortFieldName = AccOpt8BLL.STMT_BLL.GetFieldNoBySortNo(
                                             AccOpt8Main.ADX8Dlg.lstKUIT[_nIndex].KUIT_EditID, _nSortType);
-            _strSql = AccOpt8BLL.UchiwakeData_BLL.MakeSQL_Sort(AccOpt8Main.ADX8Dlg.lstKUIT[_nIndex], _strSortFiledName);
+            _strSql = AccOpt8BLL.UchiwakeData_BLL.MakeSQL_Sort(AccOpt8Main.ADX8Dlg.lstKUIT[_nIndex], _strSortFieldName);
             lstData = AccOpt8BLL.F22T_BLL.GetDataBySort(_strSql);
         }
 
