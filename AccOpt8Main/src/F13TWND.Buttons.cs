@@ -309,14 +309,14 @@ namespace AccOpt8Main
 
 			// The chosen position is kept for later steps. 0 inserts before the current record,
 			// and 1 inserts after it.
-			nNewPosIdx = (int)objDlg.nDialogResult;
+			nNewPosIdx = objDlg.nDialogResult;
 
 			switch (objDlg.nDialogResult)
 			{
-				case (byte)0:
+				case 0:
 					InsertGridNewRow(nRow);
 					break;
-				case (byte)1:
+				case 1:
 					InsertGridNewRow(nRow + 1);
 					// Inserting after the current record puts the new pair two grid rows further
 					// down.

@@ -386,7 +386,7 @@ namespace AccOpt8Main
         {
             if (bFirstClickTextBox)
             {
-                this.BeginInvoke((Delegate)new MethodInvoker(() =>
+                this.BeginInvoke(new MethodInvoker(() =>
                 {
                     bFirstClickTextBox = false;
                     ((FloatTextBox)sender).SelectAll();
@@ -418,7 +418,7 @@ namespace AccOpt8Main
         {
             if (bFirstClickTextBox)
             {
-                this.BeginInvoke((Delegate)new MethodInvoker(() =>
+                this.BeginInvoke(new MethodInvoker(() =>
                 {
                     bFirstClickTextBox = false;
                     ((CurrencyTextBox)sender).SelectAll();
@@ -478,7 +478,7 @@ namespace AccOpt8Main
             }
             int nStart = txtMaxByteLengthSubTextBox.SelectionStart;
             int nLength = txtMaxByteLengthSubTextBox.SelectionLength;
-            this.BeginInvoke((Delegate)new MethodInvoker(() =>
+            this.BeginInvoke(new MethodInvoker(() =>
             {                
                 ((MaxByteLengthTextBox)this.Controls.Find(strFocusBeforeLastFocusControl, true)[0]).Select(nStart, nLength);
             }));
@@ -504,7 +504,7 @@ namespace AccOpt8Main
                     // Called a second time after the TabIndex changes, with the same sender, which
                     // places and fills the wide box again.
                     CreateMaxByteLengthTextBox(sender);
-                    this.BeginInvoke((Delegate)new MethodInvoker(() =>
+                    this.BeginInvoke(new MethodInvoker(() =>
                     {
                         txtMaxByteLengthSubTextBox.Focus();
                         txtMaxByteLengthSubTextBox.SelectAll();
@@ -512,7 +512,7 @@ namespace AccOpt8Main
                 }
                 else
                 {
-                    this.BeginInvoke((Delegate)new MethodInvoker(() =>
+                    this.BeginInvoke(new MethodInvoker(() =>
                     {
                         ((MaxByteLengthTextBox)sender).Focus();
                         ((MaxByteLengthTextBox)sender).SelectAll();

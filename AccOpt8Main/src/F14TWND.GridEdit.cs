@@ -22,71 +22,71 @@ namespace AccOpt8Main
             // the place into cells 1 and 2.
             if (bR60301Format == true)
             {
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[0].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[1].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[2].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[3].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[4].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[5].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[0].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[1].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[2].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[3].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2].Cells[4].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2].Cells[5].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
 
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[0].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[1].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[2].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[3].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[4].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[5].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[0].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[1].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[2].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[3].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[4].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[5].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
             }
             else
             {
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[0].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[0].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
                 // In the other layout cell 1 spans two columns, so cell 2 gets no value and no
                 // style of its own on the upper row.
-                cellEx = ((AccOpt8Main.ControlHelper.DataGridViewTextBoxCellEx)(grdTWND.Rows[(int)(nRowIdx * 2)].Cells[1]));
+                cellEx = ((AccOpt8Main.ControlHelper.DataGridViewTextBoxCellEx)(grdTWND.Rows[nRowIdx * 2].Cells[1]));
                 cellEx.Value = null;
                 cellEx.ColumnSpan = 2;
                 cellEx.Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[3].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[4].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[5].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2)].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2].Cells[3].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[4].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2].Cells[5].Value = null;
+                grdTWND.Rows[nRowIdx * 2].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
 
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[0].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[1].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[2].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[3].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[4].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[5].Value = null;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)(nRowIdx * 2 + 1)].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[0].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[1].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[2].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[3].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[4].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[5].Value = null;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nRowIdx * 2 + 1].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
             }
 
             cellEx.Dispose();
@@ -334,7 +334,7 @@ namespace AccOpt8Main
             // The database row is deleted only when the F11 input button is not focused and F7 was
             // not the last button pressed. In those cases only the grid rows are removed.
             if (!(btnF11Input.Focused) && !(strLastFocusButton == btnF7Disp.Name)) {
-                AccOpt8BLL.F14T_BLL.DeleteByLineNo(lstData[(int)nCurIdx].F14T_KDAT_No, lstData[(int)nCurIdx].F14T_KUIT_UtiwakeID, lstData[(int)nCurIdx].F14T_LineNo);
+                AccOpt8BLL.F14T_BLL.DeleteByLineNo(lstData[nCurIdx].F14T_KDAT_No, lstData[nCurIdx].F14T_KUIT_UtiwakeID, lstData[nCurIdx].F14T_LineNo);
             }
             // Removing at index 2n twice takes out both lines of the record. After the first
             // removal, the lower line moves up into that same index. Mono deselects rows before
@@ -342,7 +342,7 @@ namespace AccOpt8Main
             // off while the rows go.
             grdTWND.SelectionChanged -= grdTWND_SelectionChanged;
             for (int i = 0; i <= 1; i++) {
-                grdTWND.Rows.RemoveAt((int)0 + (nCurIdx * 2)) ;
+                grdTWND.Rows.RemoveAt(0 + (nCurIdx * 2)) ;
             }
             grdTWND.SelectionChanged += grdTWND_SelectionChanged;
 
@@ -425,147 +425,147 @@ namespace AccOpt8Main
             nTotalAllMoney = nTotalAllMoney - lstData[nGrdlineNo].F14T_AllMoney;
             if (bR60301Format == true)
             {
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[0].Value = objF14T.F14T_Kind;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[1].Value = objF14T.F14T_Place;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[2].Value = objF14T.F14T_Item;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[0].Value = objF14T.F14T_Kind;
+                grdTWND.Rows[nGrdRowIdx].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[1].Value = objF14T.F14T_Place;
+                grdTWND.Rows[nGrdRowIdx].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[2].Value = objF14T.F14T_Item;
+                grdTWND.Rows[nGrdRowIdx].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
                 // Zero areas and zero amounts are shown as blank cells, not as 0.00 or 0.
                 if (objF14T.F14T_AllArea != 0)         //総面積
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx].Cells[3].Value = string.Format("{0:N2}", objF14T.F14T_AllArea);
+                    grdTWND.Rows[nGrdRowIdx].Cells[3].Value = string.Format("{0:N2}", objF14T.F14T_AllArea);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx].Cells[3].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx].Cells[3].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 // Drops the last three characters of the converted date for the upper line. For a
                 // value of the form yyyy/MM/dd this leaves yyyy/MM. Shorter text is kept as it is.
                 strCnv = Common.ConvertToDateTime(objF14T.F14T_Date.ToString(), Common.EDateType.EDateTypeSura, "/");
                 if (strCnv.Length > 3) {
                     strCnv = strCnv.Remove(strCnv.Length - 3, 3);
                 }
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[4].Value = strCnv;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[5].Value = objF14T.F14T_Number;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[0].Value = objF14T.F14T_Name;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[1].Value = objF14T.F14T_Address;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[4].Value = strCnv;
+                grdTWND.Rows[nGrdRowIdx].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx].Cells[5].Value = objF14T.F14T_Number;
+                grdTWND.Rows[nGrdRowIdx].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[0].Value = objF14T.F14T_Name;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[1].Value = objF14T.F14T_Address;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[1].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
                 if (objF14T.F14T_Area != 0)     //地積
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Value = string.Format("{0:N2}", objF14T.F14T_Area);
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Value = string.Format("{0:N2}", objF14T.F14T_Area);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 if (objF14T.F14T_Money != decimal.Zero)         //登録金額
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Value = string.Format("{0:N0}", objF14T.F14T_Money);
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Value = string.Format("{0:N0}", objF14T.F14T_Money);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 if (objF14T.F14T_AllMoney != decimal.Zero)       //総金額
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Value = string.Format("{0:N0}", objF14T.F14T_AllMoney);
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Value = string.Format("{0:N0}", objF14T.F14T_AllMoney);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 // Drops the last six characters for the acquisition date. For a value of the form
                 // yyyy/MM/dd this leaves yyyy only.
                 strCnv = Common.ConvertToDateTime(objF14T.F14T_GetDate.ToString(), Common.EDateType.EDateTypeSura, "/");
                 if (strCnv.Length > 6) {
                     strCnv = strCnv.Remove(strCnv.Length - 6, 6);
                 }
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[5].Value = strCnv;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[5].Value = strCnv;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
             }
             else
             {
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[0].Value = objF14T.F14T_Kind;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[0].Value = objF14T.F14T_Kind;
+                grdTWND.Rows[nGrdRowIdx].Cells[0].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
                 // In this layout the place is written into cell 1 and spans two columns, so the
                 // item moves to cell 3 and the area and date shift one cell right.
-                cellEx = ((AccOpt8Main.ControlHelper.DataGridViewTextBoxCellEx)(grdTWND.Rows[(int)nGrdRowIdx].Cells[1]));
+                cellEx = ((AccOpt8Main.ControlHelper.DataGridViewTextBoxCellEx)(grdTWND.Rows[nGrdRowIdx].Cells[1]));
                 cellEx.Value = objF14T.F14T_Place;
                 cellEx.ColumnSpan = 2;
                 cellEx.Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[3].Value = objF14T.F14T_Item;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[3].Value = objF14T.F14T_Item;
+                grdTWND.Rows[nGrdRowIdx].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
                 if (objF14T.F14T_AllArea != 0)         //総面積
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx].Cells[4].Value = string.Format("{0:N2}", objF14T.F14T_AllArea);
+                    grdTWND.Rows[nGrdRowIdx].Cells[4].Value = string.Format("{0:N2}", objF14T.F14T_AllArea);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx].Cells[4].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx].Cells[4].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 strCnv = Common.ConvertToDateTime(objF14T.F14T_Date.ToString(), Common.EDateType.EDateTypeSura, "/");
                 if (strCnv.Length > 3) {
                     strCnv = strCnv.Remove(strCnv.Length - 3, 3);
                 }
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[5].Value = strCnv;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx].Cells[5].Value = strCnv;
+                grdTWND.Rows[nGrdRowIdx].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
 
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[0].Value = objF14T.F14T_Name;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[1].Value = objF14T.F14T_Address;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[0].Value = objF14T.F14T_Name;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[1].Value = objF14T.F14T_Address;
                 if (objF14T.F14T_Area != 0)     //地積
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Value = string.Format("{0:N2}", objF14T.F14T_Area);
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Value = string.Format("{0:N2}", objF14T.F14T_Area);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[2].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 if ((objF14T.F14T_Money != decimal.Zero))         //登録金額
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Value = string.Format("{0:N0}", objF14T.F14T_Money);
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Value = string.Format("{0:N0}", objF14T.F14T_Money);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[3].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 if ((objF14T.F14T_AllMoney != decimal.Zero))       //総金額
                 {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Value = string.Format("{0:N0}", objF14T.F14T_AllMoney);
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Value = string.Format("{0:N0}", objF14T.F14T_AllMoney);
                 }
                 else {
-                    grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Value = string.Empty;
+                    grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Value = string.Empty;
                 }
 
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[4].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
                 strCnv = Common.ConvertToDateTime(objF14T.F14T_GetDate.ToString(), Common.EDateType.EDateTypeSura, "/");
                 if (strCnv.Length > 6) {
                     strCnv = strCnv.Remove(strCnv.Length - 6, 6);
                 }
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[5].Value = strCnv;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
-                grdTWND.Rows[(int)nGrdRowIdx + 1].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[5].Value = strCnv;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[5].Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
+                grdTWND.Rows[nGrdRowIdx + 1].Cells[5].Style.Font = new Font("ＭＳ Ｐゴシック", 9);
             }
             // These calls end the grid's batch update and turn redrawing back on, so the changes
             // above are painted.
@@ -602,7 +602,7 @@ namespace AccOpt8Main
                     // Row height follows the system font plus 6 pixels, to match the rows the grid
                     // already has.
                     objNewRow.Height = ADX8Dlg.objSysFont.Height + 6;
-                    grdTWND.Rows.Insert((int)0 + (nNewRow * 2), objNewRow);
+                    grdTWND.Rows.Insert(0 + (nNewRow * 2), objNewRow);
                 }
             }
             // The new rows take the same empty values and cell styles as any other record.

@@ -685,7 +685,7 @@ namespace AccOpt8Main
         #region コントロールメソッド
         private void Button_Paint(object sender, PaintEventArgs e)
         {
-            Common.ButtonPaint((PaintEventArgs)e, (Button)sender);
+            Common.ButtonPaint(e, (Button)sender);
         }
 
         private void MskTextBox_Enter(object sender, EventArgs e)

@@ -458,7 +458,7 @@ namespace AccOpt8Main
             // defines the new relation value in the dialog.
             if (this.Combo0.SelectedIndex == this.Combo0.Items.Count - 1)//コンボボックスの新規項目を選択していた場合。
             {
-                System.Windows.Forms.DialogResult DlgShowResult = System.Windows.Forms.MessageBox.Show((IWin32Window)this, "コンボボックスに新規項目を設定してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                System.Windows.Forms.DialogResult DlgShowResult = System.Windows.Forms.MessageBox.Show(this, "コンボボックスに新規項目を設定してください。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 if (DlgShowResult == DialogResult.OK || DlgShowResult == DialogResult.Cancel)
                 {
                     bool bEditor = false;
@@ -631,7 +631,7 @@ namespace AccOpt8Main
                 System.Windows.Forms.DialogResult DlgShowResult;
                 // The default button is No, so pressing Enter does not save a blank line by
                 // accident.
-                DlgShowResult = MessageBox.Show((IWin32Window)this, "データが未入力です。このまま空白行として登録しますか？", ADX8Dlg.strPROGRNAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
+                DlgShowResult = MessageBox.Show(this, "データが未入力です。このまま空白行として登録しますか？", ADX8Dlg.strPROGRNAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                 if (DlgShowResult == DialogResult.No)
                 {
                     this.imText0.Focus();
@@ -643,7 +643,7 @@ namespace AccOpt8Main
             // sign counts toward it. On failure the field is reset to 0 and gets focus.
             if (strInputMoney.Length > 11)
             {
-                System.Windows.Forms.MessageBox.Show((IWin32Window)this, "登録できません。\r\n金額が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                System.Windows.Forms.MessageBox.Show(this, "登録できません。\r\n金額が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.cTxtMoney.Text = "0";
                 this.cTxtMoney.Focus();
                 return false;
@@ -651,7 +651,7 @@ namespace AccOpt8Main
             strInputMoney = cTxtStock.Text.Replace(",", string.Empty);
             if (strInputMoney.Length > 11)
             {
-                System.Windows.Forms.MessageBox.Show((IWin32Window)this, "登録できません。\r\n金額が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                System.Windows.Forms.MessageBox.Show(this, "登録できません。\r\n金額が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.cTxtStock.Text = "0";
                 this.cTxtStock.Focus();
                 return false;
@@ -659,7 +659,7 @@ namespace AccOpt8Main
             strInputMoney = cTxtWorker.Text.Replace(",", string.Empty);
             if (strInputMoney.Length > 11)
             {
-                System.Windows.Forms.MessageBox.Show((IWin32Window)this, "登録できません。\r\n金額が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                System.Windows.Forms.MessageBox.Show(this, "登録できません。\r\n金額が入力範囲を超えています。", ADX8Dlg.strPROGRNAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.cTxtWorker.Text = "0";
                 this.cTxtWorker.Focus();
                 return false;

@@ -366,7 +366,7 @@ namespace AccOpt8Main {
 
             //データの行数が表示行数と同じか少ないときは、
             //表示領域外のセルがあるので、列ヘッダの背景色を設定する
-            Common.SetGridBackground(grdTWND, (byte)ROWLINENO);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
         }
 
         /// <summary>

@@ -888,7 +888,7 @@ namespace AccOpt8Main
                 {
                     cntxtInputRightMenu.Items[0].Enabled = true;
                 }
-                cntxtInputRightMenu.Show((Control)grdInputControls, e.X, e.Y);
+                cntxtInputRightMenu.Show(grdInputControls, e.X, e.Y);
             }
         }
         /// <summary>コンボボックス編集・メニュー選択処理</summary>

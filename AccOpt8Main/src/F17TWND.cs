@@ -204,7 +204,7 @@ namespace AccOpt8Main
         /// <summary>
         /// 支払者区分ID
         /// </summary>
-        private byte nCbxKindID = (byte)0;
+        private byte nCbxKindID = 0;
         /// <summary>
         /// DataGridViewのRowIndex
         /// </summary>

@@ -42,12 +42,12 @@ namespace AccOpt8Main
             if (bR60301Format)
             {
                 // The combo kind comes from column 1 of layout 4100 in the newer format and of
-                // layout 19 otherwise. The result is narrowed to a byte.
-                nCbxKindID = (byte)IFMT_BLL.GetComboIDByColumnIdx(4100, 1);
+                // layout 19 otherwise.
+                nCbxKindID = IFMT_BLL.GetComboIDByColumnIdx(4100, 1);
             }
             else
             {
-                nCbxKindID = (byte)IFMT_BLL.GetComboIDByColumnIdx(19, 1);
+                nCbxKindID = IFMT_BLL.GetComboIDByColumnIdx(19, 1);
             }
             Combo0.DataSource = CBIT_BLL.GetComboData(ADX8Dlg.nKDATNo, nCbxKindID);
             Combo0.DisplayMember = "CBIT_ListName";
