@@ -89,7 +89,7 @@ namespace AccOpt8Main
 				lblTotalInterest.Text = string.Format("{0:N0}", nTotalInterest);
 				lstF13TData.RemoveAt(nRow);
 
-				Common.SetGridBackground(grdTWND, 2);
+				Common.SetGridBackground(grdTWND, ROWLINENO);
 
 				// If the cursor now sits past the last record, it is moved back onto the last
 				// remaining pair. An even index steps back 1 and an odd index steps back 2,
@@ -179,7 +179,7 @@ namespace AccOpt8Main
 
 					SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.CopyUnMaskMode);
 
-					Common.SetGridBackground(grdTWND, 2);
+					Common.SetGridBackground(grdTWND, ROWLINENO);
 					// The list is read back from the database after any paste, so it matches the
 					// stored order and line numbers.
 					if (ADX8Dlg.nUtiwakeID != 13)
@@ -273,7 +273,7 @@ namespace AccOpt8Main
 					}
 
 					SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
-					Common.SetGridBackground(grdTWND, 2);
+					Common.SetGridBackground(grdTWND, ROWLINENO);
 					break;
 				default:
 					SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MoveMaskMode);
@@ -331,7 +331,7 @@ namespace AccOpt8Main
 
 			grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
 
-			Common.SetGridBackground(grdTWND, 2);
+			Common.SetGridBackground(grdTWND, ROWLINENO);
 			Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
 
 			grdTWND.ClearSelection();
@@ -573,7 +573,7 @@ namespace AccOpt8Main
 			grdTWND.ClearSelection();
 			grdTWND.CurrentCell = grdTWND[nGrdRowIdx, 0];
 			grdTWND_SelectionChanged(grdTWND, null);
-			Common.SetGridBackground(grdTWND, 2);
+			Common.SetGridBackground(grdTWND, ROWLINENO);
 
 			lblTotalMoney.Text = string.Format("{0:N0}", nTotalMoney);
 			lblTotalInterest.Text = string.Format("{0:N0}", nTotalInterest);
@@ -830,7 +830,7 @@ namespace AccOpt8Main
 					}
 				}
 			}
-			Common.SetGridBackground(grdTWND, 2);
+			Common.SetGridBackground(grdTWND, ROWLINENO);
 			Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
 			// This is cleared so a later cancel does not treat the screen as a new insert.
 			strLastFocusButton = string.Empty;

@@ -602,7 +602,7 @@ namespace AccOpt8Main
                             this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
                         }
 
-                        Common.SetGridBackground(grdTWND, 2);
+                        Common.SetGridBackground(grdTWND, ROWLINENO);
                     }
                     break;
 

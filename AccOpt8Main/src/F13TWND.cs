@@ -497,7 +497,7 @@ namespace AccOpt8Main
             // even.
             grdTWND.RowCount = (this.lstF13TData.Count + 1) * 2;
 
-            Common.SetGridBackground(this.grdTWND, 2);
+            Common.SetGridBackground(this.grdTWND, ROWLINENO);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace AccOpt8Main
                 nTotalAllMoney -= lstData[nDataIdx].F14T_AllMoney;
                 lblAllMoney.Text = nTotalAllMoney.ToString("N0");
                 lstData.RemoveAt(nDataIdx);
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
 
                 if (grdTWND.CurrentRow.Index / 2 >= lstData.Count && grdTWND.CurrentRow.Index / 2 != 0)
                 {
@@ -98,7 +98,7 @@ namespace AccOpt8Main
                         }
                     }
                     SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.CopyUnMaskMode);
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
                     if (ADX8Dlg.nUtiwakeID != 14)
                         lstData = F14T_BLL.GetDataByTableName(ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID, "F14T");
                     else
@@ -183,7 +183,7 @@ namespace AccOpt8Main
                     }
 
                     SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
                     break;
                 default:
                     SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.MoveMaskMode);
@@ -229,7 +229,7 @@ namespace AccOpt8Main
             }
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
 
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
 
             Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             grdTWND.ClearSelection();
@@ -425,7 +425,7 @@ namespace AccOpt8Main
             grdTWND.ClearSelection();
             grdTWND.CurrentCell = grdTWND[nGrdRowIdx, 0];
             grdTWND_SelectionChanged(grdTWND, null);    // 行選択色
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
 
             lblTotalMoney.Text = nTotalMoney.ToString("N0");
             lblAllMoney.Text = nTotalAllMoney.ToString("N0");
@@ -657,7 +657,7 @@ namespace AccOpt8Main
                 }
             }
 
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
 
             Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             strLastFocusButton = "";
@@ -760,7 +760,7 @@ namespace AccOpt8Main
                     grdTWND.ClearSelection();
                     grdTWND_SelectionChanged(grdTWND, e);
 
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
 
                     return;
                 }
@@ -801,7 +801,7 @@ namespace AccOpt8Main
             grdTWND.ClearSelection();
             grdTWND_SelectionChanged(grdTWND, e);
 
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
 
             InputControls_SizeChange();

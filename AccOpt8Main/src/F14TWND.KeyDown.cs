@@ -984,7 +984,7 @@ namespace AccOpt8Main
 						{
 							SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
 						}
-						Common.SetGridBackground(grdTWND, 2);
+						Common.SetGridBackground(grdTWND, ROWLINENO);
 					}
 					break;
 				case Keys.Return:

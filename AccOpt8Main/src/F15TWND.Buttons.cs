@@ -183,7 +183,7 @@ namespace AccOpt8Main
             grdTWND.CurrentCell = grdTWND[nGrdRowIdx, 0];
             grdTWND_SelectionChanged(grdTWND, null);
 
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
 
             lblTotalMoney.Text = string.Format("{0:N0}", nTotalMoney);
             lblTotalStock.Text = string.Format("{0:N0}", nTotalStock);
@@ -440,7 +440,7 @@ namespace AccOpt8Main
                     }
                 }
             }
-            Common.SetGridBackground(this.grdTWND, 2);
+            Common.SetGridBackground(this.grdTWND, ROWLINENO);
             Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             strLastFocusButton = string.Empty;
         }
@@ -552,7 +552,7 @@ namespace AccOpt8Main
                     this.grdTWND.ClearSelection();
                     grdTWND_SelectionChanged(this.grdTWND, e);
                     //合計欄算出する
-                    Common.SetGridBackground(this.grdTWND, 2);
+                    Common.SetGridBackground(this.grdTWND, ROWLINENO);
                     // The insert path ends here. The line-number assignment and the update/append
                     // logic below must not run for an inserted row.
                     return;
@@ -597,7 +597,7 @@ namespace AccOpt8Main
             this.grdTWND.ClearSelection();
             grdTWND_SelectionChanged(this.grdTWND, e);
             //合計欄算出する
-            Common.SetGridBackground(this.grdTWND, 2);
+            Common.SetGridBackground(this.grdTWND, ROWLINENO);
             this.grdTWND.CurrentCell = this.grdTWND.Rows[nGrdRowIdx].Cells[0];
             InputControls_SizeChange();
         }

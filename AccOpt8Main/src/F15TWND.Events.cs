@@ -652,7 +652,7 @@ namespace AccOpt8Main
                 //テキストボックスデータリスト削除
                 lstData.RemoveAt(i);
 
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
 
                 // If the cursor now sits beyond the last entry, it moves back to the second row of
                 // the previous entry. From an even row that is 1 row back, and from an odd row it
@@ -741,7 +741,7 @@ namespace AccOpt8Main
                     }
                 }
                 SetMaskFunctionBar(FuncBarMaskMode.CopyUnMaskMode);
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
 
                 if (ADX8Dlg.nUtiwakeID == 15)
                     lstData = F15T_BLL.GetData(ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID);
@@ -830,7 +830,7 @@ namespace AccOpt8Main
                     }
                 }
                 SetMaskFunctionBar(FuncBarMaskMode.MoveUnMaskMode);
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
             }
             else
             {
@@ -889,7 +889,7 @@ namespace AccOpt8Main
             }
 
             this.grdTWND.CurrentCell = this.grdTWND.Rows[nGrdRowIdx].Cells[0];
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
 
             grdTWND.ClearSelection();

@@ -774,7 +774,7 @@ namespace AccOpt8Main
                             {
                                 SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
                             }
-                            Common.SetGridBackground(grdTWND, 2);
+                            Common.SetGridBackground(grdTWND, ROWLINENO);
                         }
 
                         break;

@@ -284,7 +284,7 @@ namespace AccOpt8Main
 					}
 				}
 			}
-			Common.SetGridBackground(grdTWND, 2);
+			Common.SetGridBackground(grdTWND, ROWLINENO);
 			Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame, CmdBnName_F82T.Height);
 			strLastFocusButton = string.Empty;
 		}
@@ -410,7 +410,7 @@ namespace AccOpt8Main
 					Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame, CmdBnName_F82T.Height);
 					grdTWND.ClearSelection();
 					grdTWND_SelectionChanged(grdTWND, e);
-					Common.SetGridBackground(grdTWND, 2);
+					Common.SetGridBackground(grdTWND, ROWLINENO);
 					return;
 				}
 				// Editing an existing record keeps its line number, so its place in the order does
@@ -445,7 +445,7 @@ namespace AccOpt8Main
 			}
 			grdTWND.ClearSelection();
 			grdTWND_SelectionChanged(grdTWND, e);
-			Common.SetGridBackground(grdTWND, 2);
+			Common.SetGridBackground(grdTWND, ROWLINENO);
 			grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
 			InputControls_SizeChange();
 		}

@@ -316,7 +316,7 @@ namespace AccOpt8Main
                 lblTotalMoney.Text = string.Format("{0:N0}", nTotalMoney);
 
                 lstData.RemoveAt(idx);
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
 
                 // If the deleted record was the last one, the current row now points past the
                 // data, so the cursor is moved back into the previous record's pair. From an even
@@ -407,7 +407,7 @@ namespace AccOpt8Main
                     }
                     SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.CopyUnMaskMode);
 
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
                     // This reload runs on every paste, even after the dialog is cancelled, so
                     // lstData always ends up matching the database.
                     if (ADX8Dlg.nUtiwakeID != 16)
@@ -513,7 +513,7 @@ namespace AccOpt8Main
                     }
                     SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
 
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
                     break;
                 default:
 
@@ -560,7 +560,7 @@ namespace AccOpt8Main
             //Focus First Row Cell.
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
 
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             grdTWND.ClearSelection();
             grdTWND_SelectionChanged(grdTWND, e);
@@ -778,7 +778,7 @@ namespace AccOpt8Main
             grdTWND.CurrentCell = grdTWND[nGrdRowIdx, 0];
             grdTWND_SelectionChanged(grdTWND, null);
 
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
 
             //Formatted Total Money For Each Total Label
             lblTotalMoney.Text = string.Format("{0:N0}", nTotalMoney);

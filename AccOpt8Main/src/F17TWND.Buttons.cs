@@ -103,7 +103,7 @@ namespace AccOpt8Main
                 nTotalMoney -= lstData[nObjIdx].F17T_Money;
                 lblTotalMoney.Text = $"{nTotalMoney:N0}";
                 lstData.RemoveAt(nObjIdx);
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
                 // If the cursor now falls on or past the blank pair and is not the first entry, it
                 // moves up to the previous entry. An even row steps back one row and an odd row
                 // steps back two, which lands on the last entry's rows.
@@ -198,7 +198,7 @@ namespace AccOpt8Main
                         }
                     }
                     SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.CopyUnMaskMode);
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
                     // The list is reloaded from the database on every paste path, cancel included,
                     // so lstData always matches what is stored after this branch.
                     if (ADX8Dlg.nUtiwakeID != 17)
@@ -298,7 +298,7 @@ namespace AccOpt8Main
                         }
                     }
                     SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
                     break;
                 default:
                     SetMaskFunctionBar(Define.UtiwakeSho_Define.FuncBarMaskMode.MoveMaskMode);
@@ -348,7 +348,7 @@ namespace AccOpt8Main
                     return;
             }
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame,
                                 grdTWND, lblF1, grbxTotalFrame);
 
@@ -581,7 +581,7 @@ namespace AccOpt8Main
             // 0. With nGrdRowIdx set to 0, that is the top-left cell.
             grdTWND.CurrentCell = grdTWND[nGrdRowIdx, 0];
             grdTWND_SelectionChanged(grdTWND, null);
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             lblTotalMoney.Text = $"{nTotalMoney:N0}";
         }
 
@@ -782,7 +782,7 @@ namespace AccOpt8Main
 
                 }
             }
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift,
                                pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             // Clearing the last button ends the insert or edit context. Later confirm and cancel
@@ -904,7 +904,7 @@ namespace AccOpt8Main
                                        pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                     grdTWND.ClearSelection();
                     grdTWND_SelectionChanged(grdTWND, e);
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
                     return;
                 }
                 else
@@ -947,7 +947,7 @@ namespace AccOpt8Main
             }
             grdTWND.ClearSelection();
             grdTWND_SelectionChanged(grdTWND, e);
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             // The current cell is set after the background refresh, so that it points at
             // nGrdRowIdx as adjusted by the branches above.
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];

@@ -862,7 +862,7 @@ namespace AccOpt8Main
                         }
 
                         // Escでもとのグリッド背景色に戻す
-                        Common.SetGridBackground(grdTWND, 2);
+                        Common.SetGridBackground(grdTWND, ROWLINENO);
                     }
                     break;
 

@@ -88,7 +88,7 @@ namespace AccOpt8Main
                     }
                 }
                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.CopyUnMaskMode);
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
                 if (ADX8Dlg.nUtiwakeID != 19)
                 {
                     lstData = F19T_BLL.GetDataByTableName(ADX8Dlg.nKDATNo, ADX8Dlg.nUtiwakeID, "F19T");
@@ -197,7 +197,7 @@ namespace AccOpt8Main
                 }
 
                 SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
             }
             else
             {
@@ -255,7 +255,7 @@ namespace AccOpt8Main
                     return;
             }
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             Common.SetInputMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             grdTWND.ClearSelection();
             grdTWND_SelectionChanged(grdTWND, e);
@@ -528,7 +528,7 @@ namespace AccOpt8Main
             grdTWND.CurrentCell = grdTWND[nGrdRowIdx, 0];
             grdTWND_SelectionChanged(grdTWND, null);
             // V9.1 gridもアクティブ表示を消す。 2012.12.17
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             lblTotalMoney.Text = String.Format("{0:N0}", nTotalMoney);
         }
 
@@ -759,7 +759,7 @@ namespace AccOpt8Main
                 }
             }
 
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
             Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
             strLastFocusButton = string.Empty;
         }
@@ -890,7 +890,7 @@ namespace AccOpt8Main
                     Common.SetDispMode(pnInputFrame, pnFunctionBarInput, pnFunctionBarDisp, pnFunctionBarShift, pnMainFrame, grdTWND, lblF1, grbxTotalFrame);
                     grdTWND.ClearSelection();
                     grdTWND_SelectionChanged(grdTWND, e);
-                    Common.SetGridBackground(grdTWND, 2);
+                    Common.SetGridBackground(grdTWND, ROWLINENO);
 
                     return;
                 }
@@ -938,7 +938,7 @@ namespace AccOpt8Main
 
             grdTWND.ClearSelection();
             grdTWND_SelectionChanged(grdTWND, e);
-            Common.SetGridBackground(grdTWND, 2);
+            Common.SetGridBackground(grdTWND, ROWLINENO);
 
             grdTWND.CurrentCell = grdTWND.Rows[nGrdRowIdx].Cells[0];
 

@@ -778,7 +778,7 @@ namespace AccOpt8Main
                 lstData.RemoveAt(nRowIdx);
 
                 //グリッド内容が変更されているので配色し直します.
-                Common.SetGridBackground(grdTWND, 2);
+                Common.SetGridBackground(grdTWND, ROWLINENO);
 
                 // When the deleted record was the last one, the current row can sit past the data.
                 // Step back so the cursor lands on the preceding record's pair; this is skipped

@@ -748,7 +748,7 @@ namespace AccOpt8Main
                             {
                                 this.SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.MoveUnMaskMode);
                             }
-                            Common.SetGridBackground(grdTWND, 2);
+                            Common.SetGridBackground(grdTWND, ROWLINENO);
                         }
                         break;
                     }
