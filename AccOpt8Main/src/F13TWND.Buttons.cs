@@ -140,7 +140,7 @@ namespace AccOpt8Main
 					Dotimer.Enabled = false;
 					// The dialog returns 0 or 1 for the paste position. Any other result cancels
 					// the paste and only clears the copy state.
-					if (objDlg.nDialogResult == 0 || objDlg.nDialogResult == 1)
+					if (objDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
 					{
 						nGrdRowIdx = grdTWND.CurrentRow.Index;
 						int nRow = nGrdRowIdx / 2;
@@ -226,7 +226,7 @@ namespace AccOpt8Main
 					bCopyOrMove = false;
 					Dotimer.Stop();
 					Dotimer.Enabled = false;
-					if (objDlg.nDialogResult == 0 || objDlg.nDialogResult == 1)
+					if (objDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objDlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
 					{
 						nGrdRowIdx = grdTWND.CurrentRow.Index;
 						int nRow = nGrdRowIdx / 2;
@@ -313,10 +313,10 @@ namespace AccOpt8Main
 
 			switch (objDlg.nDialogResult)
 			{
-				case 0:
+				case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
 					InsertGridNewRow(nRow);
 					break;
-				case 1:
+				case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
 					InsertGridNewRow(nRow + 1);
 					// Inserting after the current record puts the new pair two grid rows further
 					// down.

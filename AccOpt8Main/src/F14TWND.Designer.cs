@@ -65,7 +65,7 @@ namespace AccOpt8Main
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
 
-                    if (dlg.nDialogResult == 0 || dlg.nDialogResult == 1)  // 指定行直前へ／指定行直後へ
+                    if (dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)  // 指定行直前へ／指定行直後へ
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         nDataIdx = nGrdRowIdx / 2;
@@ -139,7 +139,7 @@ namespace AccOpt8Main
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
 
-                    if (dlg.nDialogResult == 0 || dlg.nDialogResult == 1)  // 指定行直前へ／指定行直後へ
+                    if (dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)  // 指定行直前へ／指定行直後へ
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         nDataIdx = nGrdRowIdx / 2;
@@ -214,11 +214,11 @@ namespace AccOpt8Main
             nNewPosIdx = dlg.nDialogResult;
             switch (dlg.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     InsertGridNewRow(nDataIdx);
 
                     break;
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     InsertGridNewRow(nDataIdx + 1);
                     nGrdRowIdx += 2;
 

@@ -703,7 +703,7 @@ namespace AccOpt8Main
                 bCopyOrMove = false;
                 Dotimer.Stop();
                 Dotimer.Enabled = false;
-                if (objDlg014.nDialogResult == 0 || objDlg014.nDialogResult == 1)
+                if (objDlg014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objDlg014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                 {
                     nGrdRowIdx = grdTWND.CurrentRow.Index;
                     iRowNo = nGrdRowIdx / 2;
@@ -785,7 +785,7 @@ namespace AccOpt8Main
                 bCopyOrMove = false;
                 Dotimer.Stop();
                 Dotimer.Enabled = false;
-                if (objDlg014.nDialogResult == 0 || objDlg014.nDialogResult == 1)
+                if (objDlg014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objDlg014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                 {
                     nGrdRowIdx = grdTWND.CurrentRow.Index;
                     iRowNo = nGrdRowIdx / 2;
@@ -871,12 +871,12 @@ namespace AccOpt8Main
             switch (addnDlg.nDialogResult)
             {
                 //上に挿入
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     InsertGridNewRow(i);
                     break;
 
                 //下に挿入
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     InsertGridNewRow(i + 1);
                     // The cursor moves down one pair of grid rows to the inserted entry.
                     nGrdRowIdx = nGrdRowIdx + 2;

@@ -363,7 +363,7 @@ namespace AccOpt8Main
                     bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    if (N014Dlg.nDialogResult == 0 || N014Dlg.nDialogResult == 1)
+                    if (N014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || N014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int idx = nGrdRowIdx / 2;
@@ -458,7 +458,7 @@ namespace AccOpt8Main
                     bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    if (N014Dlg.nDialogResult == 0 || N014Dlg.nDialogResult == 1)
+                    if (N014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || N014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int idx = nGrdRowIdx / 2;
@@ -543,10 +543,10 @@ namespace AccOpt8Main
             nNewPosIdx = N014Dlg.nDialogResult;
             switch (N014Dlg.nDialogResult)
             {
-                case 0: //Before
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE: //Before
                     InsertGridNewRow(idx);
                     break;
-                case 1: //After
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT: //After
                     InsertGridNewRow(idx + 1);
                     // Inserting after the current record moves the cursor down one two-row pair to
                     // the new record.

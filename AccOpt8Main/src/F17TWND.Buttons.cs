@@ -153,7 +153,7 @@ namespace AccOpt8Main
                     int nObjIdx;
                     // The position dialog returns 0 or 1 for the two paste positions; any other
                     // value means the user cancelled.
-                    bool bOkClickFlg = dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1;
+                    bool bOkClickFlg = dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT;
                     if (bOkClickFlg)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
@@ -247,7 +247,7 @@ namespace AccOpt8Main
                     bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    bool bOkClickFlg = dlgN014.nDialogResult == 0 || dlgN014.nDialogResult == 1;
+                    bool bOkClickFlg = dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || dlgN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT;
                     if (bOkClickFlg)
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
@@ -332,10 +332,10 @@ namespace AccOpt8Main
             nNewPosIdx = dlgN014.nDialogResult;
             switch (dlgN014.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     InsertGridNewRow(nObjIdx);
                     break;
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     InsertGridNewRow(nObjIdx + 1);
                     // Inserting below the current entry moves the cursor down by one entry, which
                     // is two grid rows.

@@ -35,7 +35,7 @@ namespace AccOpt8Main
                 // The N014 dialog returns 0 to insert above the current row and 1 to insert below
                 // it. Any other value cancels the paste, but the function bar is still unmasked
                 // and the list is still reloaded.
-                if (frmN014.nDialogResult == 0 || frmN014.nDialogResult == 1)
+                if (frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                 {
                     nGrdRowIdx = grdTWND.CurrentRow.Index;
                     // Each data item takes two grid rows, so halving the grid row index gives the
@@ -138,7 +138,7 @@ namespace AccOpt8Main
 
                 Dotimer.Stop();
                 Dotimer.Enabled = false;
-                if (frmN014.nDialogResult == 0 || frmN014.nDialogResult == 1)
+                if (frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || frmN014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
                 {
                     nGrdRowIdx = grdTWND.CurrentRow.Index;
                     nModNew = nGrdRowIdx / 2;
@@ -237,12 +237,12 @@ namespace AccOpt8Main
             nNewPosIdx = frmN014.nDialogResult;
             switch (frmN014.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     {
                         InsertGridNewRow(nModNew);
                         break;
                     }
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     {
                         InsertGridNewRow(nModNew + 1);
                         // When inserting below, the selection skips the two grid rows of the

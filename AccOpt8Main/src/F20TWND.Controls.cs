@@ -41,12 +41,12 @@ namespace AccOpt8Main
 
             switch (posDlg.nDialogResult)
             {
-                case 0:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
                     {
                         InsertGridNewRow(nRow);
                         break;
                     }
-                case 1:
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
                     {
                         InsertGridNewRow(nRow + 1);
                         // nGrdRowIdx is moved to the new row inserted below, so save and cancel

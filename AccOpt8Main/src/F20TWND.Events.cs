@@ -709,7 +709,7 @@ namespace AccOpt8Main
                     bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    if ((N014.nDialogResult == 0) || (N014.nDialogResult == 1))
+                    if ((N014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE) || (N014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT))
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int num = nGrdRowIdx;
@@ -780,7 +780,7 @@ namespace AccOpt8Main
                     bCopyOrMove = false;
                     Dotimer.Stop();
                     Dotimer.Enabled = false;
-                    if ((N014.nDialogResult == 0) || (N014.nDialogResult == 1))
+                    if ((N014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE) || (N014.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT))
                     {
                         nGrdRowIdx = grdTWND.CurrentRow.Index;
                         int num = nGrdRowIdx;

@@ -38,10 +38,10 @@ namespace AccOpt8Main
             this.nNewPosIdx = dlgN014Inst.nDialogResult;//前・後の情報を設定
             switch (dlgN014Inst.nDialogResult)
             {
-                case 0://前に挿入
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE://前に挿入
                     InsertGridNewRow(nGidRowIndex);//新規の行を挿入
                     break;
-                case 1://後に挿入
+                case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT://後に挿入
                     // Inserting after row n puts the blank row at n + 1. nGrdRowIdx is advanced so
                     // it points at that row, which btnF11Input_Click removes on cancel.
                     InsertGridNewRow(nGidRowIndex + 1);//新規の行を挿入

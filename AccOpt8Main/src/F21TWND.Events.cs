@@ -661,7 +661,7 @@ namespace AccOpt8Main
 						// The dialog results 0 and 1 go on to paste and are passed to the paste
 						// routine. Any other result leaves the data as it is and only ends the
 						// copy or move state.
-						if (objN014Dlg.nDialogResult == 0 || objN014Dlg.nDialogResult == 1)
+						if (objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
 						{
 							nGrdRowIdx = grdTWND.CurrentRow.Index;
 							int nPrevIndex = nGrdRowIdx;
@@ -746,7 +746,7 @@ namespace AccOpt8Main
 						bCopyOrMove = false;
 						Dotimer.Stop();
 						Dotimer.Enabled = false;
-						if (objN014Dlg.nDialogResult == 0 || objN014Dlg.nDialogResult == 1)
+						if (objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || objN014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT)
 						{
 							nGrdRowIdx = grdTWND.CurrentRow.Index;
 							nPrevIndex = nGrdRowIdx;

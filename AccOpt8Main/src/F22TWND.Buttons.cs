@@ -299,7 +299,7 @@ namespace AccOpt8Main
 				this.Dotimer.Enabled = false;
 				// N014Dlg returns 0 for before the current row and 1 for after it. Any other value
 				// cancels the paste.
-				bool bNameArea =  (N_014Dlg.nDialogResult == 0 || N_014Dlg.nDialogResult == 1);
+				bool bNameArea =  (N_014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || N_014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT);
 				if(bNameArea)
 				{
 					nGrdRowIdx =  grdTWND.CurrentRow.Index;
@@ -372,7 +372,7 @@ namespace AccOpt8Main
 				this.bCopyOrMove = false;
 				this.Dotimer.Stop();
 				this.Dotimer.Enabled = false;
-				bool bNameArea =  (N_014Dlg.nDialogResult == 0 || N_014Dlg.nDialogResult == 1);
+				bool bNameArea =  (N_014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE || N_014Dlg.nDialogResult == (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT);
 				if(bNameArea)
 				{
 					nGrdRowIdx = grdTWND.CurrentRow.Index;
@@ -449,10 +449,10 @@ namespace AccOpt8Main
 			// onto the new row. Any other result restores the bar and leaves the grid as it was.
 			switch(N_014Dlg.nDialogResult)
 			{
-				case 0:
+				case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_BEFORE:
 					InsertGridNewRow(nNewRow);
 					break;
-				case 1:
+				case (int)Common.NEW_POS_SELECT.NEW_ROW_POS_NEXT:
 					InsertGridNewRow(nNewRow + 1);
 					nGrdRowIdx++;
 					break;
