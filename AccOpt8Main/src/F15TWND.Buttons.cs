@@ -18,8 +18,8 @@ namespace AccOpt8Main
             this.SortResetCheck();
             this.grdTWND.Focus();
             this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
-            N050Dlg PrinterFrm = new N050Dlg();
-            PrinterFrm.ShowDialog();
+            N050Dlg dlgN050 = new N050Dlg();
+            dlgN050.ShowDialog();
             this.SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
             // Each record takes two grid rows, so an index at or past lstData.Count * 2 is the
             // trailing blank entry row. In that case only the select-mode buttons stay enabled

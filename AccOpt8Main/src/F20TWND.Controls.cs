@@ -131,8 +131,8 @@ namespace AccOpt8Main
         {
             SortResetCheck();
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
-            N050Dlg scanDlg = new N050Dlg();
-            scanDlg.ShowDialog();
+            N050Dlg dlgN050 = new N050Dlg();
+            dlgN050.ShowDialog();
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
             if (grdTWND.CurrentRow.Index == lstData.Count)
             {

@@ -130,8 +130,8 @@ namespace AccOpt8Main
         {
             SortResetCheck();
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
-            N050Dlg dlgN060Inst = new N050Dlg();
-            dlgN060Inst.ShowDialog();
+            N050Dlg dlgN050 = new N050Dlg();
+            dlgN050.ShowDialog();
             SetMaskFunctionBar(UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
             // Only the trailing-blank-row case is masked again here.
             if (grdTWND.CurrentRow.Index == this.lstData.Count)

@@ -491,9 +491,9 @@ namespace AccOpt8Main
 		{
 			this.SortResetCheck();
 			SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
-			N060Dlg N_050Dlg = new N060Dlg();
-			N_050Dlg.opt8Prt.SetF22TData(lstData);
-			N_050Dlg.ShowDialog();
+			N060Dlg dlgN060 = new N060Dlg();
+			dlgN060.opt8Prt.SetF22TData(lstData);
+			dlgN060.ShowDialog();
 			SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 			// Masks are reapplied after the dialog. An empty list and the trailing blank row each
 			// get their own mask.
@@ -517,8 +517,8 @@ namespace AccOpt8Main
 		{
 			this.SortResetCheck();
 			SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.MaskAll);
-			N050Dlg N_050Dlg = new N050Dlg();
-			N_050Dlg.ShowDialog();
+			N050Dlg dlgN050 = new N050Dlg();
+			dlgN050.ShowDialog();
 			SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.UnMaskAllMode);
 			if(this.grdTWND.CurrentRow.Index == lstData.Count) SetMaskFunctionBar(AccOpt8Main.Define.UtiwakeSho_Define.FuncBarMaskMode.SelectMaskMode);
 		}
