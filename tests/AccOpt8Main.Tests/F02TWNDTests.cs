@@ -72,18 +72,7 @@ namespace AccOpt8Main.Tests
         {
             MainDialog.Open<F02TWND>(2, f =>
             {
-                MainDialog.NewEntry(f);
-                TextBox txtDrawer = Modal.Find<TextBox>(f, "imText0");
-                txtDrawer.Text = "F02 new item";
-                txtDrawer.Focus();
-                // 種類 left on its last entry, the one that adds an item, while another field has focus.
-                ComboBox cbxKind = Modal.Find<ComboBox>(f, "Combo0");
-                cbxKind.SelectedIndex = cbxKind.Items.Count - 1;
-                // 「入力中の内訳を登録しますか？」 Yes, then the request for a real item: the form stays.
-                Modal.When(b => b.GetType().Name == "MessageBoxForm", b => { Modal.Answer(DialogResult.OK); b.DialogResult = DialogResult.Yes; });
-                f.Close();
-                Assert.True(f.Visible);
-                MainDialog.CloseWithoutSaving(f);
+                MainDialog.CloseRefusedForTheNewItemEntry(f, "F02 new item");
             });
             Assert.DoesNotContain(F02T_BLL.GetData(ADX8Dlg.nKDATNo, 2), r => r.F02T_Drawer == "F02 new item");
         }

@@ -70,18 +70,7 @@ namespace AccOpt8Main.Tests
         {
             MainDialog.Open<F08TWND>(8, f =>
             {
-                MainDialog.NewEntry(f);
-                TextBox txtUse = Modal.Find<TextBox>(f, "imText0");
-                txtUse.Text = "F08 new item";
-                txtUse.Focus();
-                // 種類 left on its last entry, the one that adds an item, while another field has focus.
-                ComboBox cbxKind = Modal.Find<ComboBox>(f, "Combo0");
-                cbxKind.SelectedIndex = cbxKind.Items.Count - 1;
-                // 「入力中の内訳を登録しますか？」 Yes, then the request for a real item: the form stays.
-                Modal.When(b => b.GetType().Name == "MessageBoxForm", b => { Modal.Answer(DialogResult.OK); b.DialogResult = DialogResult.Yes; });
-                f.Close();
-                Assert.True(f.Visible);
-                MainDialog.CloseWithoutSaving(f);
+                MainDialog.CloseRefusedForTheNewItemEntry(f, "F08 new item");
             });
             Assert.DoesNotContain(F08T_BLL.GetData(ADX8Dlg.nKDATNo, 8), r => r.F08T_Use == "F08 new item");
         }

@@ -54,14 +54,7 @@ namespace AccOpt8Main.Tests
                 MainDialog.Open<F13TWND>(dlg, 13, f =>
                 {
                     int nRows = F13T_BLL.GetData(ADX8Dlg.nKDATNo, 13).Count;
-                    // F11 並べ替え, cancelled in N040Dlg: the rows and their totals stay as they are.
-                    Modal.When<N040Dlg>(d => Modal.Click(d, "CmdButton_1"));
-                    Modal.Click(f, "btnF11Disp");
-                    // The first row, current since the form opened, is deleted.
-                    using (Modal.Answer(DialogResult.Yes))
-                    {
-                        Modal.Click(f, "btnF4Disp");
-                    }
+                    MainDialog.CancelSortThenDeleteFirstRow(f);
                     var lstLeft = F13T_BLL.GetData(ADX8Dlg.nKDATNo, 13);
                     Assert.Equal(nRows - 1, lstLeft.Count);
                     Assert.Equal(string.Format("{0:N0}", lstLeft.Sum(r => r.F13T_Money)), Modal.Find<Label>(f, "lblTotalMoney").Text);
@@ -77,23 +70,8 @@ namespace AccOpt8Main.Tests
             MainDialog.Open<F13TWND>(13, f =>
             {
                 int nRows = F13T_BLL.GetData(ADX8Dlg.nKDATNo, 13).Count;
-                MainDialog.NewEntry(f);
-                Modal.Find<TextBox>(f, "imText0").Text = "借入先四";
-                Modal.Find<TextBox>(f, "imText0").Focus();
-                // The kind's last entry stands for a new item; the combo does not hold the focus.
-                ComboBox cbx = Modal.Find<ComboBox>(f, "Combo0");
-                cbx.SelectedIndex = cbx.Items.Count - 1;
-                // 「入力中の内訳を登録しますか？」 Yes, then 「コンボボックスに新規項目を設定してください。」
-                Modal.When(m => m.GetType().Name == "MessageBoxForm", m =>
-                {
-                    Modal.Answer(DialogResult.OK);
-                    m.DialogResult = DialogResult.Yes;
-                });
-                f.Close();
-                Assert.Contains("新規項目を設定してください", Modal.LastMessage);
-                Assert.True(f.Visible);
+                MainDialog.CloseRefusedForTheNewItemEntry(f, "借入先四");
                 Assert.Equal(nRows, F13T_BLL.GetData(ADX8Dlg.nKDATNo, 13).Count);
-                MainDialog.CloseWithoutSaving(f);
             });
         }
     }

@@ -45,23 +45,8 @@ namespace AccOpt8Main.Tests
             MainDialog.Open<F14TWND>(14, f =>
             {
                 int nRows = F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count;
-                MainDialog.NewEntry(f);
-                Modal.Find<TextBox>(f, "imText0").Text = "所在地三";
-                Modal.Find<TextBox>(f, "imText0").Focus();
-                // The kind's last entry stands for a new item; the combo does not hold the focus.
-                ComboBox cbx = Modal.Find<ComboBox>(f, "Combo0");
-                cbx.SelectedIndex = cbx.Items.Count - 1;
-                // 「入力中の内訳を登録しますか？」 Yes, then 「コンボボックスに新規項目を設定してください。」
-                Modal.When(m => m.GetType().Name == "MessageBoxForm", m =>
-                {
-                    Modal.Answer(DialogResult.OK);
-                    m.DialogResult = DialogResult.Yes;
-                });
-                f.Close();
-                Assert.Contains("新規項目を設定してください", Modal.LastMessage);
-                Assert.True(f.Visible);
+                MainDialog.CloseRefusedForTheNewItemEntry(f, "所在地三");
                 Assert.Equal(nRows, F14T_BLL.GetData(ADX8Dlg.nKDATNo, 14).Count);
-                MainDialog.CloseWithoutSaving(f);
             });
         }
     }

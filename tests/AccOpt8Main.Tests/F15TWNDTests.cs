@@ -44,23 +44,8 @@ namespace AccOpt8Main.Tests
             MainDialog.Open<F15TWND>(15, f =>
             {
                 int nRows = F15T_BLL.GetData(ADX8Dlg.nKDATNo, 15).Count;
-                MainDialog.NewEntry(f);
-                Modal.Find<TextBox>(f, "imText0").Text = "事業所三";
-                ComboBox relation = Modal.Find<ComboBox>(f, "Combo0");
-                relation.SelectedIndex = relation.Items.Count - 1;
-                // Closing asks to save the input (Yes); the combo's entry for a new item is refused.
-                using (Modal.When(m => m.GetType().Name == "MessageBoxForm", m =>
-                {
-                    Modal.Answer(DialogResult.OK);
-                    m.DialogResult = DialogResult.Yes;
-                }))
-                {
-                    f.Close();
-                }
-                Assert.Contains("コンボボックスに新規項目を設定してください", Modal.LastMessage);
-                Assert.True(f.Visible);
+                MainDialog.CloseRefusedForTheNewItemEntry(f, "事業所三");
                 Assert.Equal(nRows, F15T_BLL.GetData(ADX8Dlg.nKDATNo, 15).Count);
-                MainDialog.CloseWithoutSaving(f);
             });
         }
     }

@@ -211,6 +211,45 @@ namespace AccOpt8Main.Tests
             }
         }
 
+        /// <summary>
+        /// Enters strText in a new entry's first field, which keeps the focus, leaves Combo0 on its
+        /// last entry (the one that adds an item) and closes the form: 「入力中の内訳を登録しますか？」
+        /// Yes brings the request for a real item, and the form stays open. It is then closed
+        /// without saving.
+        /// </summary>
+        public static void CloseRefusedForTheNewItemEntry(Form f, string strText)
+        {
+            NewEntry(f);
+            TextBox txt = Modal.Find<TextBox>(f, "imText0");
+            txt.Text = strText;
+            txt.Focus();
+            ComboBox cbx = Modal.Find<ComboBox>(f, "Combo0");
+            cbx.SelectedIndex = cbx.Items.Count - 1;
+            Modal.When(m => m.GetType().Name == "MessageBoxForm", m =>
+            {
+                Modal.Answer(DialogResult.OK);
+                m.DialogResult = DialogResult.Yes;
+            });
+            f.Close();
+            Assert.Contains("コンボボックスに新規項目を設定してください", Modal.LastMessage);
+            Assert.True(f.Visible);
+            CloseWithoutSaving(f);
+        }
+
+        /// <summary>
+        /// F11 並べ替え, cancelled in N040Dlg (the rows and their totals stay as they are), then F4
+        /// deletes the first row, current since the form opened.
+        /// </summary>
+        public static void CancelSortThenDeleteFirstRow(Form f)
+        {
+            Modal.When<N040Dlg>(d => Modal.Click(d, "CmdButton_1"));
+            Modal.Click(f, "btnF11Disp");
+            using (Modal.Answer(DialogResult.Yes))
+            {
+                Modal.Click(f, "btnF4Disp");
+            }
+        }
+
         /// <summary>True when a cell of the form's list grid shows text.</summary>
         public static bool GridShows(Form f, string text)
         {

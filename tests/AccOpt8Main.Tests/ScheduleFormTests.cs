@@ -118,18 +118,7 @@ namespace AccOpt8Main.Tests
         {
             MainDialog.Open<F07TWND>(7, f =>
             {
-                MainDialog.NewEntry(f);
-                TextBox txtBrand = Modal.Find<TextBox>(f, "imText0");
-                txtBrand.Text = "F07 new item";
-                txtBrand.Focus();
-                // 区分 left on its last entry, the one that adds an item, while another field has focus.
-                ComboBox cbxKubun = Modal.Find<ComboBox>(f, "Combo0");
-                cbxKubun.SelectedIndex = cbxKubun.Items.Count - 1;
-                // 「入力中の内訳を登録しますか？」 Yes, then the request for a real item: the form stays.
-                Modal.When(b => b.GetType().Name == "MessageBoxForm", b => { Modal.Answer(DialogResult.OK); b.DialogResult = DialogResult.Yes; });
-                f.Close();
-                Assert.True(f.Visible);
-                MainDialog.CloseWithoutSaving(f);
+                MainDialog.CloseRefusedForTheNewItemEntry(f, "F07 new item");
             });
             Assert.DoesNotContain(F07T_BLL.GetData(ADX8Dlg.nKDATNo, 7), r => r.F07T_Brand == "F07 new item");
         }
@@ -148,14 +137,7 @@ namespace AccOpt8Main.Tests
                 MainDialog.Open<F05TWND>(dlg, 5, f =>
                 {
                     int nRows = F05T_BLL.GetData(ADX8Dlg.nKDATNo, 5).Count;
-                    // F11 並べ替え, cancelled in N040Dlg: the rows and their totals stay as they are.
-                    Modal.When<N040Dlg>(d => Modal.Click(d, "CmdButton_1"));
-                    Modal.Click(f, "btnF11Disp");
-                    // The first row, current since the form opened, is deleted.
-                    using (Modal.Answer(DialogResult.Yes))
-                    {
-                        Modal.Click(f, "btnF4Disp");
-                    }
+                    MainDialog.CancelSortThenDeleteFirstRow(f);
                     var lstLeft = F05T_BLL.GetData(ADX8Dlg.nKDATNo, 5);
                     Assert.Equal(nRows - 1, lstLeft.Count);
                     Assert.Equal(string.Format("{0:N0}", lstLeft.Sum(r => r.F05T_Money)), Modal.Find<Label>(f, "lblTotalMoney").Text);
