@@ -15,7 +15,9 @@
  *   SystemParametersInfo - only SPI_SETKEYBOARDCUES is called; X11 has no such system setting.
  * The messages reach managed code through Mono's embedding API (found with dlsym in the running
  * mono): Control.FromHandle finds the window, Control.Invoke runs NativeWindow.WndProc on its
- * thread (SendMessage), XplatUI.PostMessage queues it (PostMessage).
+ * thread (SendMessage), XplatUI.PostMessage queues it (PostMessage). A P/Invoke leaves its thread
+ * in GC-safe (blocking) mode, in which the runtime must not be entered, so each call switches back
+ * with mono_threads_attach_coop first (on a contended runtime lock Mono aborts otherwise).
  *   ReceiveOnSenderThread (not in Windows' user32) - marks a window of a stand-in that plays
  *                  another program in this process (the host MA1): its messages, sent or posted,
  *                  run its WndProc at once on the sender's thread, as that program's own thread
@@ -53,6 +55,8 @@ static char *(*m_array_addr_with_size)(P, int, uintptr_t);
 static void (*m_gc_wbarrier_set_arrayref)(P, void *, P);
 static uint32_t (*m_gchandle_new)(P, int);
 static P (*m_gchandle_get_target)(uint32_t);
+static P (*m_attach_coop)(P, void **);
+static void (*m_detach_coop)(P, void **);
 
 static pthread_once_t once = PTHREAD_ONCE_INIT;
 static int ready;
@@ -125,6 +129,29 @@ static void init(void)
     ready = 1;
 }
 
+static pthread_once_t coop_once = PTHREAD_ONCE_INIT;
+
+static void coop_init(void)
+{
+    SYM(m_domain_get, "mono_domain_get");
+    SYM(m_attach_coop, "mono_threads_attach_coop");
+    SYM(m_detach_coop, "mono_threads_detach_coop");
+}
+
+/* Enters the runtime from this thread, in the caller's domain (a foreign thread joins the first
+ * caller's); the result goes to leave. */
+static P enter(void **cookie)
+{
+    pthread_once(&coop_once, coop_init);
+    P d = m_domain_get();
+    return m_attach_coop(d ? d : domain, cookie);
+}
+
+static void leave(P orig, void **cookie)
+{
+    m_detach_coop(orig, cookie);
+}
+
 /* The four message arguments as the object[] that WndProc takes. */
 static P message_args(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
 {
@@ -177,7 +204,7 @@ static int is_true(P getter, P obj)
 
 /* Window handles and wParam fit in 32 bits (X11 window ids); callers that declare them as int
  * leave the upper half of the register undefined, so only the lower half is read. */
-intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
+static intptr_t send_message(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
 {
     pthread_once(&once, init);
     if (!ready) return 0;
@@ -202,7 +229,16 @@ intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lpara
     return *(intptr_t *)m_object_unbox(result);
 }
 
-int32_t PostMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
+intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
+{
+    void *cookie = NULL;
+    P orig = enter(&cookie);
+    intptr_t result = send_message(hwnd, msg, wparam, lparam);
+    leave(orig, &cookie);
+    return result;
+}
+
+static int32_t post_message(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
 {
     pthread_once(&once, init);
     if (!ready) return 0;
@@ -214,6 +250,15 @@ int32_t PostMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam
     void *a[4] = { &hwnd, &msg, &wparam, &lparam };
     P result = m_runtime_invoke(xplat_post, NULL, a, &exc);
     return result && !exc && *(uint8_t *)m_object_unbox(result);
+}
+
+int32_t PostMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam)
+{
+    void *cookie = NULL;
+    P orig = enter(&cookie);
+    int32_t result = post_message(hwnd, msg, wparam, lparam);
+    leave(orig, &cookie);
+    return result;
 }
 
 #define SPI_SETKEYBOARDCUES 0x100B
