@@ -68,7 +68,7 @@ namespace AccOpt8BLL
         {
             // bRecExist is passed on unchanged to SetF81T together with the record.
             AccOpt8DAL.F81T.SetF81T(f81T, bRecExist);
-            return false;
+            return true;
         }
 
         #endregion

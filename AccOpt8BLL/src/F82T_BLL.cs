@@ -68,7 +68,7 @@ namespace AccOpt8BLL
         {
             // bRecExist is passed on unchanged to SetF82T together with the record.
             AccOpt8DAL.F82T.SetF82T(f82T, bRecExist);
-            return false;
+            return true;
         }
 
         #endregion

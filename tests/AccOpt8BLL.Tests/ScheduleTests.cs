@@ -56,16 +56,16 @@ namespace AccOpt8BLL.Tests
             Assert.Equal(30m, f13.F13T_Interst);
             Assert.Equal(0m, f13.F13T_Money);
 
-            // F81T: inserted, then updated, and read in Kubun then LineNo order.
-            F81T_BLL.UpdateF81T(new F81T { F81T_KDAT_No = k, F81T_KUIT_UtiwakeID = 10, F81T_Kubun = 2, F81T_LineNo = 1, F81T_Money = 5 }, false);
-            F81T_BLL.UpdateF81T(new F81T { F81T_KDAT_No = k, F81T_KUIT_UtiwakeID = 10, F81T_Kubun = 1, F81T_LineNo = 2, F81T_Money = 7 }, false);
-            F81T_BLL.UpdateF81T(new F81T { F81T_KDAT_No = k, F81T_KUIT_UtiwakeID = 10, F81T_Kubun = 1, F81T_LineNo = 2, F81T_Money = 9, F81T_Date = 20240520 }, true);
+            // F81T: inserted, then updated, and read in Kubun then LineNo order; each save reports success.
+            Assert.True(F81T_BLL.UpdateF81T(new F81T { F81T_KDAT_No = k, F81T_KUIT_UtiwakeID = 10, F81T_Kubun = 2, F81T_LineNo = 1, F81T_Money = 5 }, false));
+            Assert.True(F81T_BLL.UpdateF81T(new F81T { F81T_KDAT_No = k, F81T_KUIT_UtiwakeID = 10, F81T_Kubun = 1, F81T_LineNo = 2, F81T_Money = 7 }, false));
+            Assert.True(F81T_BLL.UpdateF81T(new F81T { F81T_KDAT_No = k, F81T_KUIT_UtiwakeID = 10, F81T_Kubun = 1, F81T_LineNo = 2, F81T_Money = 9, F81T_Date = 20240520 }, true));
             var f81 = F81T_BLL.GetData(k, 10);
             Assert.Equal(new[] { "1/2:9:20240520", "2/1:5:0" }, f81.Select(r => r.F81T_Kubun + "/" + r.F81T_LineNo + ":" + r.F81T_Money + ":" + r.F81T_Date));
 
             // F82T: the new data set got Kubun 1-4 for schedule 16, which are then updated.
             Assert.Equal(new byte[] { 1, 2, 3, 4 }, F82T_BLL.GetData(k, 16).Select(r => r.F82T_Kubun));
-            F82T_BLL.UpdateF82T(new F82T { F82T_KDAT_No = k, F82T_KUIT_UtiwakeID = 16, F82T_Kubun = 2, F82T_Total = 100, F82T_TotalIn = 40 }, true);
+            Assert.True(F82T_BLL.UpdateF82T(new F82T { F82T_KDAT_No = k, F82T_KUIT_UtiwakeID = 16, F82T_Kubun = 2, F82T_Total = 100, F82T_TotalIn = 40 }, true));
             var f82 = F82T_BLL.GetData(k, 16)[1];
             Assert.Equal(100m, f82.F82T_Total);
             Assert.Equal(40m, f82.F82T_TotalIn);
