@@ -57,18 +57,17 @@ namespace AccOpt8BLL
         }
 
         /// <summary>
-        /// ADXUSERID and PassWord both read and write ADX_DAL.PassWord, so setting one also changes
-        /// the other.
+        /// ADXUSERID reads and writes the database user, as User does.
         /// </summary>
         public string ADXUSERID
         {
             get
             {
-                return ADX_DAL.PassWord;
+                return ADX_DAL.User;
             }
             set
             {
-                ADX_DAL.PassWord = value;
+                ADX_DAL.User = value;
             }
         }
 
