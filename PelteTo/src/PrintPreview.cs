@@ -201,9 +201,9 @@ namespace PelteTo
 
             this.lstC0AA24P_Convert = new List<C0AA24P_Convert>();
 
-            // The icon and the report load share one try, and any exception is swallowed. If the
-            // icon fails, the report is not loaded. rptDoc stays null when the path is empty or
-            // the load throws, so later code that uses rptDoc has to allow for null.
+            // The icon and the report load share one try, and any exception is shown in a message
+            // box. If the icon fails, the report is not loaded. rptDoc stays null when the path is
+            // empty or the load throws, so later code that uses rptDoc has to allow for null.
             try
             {
                 // レポートのアイコンを切り替える
@@ -220,8 +220,9 @@ namespace PelteTo
                     this.rptDoc.Load(this.strReportPath);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.ToString());
             }
         }
 
