@@ -11,8 +11,8 @@ namespace AccOpt8Main
         }
 
         /// <summary>
-        /// Returns 0 whether or not the file could be opened in the requested mode, so callers
-        /// cannot tell success from failure.
+        /// Returns 0 when the file can be opened in the requested mode, and SYSERROR (-1) when it
+        /// exists but cannot be opened in that mode.
         /// </summary>
         public int ADXDataFileOpen(int nAccess)
         {
@@ -54,7 +54,7 @@ namespace AccOpt8Main
             catch
             {
                 fs.Close();
-                return nRtn;
+                return Common.SYSERROR;
             }
 
         }
