@@ -69,7 +69,6 @@ static P wndproc;                   /* NativeWindow.WndProc(hwnd, msg, wParam, l
 
 static void init(void)
 {
-    SYM(m_domain_get, "mono_domain_get");
     SYM(m_thread_attach, "mono_thread_attach");
     SYM(m_image_loaded, "mono_image_loaded");
     SYM(m_get_corlib, "mono_get_corlib");
@@ -139,17 +138,12 @@ static void coop_init(void)
 }
 
 /* Enters the runtime from this thread, in the caller's domain (a foreign thread joins the first
- * caller's); the result goes to leave. */
+ * caller's); the result goes to m_detach_coop. */
 static P enter(void **cookie)
 {
     pthread_once(&coop_once, coop_init);
     P d = m_domain_get();
     return m_attach_coop(d ? d : domain, cookie);
-}
-
-static void leave(P orig, void **cookie)
-{
-    m_detach_coop(orig, cookie);
 }
 
 /* The four message arguments as the object[] that WndProc takes. */
@@ -234,7 +228,7 @@ intptr_t SendMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lpara
     void *cookie = NULL;
     P orig = enter(&cookie);
     intptr_t result = send_message(hwnd, msg, wparam, lparam);
-    leave(orig, &cookie);
+    m_detach_coop(orig, &cookie);
     return result;
 }
 
@@ -257,7 +251,7 @@ int32_t PostMessage(intptr_t hwnd, int32_t msg, intptr_t wparam, intptr_t lparam
     void *cookie = NULL;
     P orig = enter(&cookie);
     int32_t result = post_message(hwnd, msg, wparam, lparam);
-    leave(orig, &cookie);
+    m_detach_coop(orig, &cookie);
     return result;
 }
 
